@@ -1,0 +1,25 @@
+public class AITaskGetBlock : AITask
+{
+    public AITaskGetBlock(AIController controller, AITask parent)
+        : base(controller, parent)
+    {
+    }
+
+    public override void Update()
+    {
+        // If a block is already held, nothing can be taken, so this fails.
+        if (this.Controller._Player._Build.AreYeHoldin())
+        {
+            base.ImDone(false);
+            return;
+        }
+        this.Controller._Player._Build.Action();
+        // Failure unless the action left a block held.
+        if (!this.Controller._Player._Build.AreYeHoldin())
+        {
+            base.ImDone(false);
+            return;
+        }
+        base.ImDone(true);
+    }
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+using GameSparks.Core;
+using GameSparks.Api.Requests;
+using GameSparks.Api.Responses;
+
+public static class CheckVersion
+{
+    public static bool CheckedUpToDate;
+    public static bool UpToDate;
+
+    /// <summary>
+    /// UpToDate is only set when the server returns the property with a value of 25 or less;
+    /// CheckedUpToDate shows a reply with the property arrived.
+    /// </summary>
+    public static void CheckAmIUpToDate()
+    {
+        new GetPropertyRequest()
+           .SetPropertyShortCode("currentgameversion")
+           .Send((response) => {
+
+               GSData data = response.Property;
+               if (data.ContainsKey("currentgameversion"))
+               {
+                   if (data.GetInt("currentgameversion") <= 25)
+                   {
+                       UpToDate = true;
+                   }
+                   CheckedUpToDate = true;
+               }
+           });
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DontShowIfPelrazo : MonoBehaviour {
+    void Start () {
+		
+	}
+}

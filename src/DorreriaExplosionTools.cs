@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public static class DorreriaExplosionTools {
+
+	/// <summary>
+	/// Does nothing if the object has no ParticleSystem; otherwise each particle's start colour is
+	/// picked randomly between the team's base and highlight.
+	/// </summary>
+	public static void SetColorsOfDorreriaExplosion(GameObject gob, int teamnum){
+		ParticleSystem toep = gob.GetComponent<ParticleSystem>();
+		if(toep == null){
+			return;
+		}
+		ColourPalette col = Refs.Ref.Teams.GetTeamColour(teamnum);
+		ParticleSystem.MainModule mm = toep.main;
+		mm.startColor = new ParticleSystem.MinMaxGradient(col.BaseColour, col.HighLightColour);
+
+        gob.SetActive(true);
+        Debug.Log(col.BaseColour);
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class GameLoadedSceneMan : MonoBehaviour
+{
+    void Start()
+    {
+        SceneManager.LoadScene("DorreriaMenu");
+    }
+}

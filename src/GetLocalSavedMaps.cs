@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+
+public static class GetLocalSavedMaps
+{
+    public static List<string> GetFileNames(bool defalt, params string[] fileExtension)
+    {
+        List<string> mapNames = new List<string>();
+        if (!Directory.Exists(MapFilePath.GetFilePath(defalt, false)))
+            return mapNames;
+
+        foreach (var ext in fileExtension)
+        {
+            string[] files = Directory.GetFiles(MapFilePath.GetFilePath(defalt, false), "*" + ext, SearchOption.TopDirectoryOnly);
+            for (int i = 0; i < files.Length; i++)
+            {
+                mapNames.Add(Path.GetFileNameWithoutExtension(files[i]));
+            }
+        }
+        return mapNames;
+    }
+
+    public static List<MapData> GetMaps(bool defalt)
+    {
+        if (defalt)
+        {
+            return GetDefaultMapsFromResources();
+        }
+        List<MapData> maps = new List<MapData>();
+        if (!Directory.Exists(MapFilePath.GetFilePath(defalt, false)))
+        {
+            return maps;
+        }
+
+        // .lgmap
+        string[] files = Directory.GetFiles(MapFilePath.GetFilePath(defalt, false), "*.lgmap", SearchOption.TopDirectoryOnly);
+        for (int i = 0; i < files.Length; i++)
+        {
+            MapData m = Deserialize(files[i]);
+            if (m != null)
+                maps.Add(m);
+        }
+
+        // .lgmap3
+        files = Directory.GetFiles(MapFilePath.GetFilePath(defalt, false), "*.lgmap3", SearchOption.TopDirectoryOnly);
+        for (int i = 0; i < files.Length; i++)
+        {
+            MapData m = DeserializeJson(files[i]);
+            if (m != null)
+                maps.Add(m);
+        }
+        return maps;
+    }
+
+    public static string[] GetListOfDefaultMapsFromResources()
+    {
+        TextAsset t = Resources.Load("DefaultMaps/ListOfDefaultMaps") as TextAsset;
+
+        return t.text.Split(new string[] { Environment.NewLine, "\n", "\r" }, StringSplitOptions.None);
+    }
+
+    public static List<MapData> GetDefaultMapsFromResources()
+    {
+        List<MapData> maps = new List<MapData>();
+        string[] mapList = GetListOfDefaultMapsFromResources();
+        foreach(var map in mapList)
+        {
+            TextAsset t = Resources.Load("DefaultMaps/" + map) as TextAsset;
+
+            if(t == null)
+            {
+                continue;
+            }
+
+            if(t.text == string.Empty)
+            {
+                continue;
+            }
+
+            MapData m = JsonUtility.FromJson<MapData>(t.text);
+            if(m != null)
+            {
+                maps.Add(m);
+            }
+        }
+
+        return maps;
+    }
+
+    public static MapData GetPracticeMap()
+    {
+        return Deserialize(MapFilePath.GetFilePath(true, false) + "/practiceRoom.lgmap");
+    }
+
+    public static MapData GetSingleMapByName(string name)
+    {
+        return Deserialize(MapFilePath.GetFilePath(false, false) + "/" + name + ".lgmap");
+    }
+
+    static MapData Deserialize(string filepath)
+    {
+        try
+        {
+            using (Stream stream = File.Open(filepath, FileMode.Open))
+            {
+                BinaryFormatter b = new BinaryFormatter();
+                MapData m = (MapData)b.Deserialize(stream);
+                CorrectBases(ref m);
+                return m;
+            }
+        }
+        catch (IOException)
+        {
+            Debug.LogError("Map deserialize failed!!");
+            return null;
+        }
+    }
+
+    static void CorrectBases(ref MapData map)
+    {
+        if (map == null)
+            return;
+
+        foreach (var b in map.SpawnPoints)
+        {
+            if (b.AJ == false)
+            {
+                if (b.E.HasValue)
+                {
+                    b.NE = b.E.Value;
+                }
+                else
+                {
+                    b.NE = 15;
+                }
+            }
+        }
+    }
+
+    static MapData DeserializeJson(string filepath)
+    {
+        
+        try
+        {
+            var json = File.ReadAllText(filepath);
+            return (MapData)JsonUtility.FromJson(json, typeof(MapData));
+        }
+        catch (IOException)
+        {
+            Debug.LogError("Map deserialize failed!!");
+            return null;
+        }
+    }
+}

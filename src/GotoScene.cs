@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class GotoScene : MonoBehaviour
+{
+    public string SceneName = "DorreriaMenu";
+
+    public void ButtonPressed()
+    {
+        SceneManager.LoadScene(SceneName);
+    }
+}

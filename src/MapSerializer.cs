@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public static class MapSerializer {
+	public static string SerializeMap(MapData map)
+	{
+		return JsonUtility.ToJson(map);
+	}
+
+    /// <summary>
+    /// Fields absent from the JSON keep the defaults MapData gives them.
+    /// </summary>
+    public static MapData DeSerializeMap(string json)
+    {
+        MapData temp = JsonUtility.FromJson<MapData>(json);
+        return temp;
+    }
+}

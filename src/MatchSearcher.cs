@@ -1,0 +1,69 @@
+using System.Collections;
+using UnityEngine;
+
+public class MatchSearcher : MonoBehaviour
+{
+    bool doSearch;
+    EmptyCallback callWhenStopped;
+
+    /// <summary>
+    /// Stops any earlier wait so only one search loop is running.
+    /// </summary>
+    public void SearchForMatch()
+    {
+        doSearch = true;
+        StopAllCoroutines();
+        StartCoroutine(SearchWhenLoggedOn());
+    }
+
+    /// <summary>
+    /// The callback runs after the current search request fails; the request itself is not
+    /// cancelled.
+    /// </summary>
+    public void StopSearch(EmptyCallback whenover)
+    {
+        doSearch = false;
+        callWhenStopped = whenover;
+    }
+
+    private IEnumerator SearchWhenLoggedOn()
+    {
+        while (true)
+        {
+            if (MyGSManager.Instance.IamLoggedOn)
+            {
+                SearchOnce();
+                break;
+            }
+
+            yield return null;
+        }
+    }
+
+    private void SearchOnce()
+    {
+        MyGSManager.Instance.FindPlayers("onevoneonline22", MatchFound, MatchNotFound);
+    }
+
+    /// <summary>
+    /// Nothing happens here on success.
+    /// </summary>
+    private void MatchFound()
+    {
+    }
+
+    private void MatchNotFound()
+    {
+        // Retries as soon as a search fails, until StopSearch is called.
+        if (doSearch)
+        {
+            SearchOnce();
+            return;
+        }
+
+        if (callWhenStopped != null)
+        {
+            callWhenStopped();
+        }
+    }
+}

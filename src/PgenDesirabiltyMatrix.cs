@@ -1,0 +1,104 @@
+using UnityEngine;
+using System.Linq;
+using System.Collections.Generic;
+
+/// <summary>
+/// Lane y to column x to score for pgen sites; higher is better.
+/// </summary>
+public class PgenDesirabiltyMatrix 
+{
+	Dictionary<int, Dictionary<int, int>> sites;
+	Dictionary<int, Dictionary<int, int>> sitesL;
+
+	public PgenDesirabiltyMatrix()
+	{
+		sites = new Dictionary<int, Dictionary<int, int>>
+		{{8, new Dictionary<int, int>{ {3, 2}, {6, 4}, {8, 6}, {10,8}, {13, 10}}},
+			{5, new Dictionary<int, int>{ {6, 3}, {8, 5}, { 10,7}}},
+			{2, new Dictionary<int, int>{ {3, 2}, {6, 4}, {8, 6}, {10,8}, {13, 10}}}};
+
+		// Mirror of sites for the left side: nearer columns score higher, e.g. x 3 is 10 instead
+		// of 2.
+		sitesL = new Dictionary<int, Dictionary<int, int>>
+		{{8, new Dictionary<int, int>{ {3, 10}, {6, 8}, {8, 6}, {10,4}, {13, 2}}},
+			{5, new Dictionary<int, int>{ {6, 7}, {8, 5}, { 10,3}}},
+			{2, new Dictionary<int, int>{ {3, 10}, {6, 8}, {8, 6}, {10,4}, {13, 2}}}};
+	}
+
+
+
+	/// <summary>
+	/// Replaces the table by reference, so later changes edit sitesL too.
+	/// </summary>
+	public void SwapForLeftPlayer()
+	{
+		sites = sitesL;
+	}
+
+
+
+
+
+
+	public List<int> GetLanes()
+	{
+
+		List<int> kys = new List<int>();
+
+		foreach(int n in sites.Keys)
+		{
+			kys.Add(n);
+		}
+
+		return kys; //y keys
+	}
+
+	public void SetLaneDesirability(int ykey, int change)
+	{
+
+	
+		// ToList copies the keys so values can change while iterating.
+		foreach(int n in sites[ykey].Keys.ToList())
+		{
+			sites[ykey][n] += change;
+		}
+
+	}
+
+	/// <summary>
+	/// Returns the highest free square; ties keep the first seen, and all blocked gives Coord.Zero.
+	/// </summary>
+	public Coord GetMostDesirable()
+	{
+		//set an initial
+
+		int shortesttraveltime = -100;
+		Coord bestcoord = Coord.Zero;
+
+		foreach(KeyValuePair<int, Dictionary<int, int>> kid in sites)
+		{
+			foreach(KeyValuePair<int, int> fren in kid.Value)
+			{
+				//IF IT'S NOT BLOCKED BY A BLOCK
+				if(Refs.Ref._SolidsGrid.IsAnyBlockHere(new Coord(fren.Key, kid.Key)) == false)
+				{
+					PathVisualiserGrid.Instance.SetOne(new Coord(fren.Key, kid.Key), fren.Value);
+
+					if(fren.Value > shortesttraveltime)
+					{
+						shortesttraveltime = fren.Value;
+						bestcoord = new Coord(fren.Key, kid.Key);
+					}
+				}
+			}
+		}
+
+
+
+
+
+		return bestcoord;
+	}
+
+
+}

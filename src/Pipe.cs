@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Pipe : MonoBehaviour
+{
+    public Transform[] Path;
+
+    /// <summary>
+    /// World positions of the path points in Inspector order, read at call time.
+    /// </summary>
+    public List<Vector3> PathFromBank()
+    {
+        List<Vector3> ath = new List<Vector3>();
+
+        foreach (Transform tronz in Path)
+        {
+            ath.Add(tronz.position);
+        }
+
+        return ath;
+    }
+
+    /// <summary>
+    /// The same positions from last to first, so A, B, C gives C, B, A.
+    /// </summary>
+    public List<Vector3> PathToBank()
+    {
+        List<Vector3> ath = new List<Vector3>();
+
+        for(int i = Path.Length-1; i >-1; i --)
+        {
+            ath.Add(Path[i].position);
+        }
+
+        return ath;
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Callback receiving one string, passed in as response.
+/// </summary>
+public delegate void StringDel(string response);
