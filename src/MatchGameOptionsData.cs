@@ -1,4 +1,4 @@
-using Refs;
+using static Refs;
 
 [System.Serializable]
 public class MatchGameOptionsData

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Refs;
+using static Refs;
 using UnityEngine;
 using System;
 

@@ -1,4 +1,3 @@
-using Matchmaking;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

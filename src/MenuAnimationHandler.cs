@@ -1,4 +1,4 @@
-using Refs;
+using static Refs;
 using UnityEngine;
 
 public class MenuAnimationHandler : MonoBehaviour

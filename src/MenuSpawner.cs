@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Runner;
 
 /// <summary>
 /// Builds one menu screen at a time under MenuParent, tracks which item is highlighted, and routes

@@ -1,7 +1,6 @@
 using GameSparks.Api.Messages;
 using GameSparks.Api.Requests;
 using GameSparks.Api.Responses;
-using GameSparks.Events;
 using GameSparks.RT;
 using GameSparks.Core;
 

@@ -1,4 +1,3 @@
-using Character;
 using GameSparks.Api.Messages;
 using System.Collections.Generic;
 using UnityEngine;

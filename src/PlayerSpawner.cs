@@ -1,4 +1,3 @@
-using Character;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

@@ -1,5 +1,3 @@
-using MonsterLove.StateMachine;
-using Rewired.UI.ControlMapper;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using Rewired;
 using Spine;
 using Spine.Unity;
-using Spine.Unity.AttachmentTools;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

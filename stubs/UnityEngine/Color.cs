@@ -1,0 +1,104 @@
+// Stand-in for the Unity engine's Color and Color32.
+using System;
+
+namespace UnityEngine
+{
+    [Serializable]
+    public struct Color : IEquatable<Color>
+    {
+        public float r, g, b, a;
+
+        public Color(float r, float g, float b, float a = 1f)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+
+        public static Color white { get { return new Color(1, 1, 1); } }
+        public static Color black { get { return new Color(0, 0, 0); } }
+        public static Color red { get { return new Color(1, 0, 0); } }
+        public static Color green { get { return new Color(0, 1, 0); } }
+        public static Color blue { get { return new Color(0, 0, 1); } }
+        public static Color yellow { get { return new Color(1, 0.921568632f, 0.0156862754f); } }
+        public static Color cyan { get { return new Color(0, 1, 1); } }
+        public static Color magenta { get { return new Color(1, 0, 1); } }
+        public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
+        public static Color grey { get { return gray; } }
+        public static Color clear { get { return new Color(0, 0, 0, 0); } }
+
+        public static Color Lerp(Color a, Color b, float t)
+        {
+            t = Mathf.Clamp01(t);
+            return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
+        }
+
+        public static void RGBToHSV(Color c, out float h, out float s, out float v)
+        {
+            float max = Math.Max(c.r, Math.Max(c.g, c.b)), min = Math.Min(c.r, Math.Min(c.g, c.b)), d = max - min;
+            v = max;
+            s = max == 0 ? 0 : d / max;
+            if (d == 0)
+                h = 0;
+            else if (max == c.r)
+                h = Mathf.Repeat((c.g - c.b) / d, 6f) / 6f;
+            else if (max == c.g)
+                h = ((c.b - c.r) / d + 2f) / 6f;
+            else
+                h = ((c.r - c.g) / d + 4f) / 6f;
+        }
+
+        public static Color HSVToRGB(float h, float s, float v)
+        {
+            h = Mathf.Repeat(h, 1f) * 6f;
+            int i = (int)Math.Floor(h) % 6;
+            float f = h - (float)Math.Floor(h), p = v * (1 - s), q = v * (1 - s * f), t = v * (1 - s * (1 - f));
+            switch (i)
+            {
+                case 0: return new Color(v, t, p);
+                case 1: return new Color(q, v, p);
+                case 2: return new Color(p, v, t);
+                case 3: return new Color(p, q, v);
+                case 4: return new Color(t, p, v);
+                default: return new Color(v, p, q);
+            }
+        }
+
+        public static Color operator *(Color a, float f) { return new Color(a.r * f, a.g * f, a.b * f, a.a * f); }
+        public static Color operator *(Color a, Color b) { return new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a); }
+        public static Color operator +(Color a, Color b) { return new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a); }
+        public static Color operator -(Color a, Color b) { return new Color(a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a); }
+        public static Color operator /(Color a, float f) { return new Color(a.r / f, a.g / f, a.b / f, a.a / f); }
+        public static bool operator ==(Color a, Color b) { return a.Equals(b); }
+        public static bool operator !=(Color a, Color b) { return !a.Equals(b); }
+        public static implicit operator Vector4(Color c) { return new Vector4(c.r, c.g, c.b, c.a); }
+
+        public bool Equals(Color o) { return r == o.r && g == o.g && b == o.b && a == o.a; }
+        public override bool Equals(object o) { return o is Color c && Equals(c); }
+        public override int GetHashCode() { return HashCode.Combine(r, g, b, a); }
+        public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
+    }
+
+    [Serializable]
+    public struct Color32
+    {
+        public byte r, g, b, a;
+
+        public Color32(byte r, byte g, byte b, byte a)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+
+        public static implicit operator Color(Color32 c) { return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
+
+        public static implicit operator Color32(Color c)
+        {
+            return new Color32((byte)Mathf.RoundToInt(Mathf.Clamp01(c.r) * 255f), (byte)Mathf.RoundToInt(Mathf.Clamp01(c.g) * 255f),
+                (byte)Mathf.RoundToInt(Mathf.Clamp01(c.b) * 255f), (byte)Mathf.RoundToInt(Mathf.Clamp01(c.a) * 255f));
+        }
+    }
+}
