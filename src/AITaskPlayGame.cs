@@ -158,8 +158,8 @@ public class AITaskPlayGame : AITask
             {
                 Lazer lazer = (Lazer)lazerBlock.Energon;
                 // A new lazer is built one cell toward the enemy, so that cell must be empty. Only
-                // normal-role Junior lazers already shooting an active lazer qualify.
-                if (lazer.ShootingOtherActivelazer && lazer._BigLaserRole == Lazer.BigLazerRole.Normal && lazer._DamageType == DamageType.Junior && !Refs.Ref._SolidsGrid.IsAnyBlockHere(lazerBlock.Position + this.Controller.CoordTowardsThem))
+                // single (Muzzle, OneNormal) lazers already shooting an active lazer qualify.
+                if (lazer.ShootingOtherActivelazer && lazer._BigLaserRole == BigLaserRole.Muzzle && lazer._DamageType == DamageType.OneNormal && !Refs.Ref._SolidsGrid.IsAnyBlockHere(lazerBlock.Position + this.Controller.CoordTowardsThem))
                 {
                     myDuellers.Add(lazer);
                 }
@@ -426,9 +426,9 @@ public class AITaskPlayGame : AITask
                 if (!(lazer == null) && !(lazer.Energon == null))
                 {
                     Lazer laz = (Lazer)lazer.Energon;
-                    // The first normal-role TwoSuper lazer that is firing, but not at an active
+                    // The first Muzzle TwoSuper lazer that is firing, but not at an active
                     // lazer, is picked up. TryEco counts this as an eco move.
-                    if (laz._DamageType == DamageType.TwoSuper && laz._BigLaserRole == Lazer.BigLazerRole.Normal && laz.lazing && !laz.ShootingOtherActivelazer)
+                    if (laz._DamageType == DamageType.TwoSuper && laz._BigLaserRole == BigLaserRole.Muzzle && laz.lazing && !laz.ShootingOtherActivelazer)
                     {
                         base.AddTask(new AITaskMoveAndPickup(this.Controller, this, lazer.Position));
                         return true;

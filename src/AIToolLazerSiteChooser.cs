@@ -404,7 +404,7 @@ public class AIToolLazerSiteChooser
 
 
 			//PRE-REQ: I'M NOT NULL, I don't have exciting blocks infron of me, I am a nomral lazer
-			if(lazer == null || lazer._BigLaserRole != LazerRole.NORMAL || lazer._DamageType > DamageTypes.NOTHIN) 
+			if(lazer == null || lazer._BigLaserRole != BigLaserRole.Muzzle || lazer._DamageType > DamageType.OneNormal) 
 			{
 				continue;
 			}

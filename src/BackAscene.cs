@@ -33,7 +33,7 @@ public class BackAScene : MonoBehaviour
         // Tutorials, and unfinished rounds of normal non-AI matches, ask for confirmation instead
         // of quitting. Pressing escape while the menu is open closes it.
         if (Refs.Ref.GM._Match != null && Refs.Ref.GM._Match.ProperTutorial) { SpawnQuitMatchMenu(); return; }
-        if (Refs.Ref.GM._Match != null && Refs.Ref.GM._Match.MatchType == SpecialMatchType.Normal && !Refs.Ref.GM._Match.CurrentRound.RoundOver && !Refs.Ref.GM._Match.VSAI) { SpawnQuitMatchMenu(); return; }
+        if (Refs.Ref.GM._Match != null && Refs.Ref.GM._Match.MatchType == SpecialMatchType.Online && !Refs.Ref.GM._Match.CurrentRound.RoundOver && !Refs.Ref.GM._Match.VSAI) { SpawnQuitMatchMenu(); return; }
         ActualQuit();
     }
 

@@ -20,7 +20,7 @@ public class Build : MonoBehaviour {
 
     public void Initialise (Player playa) {
         _Player = playa;
-        BuildPos = playa._Block.Position + (playa.Pinfo.LeftOrRight==PlayerLeftRight.Left ? new Coord(1, 0) : new Coord(-1 , 0));
+        BuildPos = playa._Block.Position + (playa.Pinfo.LeftOrRight==LeftRight.Left ? new Coord(1, 0) : new Coord(-1 , 0));
         transform.position = BuildPos.ToVec3(0);
         Reticle.color = playa.Colour.HighLightColour;
         TractorBeam.Colourize (playa.Colour);

@@ -462,18 +462,6 @@ public static class Constants
 	public const float MenuMoveAgainTime = 0.18f;
 
 	/////////////CONTROLS AND SETTINGS //////
-	public enum ControlSchemes: int {
-		Arrows = 0,
-		WASD = 1,
-		Gamepad1 = 2,
-		Gamepad2 = 3,
-		Gamepad3 = 4,
-		Gamepad4 = 5,
-		Gamepad5 = 6,
-		KeyboardMouse = 7,
-	}
-
-
 	//CONTROL Data TYPES/////
 	static Dictionary<ControlPrefs, ControlPrefsType> ControlPrefToDataType = new Dictionary<ControlPrefs, ControlPrefsType>(){
 		{ControlPrefs.UseGamePads, ControlPrefsType.CPbool },

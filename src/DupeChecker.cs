@@ -54,7 +54,7 @@ public static class DupeChecker
         if (Refs.Ref.GM._Match == null)
             return false;
 
-        if (Refs.Ref.GM._Match.MatchType != MatchTypes.Online)
+        if (Refs.Ref.GM._Match.MatchType != SpecialMatchType.Online)
             return false;
 
         if (Refs.Ref.GM._Match.VSAI)

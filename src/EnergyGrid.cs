@@ -39,7 +39,7 @@ public class EnergyGrid
                     TotalE += PowerNode.EnergyFromMagnitude(Refs.Ref._PowerNodes.GetThingHere(b.Position).HPType);                   
             }
             else if (b.WhatAmI == Things.Lazer) {
-                if (((Lazer)b.Energon)._BigLaserRole == BigLaserRoles.Main) {
+                if (((Lazer)b.Energon)._BigLaserRole == BigLaserRole.Muzzle) {
                         TotalE -= Lazer.LazerEngyUsageDetermine(((Lazer)b.Energon)._DamageType);
                 }               
             }

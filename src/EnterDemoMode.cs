@@ -11,7 +11,7 @@ public class EnterDemoMode : MonoBehaviour
 
         if(!Constants.DemoBuild)
             return;
-        if(Refs.Ref.GM._Match!=null && Refs.Ref.GM._Match.MatchType == MatchTypes.Online)
+        if(Refs.Ref.GM._Match!=null && Refs.Ref.GM._Match.MatchType == SpecialMatchType.Online)
             return;
 
         noInputTime += Time.deltaTime;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 
 /// <summary>
-/// Only the Root role stores charge, owns receptacles and fires. Other roles ignore energy.
+/// Only the Muzzle role stores charge, owns receptacles and fires. Other roles ignore energy.
 /// </summary>
 public class Lazer : EnergyBlock {
 	LazerBeam beam;
@@ -101,8 +101,8 @@ public class Lazer : EnergyBlock {
 		SetConnectionsDirs ();
 	}
 	void SetConnectionsDirs(){
-		if(_BigLaserRole == BigLaserRole.Root){
-			// A Root does not connect on its firing side.
+		if(_BigLaserRole == BigLaserRole.Muzzle){
+			// A Muzzle does not connect on its firing side.
 			DontConnectInTheseDirections = new Direction[]{block.Facing};
 		} else {
 			DontConnectInTheseDirections = new Direction[]{};
@@ -116,13 +116,13 @@ public class Lazer : EnergyBlock {
 	}
 
 	/// <summary>
-	/// Old receptacles are destroyed whatever the role, but only a Root gets new ones.
+	/// Old receptacles are destroyed whatever the role, but only a Muzzle gets new ones.
 	/// </summary>
 	public void SetReceptacles (){
 		if(_Receptacles != null){
 			Destroy(_Receptacles.gameObject);
 		}
-		if(_BigLaserRole != BigLaserRole.Root){ return; }
+		if(_BigLaserRole != BigLaserRole.Muzzle){ return; }
 		if(block == null){
 			block = GetComponent<Block>();
 		}
@@ -164,7 +164,7 @@ public class Lazer : EnergyBlock {
 	}
 
 	public override void ConsumeEnergy(ref int PgenEnergy, bool bankConnected, EnergyGrid mygrid){
-		if(_BigLaserRole != BigLaserRole.Root){
+		if(_BigLaserRole != BigLaserRole.Muzzle){
 			return;
 		}
 		// While bank balls are still owed, only the generator share is requested.
@@ -212,7 +212,7 @@ public class Lazer : EnergyBlock {
 				return;
 			}
 		}
-		if (_BigLaserRole != BigLaserRole.Root) {
+		if (_BigLaserRole != BigLaserRole.Muzzle) {
 			return;
 		}
 		StoredEnergy++;
@@ -280,7 +280,7 @@ public class Lazer : EnergyBlock {
 		if (Kamehameha != null) {
 			Destroy(Kamehameha);
 		}
-		if (_BigLaserRole != BigLaserRole.Root) {
+		if (_BigLaserRole != BigLaserRole.Muzzle) {
 			return;
 		}
 		TellOthersITurnedOn ();

@@ -51,7 +51,7 @@ public class LoadSavedOptions : MonoBehaviour
         }
 
         MenuAnimationHandler.SetMenuGrrlColours();
-        MenuAnimationHandler.SetMyMenuCharacter();
+        MenuAnimationHandler.SetMyMenuCharacter(false);
     }
 
     public static void SaveAppearance()

@@ -158,7 +158,7 @@ public static class MapLoader
 
 				// Defaults must be added before either loading path so both see the same data.
 				AddDefaults(mapdata, maptype, matchtype);
-				if (purpose == PurposeForLoadMap.Match)
+				if (purpose == PurposeForLoadMap.Game)
 				{
 						LoadMapData(mapdata, mirror);
 				}

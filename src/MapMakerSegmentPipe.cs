@@ -190,7 +190,7 @@ public class MapMakerSegmentPipe : MapMakerElement
 		{
 			NonePipe.gameObject.SetActive(true);
 
-			ColorPalette palette = MapMakerBase.GetFakeTeamColorPalette(Team);
+			ColourPalette palette = MapMakerBase.GetFakeTeamColorPalette(Team);
 
 			NonePipe.color = palette.BaseColour;
 		}

@@ -45,7 +45,7 @@ public class MapMakerSpawnSquare : MapMakerElement
 
 	void SetColor()
 	{
-		ColorPalette palette = MapMakerBase.GetFakeTeamColorPalette(Team);
+		ColourPalette palette = MapMakerBase.GetFakeTeamColorPalette(Team);
 
 		Visuals.SetColor(palette);
 	}

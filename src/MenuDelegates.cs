@@ -283,7 +283,7 @@ public static class MenuDelegates
     /// </summary>
     public static void GotoLobby()
     {
-        MatchManager.IChangedAMapOption(DefaultMapType.Arena);
+        MatchManager.IChangedAMapOption(DefaultMapType.Arena, null, null);
         MatchManager.PlayerArrived(PlayerMatchData.GetMyMatchData());
         MenuSceneMan.GotoMenu(Menus.Lobby);
     }

@@ -165,7 +165,7 @@ public class OldMatch
 
         if (!toldPelraZoAlready)
         {
-            Refs.Ref.GM.TellPelraZoMatchIsOver(deadplayer, 10);
+            Refs.Ref.GM.TellPelraZoMatchIsOver(deadplayer, 10, false);
         }
     }
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows rematch state; the object is activated even for None.
+/// Shows rematch state; the object is activated whatever the state.
 /// </summary>
 public class Rematch : MonoBehaviour
 {
@@ -16,8 +16,6 @@ public class Rematch : MonoBehaviour
 
         switch (state)
         {
-            case RematchReadyState.None:
-                break;
             case RematchReadyState.Ready:
                 RematchReady();
                 break;

@@ -26,7 +26,7 @@ public class ServerDownCheck : MonoBehaviour
             return;
         }
 
-        if (Refs.Ref.GM._Match.MatchType == SpecialMatchType.Public| Refs.Ref.GM._Match.MatchType == SpecialMatchType.Practice)
+        if (Refs.Ref.GM._Match.MatchType == SpecialMatchType.Online| Refs.Ref.GM._Match.MatchType == SpecialMatchType.Practice)
         {
             StartCoroutine(CheckServer());
         }

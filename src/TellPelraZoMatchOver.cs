@@ -1,9 +1,35 @@
+using System;
 using UnityEngine;
 using Pelrazo;
 
 public static class TellPelraZoMatchOver
 {
+	/// <summary>
+	/// Reports a platform match whose round ended with deadnum's death (or departure): every team
+	/// but the dead player's wins.
+	/// </summary>
 	public static void TellPelraZoMatchIsOver(int deadnum, bool sendifNotHost){
+		int loserteam = Refs.Ref.Players[deadnum].Pinfo.TeamNum;
+		SendResults(team => team != loserteam, sendifNotHost);
+	}
+
+	/// <summary>
+	/// Each player that the platform's details name, with whether their team won and its score;
+	/// nothing is sent outside a platform match.
+	/// </summary>
+	static void SendResults(Func<int, bool> teamWon, bool sendifNotHost){
+		if(GJ_PelrazoSDK.GetMatchDetails() == null)
+			return;
+		GJ_MatchResults results = new GJ_MatchResults();
+		foreach(Player playa in Refs.Ref.Players.Values){
+			string id = PlayerNumToPelrazoID(playa.Pinfo.PlayerNum);
+			if(id == null)
+				continue;
+			int score;
+			Refs.Ref.GM._Match.Scores.TryGetValue(playa.Pinfo.TeamNum, out score);
+			results.PlayerResults.Add(new GJ_PlayerResult{ UniquePersistantID = id, Winner = teamWon(playa.Pinfo.TeamNum), Score = score });
+		}
+		GJ_PelrazoSDK.SendMatchResultsToPelrazo(results, null, sendifNotHost);
 	}
 
 	/// <summary>
@@ -23,7 +49,12 @@ public static class TellPelraZoMatchOver
 		return null;
 	}
 
+	/// <summary>
+	/// Reports a lobby round, which only the lobby's host calls: the winning team wins.
+	/// </summary>
 	public static void TellPelrazoLobbyMatchIsOver(){
+		int? winteam = Refs.Ref.Teams.GetWinningTeam();
+		SendResults(team => team == winteam, true);
 	}
 
 }

@@ -77,6 +77,11 @@ namespace GameSparks.Core
             return v == null ? (bool?)null : Convert.ToBoolean(v);
         }
 
+        public List<int> GetIntList(string key)
+        {
+            return GetObject(key) is System.Collections.IEnumerable list ? list.Cast<object>().Select(v => Convert.ToInt32(v, System.Globalization.CultureInfo.InvariantCulture)).ToList() : null;
+        }
+
         public GSData GetGSData(string key)
         {
             object v = GetObject(key);

@@ -299,6 +299,7 @@ namespace GameSparks.Api.Messages
         public static Action<MatchFoundMessage> Listener;
 
         public string MatchId { get; internal set; }
+        public GSData MatchData { get; internal set; }
         public string Host { get; internal set; }
         public int? Port { get; internal set; }
         public string AccessToken { get; internal set; }

@@ -62,6 +62,12 @@ namespace Spine.Unity
         public Spine.AnimationState AnimationState { get; } = new Spine.AnimationState();
         public Skeleton skeleton { get; } = new Skeleton();
 
+        /// <summary>The animation playing on the first track.</summary>
+        public string AnimationName
+        {
+            get { return AnimationState.Queued.Count > 0 ? AnimationState.Queued[0].Animation : null; }
+        }
+
         public Skeleton Skeleton
         {
             get { return skeleton; }

@@ -14,6 +14,7 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
         public float pitch = 1;
+        public float panStereo;
         public bool loop;
         public bool mute;
         public bool playOnAwake = true;

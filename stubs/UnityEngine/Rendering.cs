@@ -115,6 +115,9 @@ namespace UnityEngine
         [SerializeField]
         Dictionary<string, float> floats = new Dictionary<string, float>();
         public Texture mainTexture;
+        public Vector2 mainTextureScale = Vector2.one;
+        public Vector2 mainTextureOffset = Vector2.zero;
+        public int renderQueue = 2000;
         public Shader shader;
 
         public Material()
@@ -126,6 +129,9 @@ namespace UnityEngine
             colors = new Dictionary<string, Color>(source.colors);
             floats = new Dictionary<string, float>(source.floats);
             mainTexture = source.mainTexture;
+            mainTextureScale = source.mainTextureScale;
+            mainTextureOffset = source.mainTextureOffset;
+            renderQueue = source.renderQueue;
             shader = source.shader;
         }
 
@@ -173,6 +179,16 @@ namespace UnityEngine
         }
 
         public void ReadPixels(Rect source, int destX, int destY)
+        {
+        }
+
+        /// <summary>Blank bytes: three a pixel.</summary>
+        public byte[] GetRawTextureData()
+        {
+            return new byte[width * height * 3];
+        }
+
+        public void LoadRawTextureData(byte[] data)
         {
         }
 
@@ -267,6 +283,13 @@ namespace UnityEngine
         public Color backgroundColor = Color.black;
         public RenderTexture targetTexture;
         public int cullingMask = -1;
+        public Rect rect = new Rect(0, 0, 1, 1);
+
+        /// <summary>Width over height of the part of the screen it draws on.</summary>
+        public float aspect
+        {
+            get { return PixelWidth * rect.width / (PixelHeight * rect.height); }
+        }
 
         public static Camera main
         {
@@ -379,6 +402,8 @@ namespace UnityEngine
             get { return new MainModule { system = this }; }
         }
 
+        public bool loop = true;
+
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
         public void Emit(int count) { emitted += count; }
@@ -398,7 +423,7 @@ namespace UnityEngine
         public void SetInteger(string name, int value) { values[name] = value; }
         public void SetTrigger(string name) { lastTrigger = name; }
 
-        public void Play(string stateName)
+        public void Play(string stateName, int layer = -1)
         {
             lastTrigger = stateName;
         }

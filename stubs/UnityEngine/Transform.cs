@@ -11,6 +11,8 @@ namespace UnityEngine
         Transform parentValue;
 
         public Vector3 localPosition = Vector3.zero;
+        /// <summary>Set by the game; the stand-in never sets it itself.</summary>
+        public bool hasChanged = true;
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
@@ -201,6 +203,16 @@ namespace UnityEngine
         public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
         public Vector2 pivot = new Vector2(0.5f, 0.5f);
+
+        /// <summary>Bottom-left, top-left, top-right, bottom-right, in world space.</summary>
+        public void GetWorldCorners(Vector3[] corners)
+        {
+            Rect r = rect;
+            corners[0] = TransformPoint(new Vector3(r.xMin, r.yMin));
+            corners[1] = TransformPoint(new Vector3(r.xMin, r.yMax));
+            corners[2] = TransformPoint(new Vector3(r.xMax, r.yMax));
+            corners[3] = TransformPoint(new Vector3(r.xMax, r.yMin));
+        }
 
         public Rect rect
         {

@@ -16,6 +16,10 @@ namespace UnityEngine
 
     public class Canvas : Behaviour
     {
+        public static void ForceUpdateCanvases()
+        {
+        }
+
         public RenderMode renderMode;
         public Camera worldCamera;
         public int sortingOrder;
