@@ -27,7 +27,10 @@ public class Runner
         if (!booted)
         {
             booted = true;
+            // The project's script execution order: the backend manager starts first.
+            Engine.ExecutionOrder[typeof(MyGSManager)] = -100;
             SceneManager.RegisterScene("GameLoadedScene", Scenes.GameLoadedScene);
+            SceneManager.RegisterScene("DorreriaMenu", Scenes.DorreriaMenu);
         }
         Engine.QuitRequested = false;
         SceneManager.LoadScene(0);

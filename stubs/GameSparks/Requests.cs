@@ -237,22 +237,22 @@ namespace GameSparks.Api.Requests
 
     public class MatchmakingRequest : GSRequest<MatchmakingRequest, MatchmakingResponse>
     {
-        const string Search = "matchmaking";
-        string action;
+        string action, shortCode;
 
-        public MatchmakingRequest SetMatchShortCode(string code) { return this; }
+        public MatchmakingRequest SetMatchShortCode(string code) { shortCode = code; return this; }
         public MatchmakingRequest SetSkill(long skill) { return this; }
         public MatchmakingRequest SetMatchData(GSRequestData data) { return this; }
         public MatchmakingRequest SetParticipantData(GSRequestData data) { return this; }
         public MatchmakingRequest SetAction(string a) { action = a; return this; }
 
         /// <summary>Nobody else is on the service: a search ends in MatchNotFoundMessage after the
-        /// service's wait; "cancel" ends the search.</summary>
+        /// service's wait; "cancel" ends the search of that short code.</summary>
         protected override void Answer(MatchmakingResponse response)
         {
-            Service.Cancel(Search);
+            string search = "matchmaking " + shortCode;
+            Service.Cancel(search);
             if (action != "cancel")
-                Service.Later(Service.MatchmakingWait, () => MatchNotFoundMessage.Listener?.Invoke(new MatchNotFoundMessage()), Search);
+                Service.Later(Service.MatchmakingWait, () => MatchNotFoundMessage.Listener?.Invoke(new MatchNotFoundMessage()), search);
         }
     }
 

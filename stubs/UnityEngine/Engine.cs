@@ -35,6 +35,10 @@ namespace UnityEngine
         static float fixedAccumulator;
         static GameObject mouseOver, mouseDownOn;
 
+        /// <summary>The project's script execution order: types listed run their messages before
+        /// (negative) or after (positive) the others, which keep their order.</summary>
+        public static readonly Dictionary<Type, int> ExecutionOrder = new Dictionary<Type, int>();
+
         /// <summary>Exceptions thrown by the game's scripts, logged as Unity logs them.</summary>
         public static int ExceptionCount;
 
@@ -148,14 +152,16 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> LiveBehaviours()
         {
+            var list = new List<MonoBehaviour>();
             foreach (GameObject go in GameObject.all.ToList())
             {
                 if (!go.activeInHierarchy)
                     continue;
                 foreach (Component c in go.components.ToList())
                     if (c is MonoBehaviour mb && awakened.Contains(mb))
-                        yield return mb;
+                        list.Add(mb);
             }
+            return list.OrderBy(mb => ExecutionOrder.TryGetValue(mb.GetType(), out int order) ? order : 0);
         }
 
         static void SendToAll(string message)
