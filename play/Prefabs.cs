@@ -16,6 +16,8 @@ public static partial class Scenes
         p.Thanks = BigMenu<ThanksMenu>("Thanks", "BackButtonPressed");
         p.ThanksPeople = ThanksPeople();
         p.Intertitle = Intertitle();
+        p.MenuChooseAI = ChooseAI();
+        BuildMatchPrefabs(p);
         return p;
     }
 
@@ -87,6 +89,24 @@ public static partial class Scenes
         OneThankPrefab one = Make.Obj<OneThankPrefab>("OneThank", menu.transform).Fill("Name", "Description");
         thanks.OneThankGob = one.gameObject;
         return menu;
+    }
+
+    /// <summary>
+    /// The VS AI screen: a button for each bot the menu offers.
+    /// </summary>
+    static GameObject ChooseAI()
+    {
+        BigMenuItem item = Make.Template<BigMenuItem>("MenuChooseAI");
+        GameObject first = null;
+        foreach (AIPersonas persona in new[] { AIPersonas.Normal, AIPersonas.SuperBot, AIPersonas.Defender, AIPersonas.CheezMaster, AIPersonas.Dueler, AIPersonas.Acmebot })
+        {
+            AIPersonas which = persona;
+            Button b = Make.Button(item.transform, AIPersonalities.GetPersonality(persona).Name, () => Refs.Ref.GM.StartAIMatch(which));
+            first = first ?? b.gameObject;
+        }
+        Make.Button(item.transform, "Back", MenuSceneMan.BackOne);
+        item.Starter = first;
+        return item.gameObject;
     }
 
     static GameObject Intertitle()

@@ -184,6 +184,7 @@ namespace UnityEngine.UI
 
     public class Button : Selectable, ISubmitHandler
     {
+        [System.Serializable]
         public class ButtonClickedEvent : UnityEvent
         {
         }
@@ -199,6 +200,7 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable
     {
+        [System.Serializable]
         public class ToggleEvent : UnityEvent<bool>
         {
         }
@@ -223,6 +225,7 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
+        [System.Serializable]
         public class SliderEvent : UnityEvent<float>
         {
         }
@@ -266,10 +269,12 @@ namespace UnityEngine.UI
             Custom
         }
 
+        [System.Serializable]
         public class SubmitEvent : UnityEvent<string>
         {
         }
 
+        [System.Serializable]
         public class OnChangeEvent : UnityEvent<string>
         {
         }
