@@ -94,25 +94,6 @@ public class Runner
             case "mouseup":
                 Input.SetKey(KeyCode.Mouse0, false);
                 break;
-            case "debug":
-                var es = UnityEngine.EventSystems.EventSystem.current;
-                output.WriteLine("ES " + (es == null ? "null" : es.name) + " sel " + (es?.currentSelectedGameObject?.name) + " menu " + MenuSpawner.Instance?.name);
-                break;
-            case "blocks":
-                foreach (Block b in UnityEngine.Object.FindObjectsOfType<Block>())
-                    output.Write(b.WhatAmI + "@" + b.Position + "t" + b.TeamNum + " hp" + b.HitPoints.ToString("0.#") + "; ");
-                output.WriteLine();
-                foreach (Infrastructure inf in UnityEngine.Object.FindObjectsOfType<Infrastructure>())
-                    output.WriteLine("base t" + inf.Data.T + " hp " + inf.HP + " energy " + inf.EnergyReserve);
-                output.WriteLine("exceptions " + Engine.ExceptionCount);
-                foreach (AIController ai in UnityEngine.Object.FindObjectsOfType<AIController>())
-                {
-                    var task = (AITask)typeof(AIController).GetField("CurrentTask", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(ai);
-                    string chain = "";
-                    while (task != null) { chain += task.GetType().Name + " > "; task = task.CurrentTask; }
-                    output.WriteLine("AI immobile " + ai._Player._Move.Immobile + " flow " + ai.NetBankEnergyFlow + " money " + ai.MoneyInBank + " tasks " + chain);
-                }
-                break;
             case "screen":
                 Screen();
                 break;

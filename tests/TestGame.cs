@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// Drives the start program in-process, as a user would: each test starts from the menu.
+/// </summary>
+public static class TestGame
+{
+    static TestGame()
+    {
+        string data = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("GAME_DATA_PATH", data);
+    }
+
+    public static Runner Runner { get; } = new Runner(TextWriter.Null);
+
+    /// <summary>
+    /// Launches (or returns to build index 0) and confirms the start screen: the main menu shows.
+    /// </summary>
+    public static void ToMainMenu()
+    {
+        Time.timeScale = 1;
+        MenuSceneMan.WhichMenuToGoto = Menus.StartMenu;
+        Runner.Boot();
+        Run("seconds 4", "press Return", "frames 3");
+    }
+
+    public static void Run(params string[] commands)
+    {
+        foreach (string c in commands)
+            Runner.Execute(c);
+    }
+
+    /// <summary>
+    /// A local two-player match on the default arena, past its countdown.
+    /// </summary>
+    public static void LocalMatch()
+    {
+        ToMainMenu();
+        Refs.Ref.GM.StartLocalMatch();
+        Run("seconds 6");
+    }
+}
