@@ -318,13 +318,15 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// A screen over the arena that builds its items with its own menu spawner.
+    /// A screen over the arena that builds its items with its own menu spawner, and takes the
+    /// menu keys.
     /// </summary>
     static GameObject MenuScreen<T>(string name, System.Action<T, MenuSpawner> link) where T : Component
     {
         T screen = Make.Template<T>(name);
         MenuSpawner spawner = Make.Obj<MenuSpawner>("Menu", screen.transform).Fill("MenuParent", "LazerGrrlIcon", "SelectSFX", "ActivateSFX", "Negatory");
         spawner.Offset = new Vector3(0, -1.2f, 0);
+        screen.gameObject.AddComponent<MenuControls>().Spawner = spawner;
         link?.Invoke(screen, spawner);
         return screen.gameObject;
     }

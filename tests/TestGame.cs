@@ -13,7 +13,19 @@ public static class TestGame
         Environment.SetEnvironmentVariable("GAME_DATA_PATH", data);
     }
 
-    public static Runner Runner { get; } = new Runner(TextWriter.Null);
+    static readonly StringWriter output = new StringWriter();
+
+    public static Runner Runner { get; } = new Runner(output);
+
+    /// <summary>
+    /// What the screen command prints: the scene's name, then each text shown.
+    /// </summary>
+    public static string Screen()
+    {
+        output.GetStringBuilder().Clear();
+        Runner.Execute("screen");
+        return output.ToString();
+    }
 
     /// <summary>
     /// Launches (or returns to build index 0) and confirms the start screen: the main menu shows.
