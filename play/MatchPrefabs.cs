@@ -102,6 +102,8 @@ public static partial class Scenes
         GameObject go = Make.Template(name);
         Block block = go.AddComponent<Block>();
         block.WhatAmI = what;
+        // Enabled when placed: a block bought and held is not yet on the grids.
+        block.enabled = false;
         go.AddComponent<Buyable>().WhatmAmI = what;
         if (typeof(T) == typeof(Block))
         {
@@ -123,6 +125,7 @@ public static partial class Scenes
         EnergyBlock pipe = BlockPrefab<EnergyBlock>("EnergyPipe", Things.PipeSegment);
         pipe.GetComponent<Block>().SpawnArtOnAwake = false;
         pipe.GetComponent<Block>().SelfInit = true;
+        pipe.GetComponent<Block>().enabled = true;
         Corners(pipe.transform, 0.5f);
         return pipe.gameObject;
     }
@@ -256,6 +259,8 @@ public static partial class Scenes
     {
         Block block = Make.Obj<Block>("Outlet" + y, infra.transform);
         block.gameObject.At(-2, y);
+        // The base takes it off the grids itself when it dies.
+        block.enabled = false;
         block.WhatAmI = Things.BankEnergyConnection;
         block.CannotDestroy = block.UnPickupable = true;
         block.SpawnArtOnAwake = false;

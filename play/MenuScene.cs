@@ -44,6 +44,19 @@ public static partial class Scenes
         man.DiscordButton = Make.Obj("DiscordButton", t);
         man.KickstarterPage = Make.Obj("KickstarterPage", t);
 
+        // The lobby's map is shown by its own camera, framed by the camera manager.
+        Make.Obj<CameraManager>("CameraManager");
+        Camera mapCam = Make.Obj<Camera>("MapCamera");
+        mapCam.gameObject.AddComponent<MapCamera>().Cam = mapCam;
+        Make.Obj<SpawnManager>("SpawnManager");
+        Make.Obj<MapMakerPipeGrid>("MapMakerPipeGrid");
+        DefaultMapImages images = Make.Obj<DefaultMapImages>("DefaultMapImages");
+        images.Images = new Sprite[System.Enum.GetValues(typeof(DefaultMapType)).Length];
+        for (int i = 0; i < images.Images.Length; i++)
+        {
+            images.Images[i] = new Sprite { name = ((DefaultMapType)i).ToString() };
+        }
+
         EventSystem events = Make.Obj<EventSystem>("EventSystem");
         events.gameObject.AddComponent<StandaloneInputModule>();
         MenuControls controls = Make.Obj<MenuControls>("MenuControls");

@@ -18,6 +18,8 @@ public static partial class Scenes
         p.Intertitle = Intertitle();
         p.MenuChooseAI = ChooseAI();
         BuildMatchPrefabs(p);
+        BuildEditorPrefabs(p);
+        p.LobbyMenu = LobbyMenu();
         return p;
     }
 

@@ -13,14 +13,15 @@ public class LobbyMapParent : MonoBehaviour
     }
 
     /// <summary>
-    /// The lobby map parent, made from its prefab when there is none.
+    /// A fresh, empty map field: the one before, with the map and players on it, goes.
     /// </summary>
     public static LobbyMapParent SpawnMe()
     {
-        if (Instance == null)
+        if (Instance != null)
         {
-            Instance = Instantiate(Refs.Ref._Prefabs.LobbyMapParent).GetComponent<LobbyMapParent>();
+            Destroy(Instance.gameObject);
         }
+        Instance = Instantiate(Refs.Ref._Prefabs.LobbyMapParent).GetComponent<LobbyMapParent>();
         return Instance;
     }
 }

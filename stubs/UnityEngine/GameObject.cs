@@ -149,9 +149,16 @@ namespace UnityEngine
             return default(T);
         }
 
+        /// <summary>Active with all its parents; a prefab template counts as active here, as a
+        /// prefab asset does in Unity.</summary>
+        bool ActiveInTree
+        {
+            get { return !destroyed && activeSelfValue && (transform.parent == null || transform.parent.gameObject.ActiveInTree); }
+        }
+
         static IEnumerable<GameObject> Descendants(GameObject root, bool includeInactive)
         {
-            if (!includeInactive && !root.activeInHierarchy)
+            if (!includeInactive && !root.ActiveInTree)
                 yield break;
             yield return root;
             foreach (Transform child in root.transform.children.ToList())
