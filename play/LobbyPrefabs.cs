@@ -26,6 +26,12 @@ public static partial class Scenes
         Make.Button(options, "Randomise", lobby.PCGOptions.Randomise);
         lobby.PCGOptions.OptionsUI.SetActive(false);
 
+        // Random is no entry of the list but a choice of its own beside it.
+        MapMenuItem random = Make.Obj<MapMenuItem>("Random", t).Fill("MapName", "BG", "MapPic");
+        random.whichami = DefaultMapType.Random;
+        random.MapName.text = DefaultMapData.GetDefaultMapName(DefaultMapType.Random);
+        random.gameObject.AddComponent<Button>().onClick.AddPersistentListener(random.Select);
+
         foreach (MapTabs tab in new[] { MapTabs.Default, MapTabs.Procedural, MapTabs.Custom })
         {
             MapTabButton tabButton = Make.Obj<MapTabButton>(tab + " maps", t).Fill("Outline");

@@ -16,6 +16,14 @@ public class Lobby : MonoBehaviour
     }
 
     /// <summary>
+    /// The lobby's map and players are laid out again each time the screen opens, as after a match.
+    /// </summary>
+    void Start()
+    {
+        MatchManager.LobbyLoaded();
+    }
+
+    /// <summary>
     /// Shows the options the map type has; a map chosen by the user (not the list's first
     /// selection) becomes the match's map.
     /// </summary>

@@ -145,6 +145,13 @@ public static class MapLoader
 						mapdata = mapdata = MapSerializer.DeSerializeMap(DefaultMapData.Practice);
 				}
 
+				// Random has no layout until a round draws one, so the lobby shows the default
+				// layout for it.
+				if (mapdata == null)
+				{
+						mapdata = new MapData();
+				}
+
 				// Shops and RotBlocks are iterated without null checks later, so they must never
 				// be left null.
 				if (mapdata.Shops == null)

@@ -38,9 +38,9 @@ public static class MapRandomizer {
 				List<int> maps = new List<int>();
 				foreach (var entry in System.Enum.GetValues(typeof(DefaultMapType)))
 				{
-						// Random and Procedural are placeholders, not playable maps, so they are
+						// Random, Procedural and Custom have no map data of their own, so they are
 						// never picked.
-						if((DefaultMapType)entry == DefaultMapType.Random || (DefaultMapType)entry == DefaultMapType.Procedural)
+						if((DefaultMapType)entry == DefaultMapType.Random || (DefaultMapType)entry == DefaultMapType.Procedural || (DefaultMapType)entry == DefaultMapType.Custom)
 						{
 								continue;
 						}
