@@ -8,6 +8,7 @@ public static partial class Scenes
     {
         Camera cam = Camera("Main Camera");
         Make.Obj<PERSISTANTSpawner>("PERSISTANTSpawner").PERSISTANT = Persistant();
+        Make.Obj<SetTimeScaleToOne>("SetTimeScaleToOne");
         Make.Obj<EventSystem>("EventSystem").gameObject.AddComponent<StandaloneInputModule>();
         Make.Obj<UICamera>("UICamera").Cam = cam;
 

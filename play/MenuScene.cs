@@ -9,6 +9,7 @@ public static partial class Scenes
     {
         Camera("Main Camera");
         Make.Obj<PERSISTANTSpawner>("PERSISTANTSpawner").PERSISTANT = Persistant();
+        Make.Obj<SetTimeScaleToOne>("SetTimeScaleToOne");
 
         MenuSceneMan man = Make.Obj<MenuSceneMan>("MenuSceneMan");
         Transform t = man.transform;

@@ -20,6 +20,7 @@ public static partial class Scenes
         BuildMatchPrefabs(p);
         BuildEditorPrefabs(p);
         p.LobbyMenu = LobbyMenu();
+        p.ReplayMenu = ReplayMenu();
         return p;
     }
 
@@ -79,7 +80,9 @@ public static partial class Scenes
     {
         BigMenuItem item = Make.Template<BigMenuItem>(name);
         T screen = item.gameObject.AddComponent<T>();
-        Button backButton = Make.Button(item.transform, "Back", (UnityEngine.Events.UnityAction)System.Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), screen, back));
+        UnityEngine.Events.UnityAction backAction = back == null ? MenuSceneMan.BackOne
+            : (UnityEngine.Events.UnityAction)System.Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), screen, back);
+        Button backButton = Make.Button(item.transform, "Back", backAction);
         item.Starter = backButton.gameObject;
         return item.gameObject;
     }
@@ -109,6 +112,22 @@ public static partial class Scenes
         Make.Button(item.transform, "Back", MenuSceneMan.BackOne);
         item.Starter = first;
         return item.gameObject;
+    }
+
+    /// <summary>
+    /// The replay list: an item (copied for each saved replay) that plays its replay, the folder
+    /// button and Back.
+    /// </summary>
+    static GameObject ReplayMenu()
+    {
+        GameObject menu = BigMenu<ViewReplays>("ReplayMenu", null);
+        ViewReplays view = menu.GetComponent<ViewReplays>().Fill("ContentParent", "DayDividerMenuItemOriginal");
+        ReplayMenuItem item = Make.Obj<ReplayMenuItem>("ReplayItem", menu.transform).Fill("Title", "TimeTxt", "DateTxt", "MapName");
+        item.gameObject.AddComponent<Button>().onClick.AddPersistentListener(item.ButtonHit);
+        view.ReplayMenuItemOriginal = item.gameObject;
+        OpenReplayFolder folder = menu.AddComponent<OpenReplayFolder>();
+        Make.Button(menu.transform, "Open folder", folder.OpenTheFolder);
+        return menu;
     }
 
     static GameObject Intertitle()

@@ -136,12 +136,14 @@ public class Runner
     }
 
     /// <summary>
-    /// Clicks the active button whose label or object name is the text.
+    /// Clicks the active button whose label (without its colour tags) or object name (without
+    /// "(Clone)") is the text.
     /// </summary>
     void Click(string label)
     {
         Button button = UnityEngine.Object.FindObjectsOfType<Button>()
-            .FirstOrDefault(b => b.isActiveAndEnabled && (b.name == label || b.GetComponentsInChildren<Text>().Any(t => t.text == label)));
+            .FirstOrDefault(b => b.isActiveAndEnabled && (b.name.Replace("(Clone)", "") == label
+                || b.GetComponentsInChildren<Text>().Any(t => System.Text.RegularExpressions.Regex.Replace(t.text, "<[^>]*>", "") == label)));
         if (button == null)
         {
             output.WriteLine("No button: " + label);

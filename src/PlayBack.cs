@@ -32,8 +32,9 @@ public class PlayBack : MonoBehaviour
 
     IEnumerator PlayRecord()
     {
-        yield return new WaitForSeconds(1);
+        // Reset before the wait, so a jump made during it is not undone.
         currentIndex = 0;
+        yield return new WaitForSeconds(1);
 
         while (currentIndex < record.Actions.Count)
         {
