@@ -47,6 +47,9 @@ public static partial class Scenes
         item.Starter = ready.ReadyLaunchButton.gameObject;
         Make.Button(t, "Add player", AddPlayerToLocalLobby.AddOne);
         Make.Button(t, "Back", Lobby.QuitLobby);
+        BackToEditorButton toEditor = Make.Obj<BackToEditorButton>("BackToEditorButton", t).Fill("SaveMapAsButtonGOB");
+        toEditor.ButtonGOB = Make.Button(toEditor.transform, "Back to editor", toEditor.ButtonHit).gameObject;
+        toEditor.ButtonGOB.SetActive(false);
 
         GameOptionsButton gameOptions = Make.Obj<GameOptionsButton>("GameOptionsButton", t);
         gameOptions.gameObject.AddComponent<Button>().onClick.AddPersistentListener(gameOptions.GameOptionsButtonPressed);

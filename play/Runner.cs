@@ -32,6 +32,7 @@ public class Runner
             SceneManager.RegisterScene("GameLoadedScene", Scenes.GameLoadedScene);
             SceneManager.RegisterScene("DorreriaMenu", Scenes.DorreriaMenu);
             SceneManager.RegisterScene("Room_Arena_Protolike", Scenes.Room_Arena_Protolike);
+            SceneManager.RegisterScene("MapEditor", Scenes.MapEditor);
         }
         Engine.QuitRequested = false;
         SceneManager.LoadScene(0);
