@@ -19,7 +19,7 @@ public static partial class Scenes
         Transform t = Make.Obj("Arena").transform;
         refs.Fill(t, "DefaultPowerNodes", "YouWinByDeFault", "Exit", "ExitWall", "TVGOB", "WinLoseAnimPos", "MaxRightPointForPractice",
             "_MusicPicker", "_CameraManager", "TinfraMan", "_VolumesManager", "_BaseManager", "ExZoneMan", "_LazerGrid",
-            "_ThreeTwoOneGo", "_PlayBack", "_GameRecorder", "_DemoMode", "_EnterDemoMode", "_ReplaySpeedCanvas", "DemoModeTxt");
+            "_ThreeTwoOneGo", "_PlayBack", "_GameRecorder", "_DemoMode", "_EnterDemoMode", "_ReplaySpeedCanvas", "DemoModeTxt", "_EnterTweak");
         refs.CameraTrembler = cam.gameObject.AddComponent<Shake>();
         refs.YouWinByDeFault.SetActive(false);
         refs.Exit.SetActive(false);

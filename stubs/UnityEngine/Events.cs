@@ -37,9 +37,14 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         [SerializeField]
         List<UnityAction<T0>> persistentCalls = new List<UnityAction<T0>>();
+        [SerializeField]
+        List<UnityAction> persistentVoidCalls = new List<UnityAction>();
 
         /// <summary>Stand-in: a listener as the inspector sets it, kept by Instantiate.</summary>
         public void AddPersistentListener(UnityAction<T0> call) { persistentCalls.Add(call); }
+
+        /// <summary>Stand-in: a method without the argument, as the inspector can also set.</summary>
+        public void AddPersistentListener(UnityAction call) { persistentVoidCalls.Add(call); }
 
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
         public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
@@ -49,6 +54,8 @@ namespace UnityEngine.Events
         {
             foreach (UnityAction<T0> a in persistentCalls.ToArray())
                 a(arg0);
+            foreach (UnityAction a in persistentVoidCalls.ToArray())
+                a();
             foreach (UnityAction<T0> a in listeners.ToArray())
                 a(arg0);
         }
