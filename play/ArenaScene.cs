@@ -24,6 +24,7 @@ public static partial class Scenes
         refs.YouWinByDeFault.SetActive(false);
         refs.Exit.SetActive(false);
         refs.TVGOB.SetActive(false);
+        refs.Exit.transform.position = refs.ExitWall.transform.position = Vector3.zero;
         refs.DemoModeTxt.SetActive(false);
         refs.WinLoseAnimPos.localPosition = new Vector3(8, 5, -1);
         refs.MaxRightPointForPractice.localPosition = new Vector3(12, 5, 0);
@@ -34,6 +35,21 @@ public static partial class Scenes
         refs._DemoMode.enabled = false;
         refs._ReplaySpeedCanvas.Fill("SpeedTxtDisplay");
         refs._ReplaySpeedCanvas.gameObject.SetActive(false);
+
+        // The practice arena's exit door at (0, 0), walled off until a practice opens it, and its
+        // screen.
+        refs.ExitWall.AddComponent<Block>().SelfInit = true;
+        Block door = refs.Exit.AddComponent<Block>();
+        door.BlockType = BlockTypes.None;
+        door.SelfInit = true;
+        door.SpawnArtOnAwake = false;
+        StepOnDo step = refs.Exit.AddComponent<StepOnDo>();
+        step._Block = door;
+        refs.Exit.AddComponent<ExitSearch>()._StepOnDo = step;
+        refs.ExitWall.GetComponent<Block>().SpawnArtOnAwake = false;
+        TV tv = refs.TVGOB.AddComponent<TV>();
+        tv.Display = refs.TVGOB.AddComponent<TextMesh>();
+        Make.Obj<ServerDownCheck>("ServerDownCheck", t).Fill("OfflineWarningText").OfflineWarningText.SetActive(false);
 
         Make.Obj<PathVisualiserGrid>("PathVisualiserGrid", t).NumberPrefab = Make.Template("Num");
         Make.Obj<ConnectionVisualiserGrid>("ConnectionVisualiserGrid", t).SquarePrefab = Make.Template("Square");

@@ -219,7 +219,7 @@ public static partial class Scenes
         infra.Shops = new[] { BaseShop(infra, Things.Pgen, 1), BaseShop(infra, Things.Wall, 0), BaseShop(infra, Things.Lazer, -1) };
         infra.EnergyConnectionBlocks = new[] { Outlet(infra, 1), Outlet(infra, -1) };
         var walls = new System.Collections.Generic.List<Block>();
-        foreach (int y in new[] { -5, -4, -3, -2, 2, 3, 4, 5 })
+        foreach (int y in new[] { -4, -3, -2, 2, 3, 4 })
         {
             Block wall = Make.Obj<Block>("InvincoWall" + y, t);
             wall.gameObject.At(0, y);

@@ -22,6 +22,7 @@ public static partial class Scenes
         p.LobbyMenu = LobbyMenu();
         p.ReplayMenu = ReplayMenu();
         BuildControlsPrefabs(p);
+        BuildOnlinePrefabs(p);
         p.UIPopupMessage = Make.Template<UIMessagePopup>("UIPopupMessage").Fill("MessageText").gameObject;
         SaveMapModal modal = Make.Template<SaveMapModal>("EnterMapNameModal").Fill("Input", "ErrorText");
         Make.Button(modal.transform, "Save map", modal.SaveButtonPressed);
