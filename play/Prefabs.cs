@@ -23,6 +23,7 @@ public static partial class Scenes
         p.ReplayMenu = ReplayMenu();
         BuildControlsPrefabs(p);
         BuildOnlinePrefabs(p);
+        BuildEventPrefabs(p);
         p.UIPopupMessage = Make.Template<UIMessagePopup>("UIPopupMessage").Fill("MessageText").gameObject;
         SaveMapModal modal = Make.Template<SaveMapModal>("EnterMapNameModal").Fill("Input", "ErrorText");
         Make.Button(modal.transform, "Save map", modal.SaveButtonPressed);

@@ -24,6 +24,15 @@ public class Runner
     /// </summary>
     public static void Boot()
     {
+        Boot(null);
+    }
+
+    /// <summary>
+    /// With match details (JSON), the game starts as the external platform starts it: at the
+    /// PelraZoStart scene, which is handed the details.
+    /// </summary>
+    public static void Boot(string platformMatchDetails)
+    {
         if (!booted)
         {
             booted = true;
@@ -33,10 +42,18 @@ public class Runner
             SceneManager.RegisterScene("DorreriaMenu", Scenes.DorreriaMenu);
             SceneManager.RegisterScene("Room_Arena_Protolike", Scenes.Room_Arena_Protolike);
             SceneManager.RegisterScene("MapEditor", Scenes.MapEditor);
+            SceneManager.RegisterScene("PelraZoStart", Scenes.PelraZoStart);
         }
         Engine.QuitRequested = false;
-        SceneManager.LoadScene(0);
+        if (platformMatchDetails == null)
+        {
+            SceneManager.LoadScene(0);
+            Engine.Step();
+            return;
+        }
+        SceneManager.LoadScene("PelraZoStart");
         Engine.Step();
+        Pelrazo.GJ_PelrazoSDK.Instance.SendToGame_MatchDetails(platformMatchDetails);
     }
 
     /// <summary>
