@@ -54,6 +54,7 @@ public static partial class Scenes
         Make.Obj<PathVisualiserGrid>("PathVisualiserGrid", t).NumberPrefab = Make.Template("Num");
         Make.Obj<ConnectionVisualiserGrid>("ConnectionVisualiserGrid", t).SquarePrefab = Make.Template("Square");
         Make.Obj<BackAScene>("BackAScene", t).BackSceneName = "DorreriaMenu";
+        TutorialParts(refs, t);
         arena.SetActive(true);
     }
 }

@@ -32,7 +32,7 @@ public static partial class Scenes
         man._Scaler = Make.Obj<MenuScaler>("Scaler", t);
         man._Scaler.MenuParent = menuParent;
 
-        man.Music = Make.Obj<MenuLoop>("Music", t).Fill("MenuIntro", "MatchAll", "Chill");
+        man.Music = Make.Obj<MenuLoop>("Music").Fill("MenuIntro", "MatchAll", "Chill");
         man.Music.MenuIntro.clip = new AudioClip { name = "MenuIntro", length = 74.4f };
         man.Music.MatchAll.clip = new AudioClip { name = "MatchAll", length = 74.4f };
 
@@ -70,6 +70,7 @@ public static partial class Scenes
         options.AddComponent<EnterDemoMode>();
         Make.Obj<EnterEventMode>("EnterEventMode").Fill("EventModeText").EventModeText.SetActive(false);
         options.AddComponent<EnterConTute>();
+        options.AddComponent<CleanUpTuteMusic>();
         options.AddComponent<EnterAITest>();
         options.AddComponent<EnterJoinHostSpectate>();
         options.AddComponent<CheatCodeInput>();

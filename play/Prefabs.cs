@@ -24,6 +24,7 @@ public static partial class Scenes
         BuildControlsPrefabs(p);
         BuildOnlinePrefabs(p);
         BuildEventPrefabs(p);
+        BuildTutorialPrefabs(p);
         p.UIPopupMessage = Make.Template<UIMessagePopup>("UIPopupMessage").Fill("MessageText").gameObject;
         SaveMapModal modal = Make.Template<SaveMapModal>("EnterMapNameModal").Fill("Input", "ErrorText");
         Make.Button(modal.transform, "Save map", modal.SaveButtonPressed);

@@ -29,6 +29,10 @@ public class PlatformJobTests
         Assert.Contains("Text: 6 players", TestGame.Screen());
         TestGame.Run("hold LeftControl", "hold LeftShift", "frames 1", "press O", "release LeftControl", "release LeftShift", "frames 2", "click Normal", "frames 2");
         Assert.False(Constants.DemoBuild);
+        // Normal leaves the new event mode's flag and its nine-button scheme as they were; the next
+        // test starts without them.
+        Constants.NewDemoBuild = false;
+        Constants.LocalControlScheme = DecideDefaultControlScheme.GetDefaultControlScheme();
     }
 
     [Fact]
