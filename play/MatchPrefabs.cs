@@ -221,28 +221,33 @@ public static partial class Scenes
         var walls = new System.Collections.Generic.List<Block>();
         foreach (int y in new[] { -4, -3, -2, 2, 3, 4 })
         {
-            Block wall = Make.Obj<Block>("InvincoWall" + y, t);
-            wall.gameObject.At(0, y);
-            wall.WhatAmI = Things.BorderWall;
-            wall.CannotDestroy = wall.UnPickupable = true;
-            wall.SpawnArtOnAwake = false;
+            Block wall = BasePart(infra, "InvincoWall" + y, Things.BorderWall, 0, y);
             wall.SelfInit = true;
-            wall.Infra = infra;
             walls.Add(wall);
         }
         infra.InvincoWalls = walls.ToArray();
         return infra.gameObject;
     }
 
-    static Block BaseShop(Infrastructure infra, Things ware, int y)
+    /// <summary>
+    /// A block of the base itself, at (x, y) from its core: it cannot be destroyed or picked up,
+    /// and the base draws it.
+    /// </summary>
+    static Block BasePart(Infrastructure infra, string name, Things what, int x, int y)
     {
-        Block block = Make.Obj<Block>("Shop" + ware, infra.transform);
-        block.gameObject.At(0, y);
-        block.WhatAmI = Things.Shop;
-        block.BlockType = BlockTypes.Shop;
+        Block block = Make.Obj<Block>(name, infra.transform);
+        block.gameObject.At(x, y);
+        block.WhatAmI = what;
         block.CannotDestroy = block.UnPickupable = true;
         block.SpawnArtOnAwake = false;
         block.Infra = infra;
+        return block;
+    }
+
+    static Block BaseShop(Infrastructure infra, Things ware, int y)
+    {
+        Block block = BasePart(infra, "Shop" + ware, Things.Shop, 0, y);
+        block.BlockType = BlockTypes.Shop;
         Shop shop = block.gameObject.AddComponent<Shop>();
         shop.WhatISell = ware;
         shop._Block = block;
@@ -257,14 +262,9 @@ public static partial class Scenes
     /// </summary>
     static Block Outlet(Infrastructure infra, int y)
     {
-        Block block = Make.Obj<Block>("Outlet" + y, infra.transform);
-        block.gameObject.At(-2, y);
+        Block block = BasePart(infra, "Outlet" + y, Things.BankEnergyConnection, -2, y);
         // The base takes it off the grids itself when it dies.
         block.enabled = false;
-        block.WhatAmI = Things.BankEnergyConnection;
-        block.CannotDestroy = block.UnPickupable = true;
-        block.SpawnArtOnAwake = false;
-        block.Infra = infra;
         EnergyWell well = block.gameObject.AddComponent<EnergyWell>();
         well.Infra = infra;
         well.WaitingList = new System.Collections.Generic.List<EnergyBlock>();

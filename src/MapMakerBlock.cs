@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -33,42 +34,34 @@ public class MapMakerBlock : MapMakerElement
         }
     }
 
+    /// <summary>
+    /// What each editor block is in a map. Read either way; anything not listed is a wall.
+    /// </summary>
+    static readonly Dictionary<MapEditorBlocks, Things> BlockThings = new Dictionary<MapEditorBlocks, Things>
+    {
+        { MapEditorBlocks.Barrier, Things.WeakWall },
+        { MapEditorBlocks.SuperBarrier, Things.SuperWall },
+        { MapEditorBlocks.Wall, Things.Wall },
+        { MapEditorBlocks.Reactor, Things.Pgen },
+        { MapEditorBlocks.Lazer, Things.Lazer },
+        { MapEditorBlocks.IndieShop, Things.IndieShop },
+    };
+
     static Things ToThing(MapEditorBlocks block)
     {
-        switch (block)
-        {
-            case MapEditorBlocks.Barrier:
-                return Things.WeakWall;
-            case MapEditorBlocks.SuperBarrier:
-                return Things.SuperWall;
-            case MapEditorBlocks.Reactor:
-                return Things.Pgen;
-            case MapEditorBlocks.Lazer:
-                return Things.Lazer;
-            case MapEditorBlocks.IndieShop:
-                return Things.IndieShop;
-            default:
-                return Things.Wall;
-        }
+        return BlockThings.TryGetValue(block, out Things thing) ? thing : Things.Wall;
     }
 
     static MapEditorBlocks FromThing(Things thing)
     {
-        switch (thing)
+        foreach (KeyValuePair<MapEditorBlocks, Things> pair in BlockThings)
         {
-            case Things.WeakWall:
-                return MapEditorBlocks.Barrier;
-            case Things.SuperWall:
-                return MapEditorBlocks.SuperBarrier;
-            case Things.Pgen:
-                return MapEditorBlocks.Reactor;
-            case Things.Lazer:
-                return MapEditorBlocks.Lazer;
-            case Things.IndieShop:
-                return MapEditorBlocks.IndieShop;
-            default:
-                return MapEditorBlocks.Wall;
+            if (pair.Value == thing)
+            {
+                return pair.Key;
+            }
         }
+        return MapEditorBlocks.Wall;
     }
 
     public MapBlock GetData(Coord offset)
