@@ -38,7 +38,9 @@ public static partial class Scenes
 
         // The practice arena's exit door at (0, 0), walled off until a practice opens it, and its
         // screen.
-        refs.ExitWall.AddComponent<Block>().SelfInit = true;
+        Block exitWall = refs.ExitWall.AddComponent<Block>();
+        exitWall.SelfInit = true;
+        exitWall.TeamNum = PlayernumDecider.NeutralsTeamNum;
         Block door = refs.Exit.AddComponent<Block>();
         door.BlockType = BlockTypes.None;
         door.SelfInit = true;

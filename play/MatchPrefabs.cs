@@ -240,6 +240,8 @@ public static partial class Scenes
         block.WhatAmI = what;
         block.CannotDestroy = block.UnPickupable = true;
         block.SpawnArtOnAwake = false;
+        // The border walls keep it: they belong to no player's team.
+        block.TeamNum = PlayernumDecider.NeutralsTeamNum;
         block.Infra = infra;
         return block;
     }

@@ -53,6 +53,31 @@ public class MatchJobTests
         Assert.Equal(Things.Wall, Refs.Ref._SolidsGrid.GetThingHere(new Coord(2, 5)).WhatAmI);
     }
 
+    /// <summary>
+    /// A Pgen put on the node at (3, 8) draws the AI's lazer; once it burns, the beam reaches the
+    /// base's border wall at (0, 8), and the lazer goes on firing.
+    /// </summary>
+    [Fact]
+    public void AnAILazerThatReachesABorderWallGoesOnFiring()
+    {
+        StartAIMatch();
+        // From the wall shop: up to the Pgen shop and buy, then round to (2, 8) and put it right.
+        TestGame.Run("press W", "frames 20", "press A", "frames 20", "press A", "frames 20", "press W", "frames 20", "press W", "frames 20",
+            "press A", "frames 20", "press Space", "frames 20", "press D", "frames 20", "press D", "frames 20",
+            "press W", "frames 20", "press W", "frames 20", "press W", "frames 20", "press D", "frames 20", "press Space", "frames 20");
+        Assert.Equal(Things.Pgen, Refs.Ref._SolidsGrid.GetThingHere(new Coord(3, 8)).WhatAmI);
+        int exceptions = Engine.ExceptionCount;
+        bool firedAfter = false;
+        for (int i = 0; i < 240; i++)
+        {
+            TestGame.Run("frames 15");
+            firedAfter |= Refs.Ref._SolidsGrid.GetThingHere(new Coord(3, 8)) == null
+                && Object.FindObjectsOfType<Lazer>().Any(l => l.block.TeamNum == 2 && l.block.Position.y == 8 && l.lazing);
+        }
+        Assert.True(firedAfter);
+        Assert.Equal(exceptions, Engine.ExceptionCount);
+    }
+
     [Fact]
     public void EscapeInAnAIMatchGoesBackToTheMenu()
     {
