@@ -39,7 +39,11 @@ public static partial class Scenes
         p.LobbyMapParent = Make.Template<LobbyMapParent>("LobbyMapParent").gameObject;
         p.LobbyPlayer = LobbyPlayer();
         p.LobbySpectatorBox = Make.Template<BoxCollider>("LobbySpectatorBox").gameObject;
-        p.LobbyKickBox = Make.Template<KickBox>("LobbyKickBox").gameObject;
+        // The kick box is UI in the map's world: a pointer is over it where its blank image lies.
+        KickBox kick = Make.Template<KickBox>("LobbyKickBox");
+        kick.gameObject.AddComponent<Canvas>().renderMode = RenderMode.WorldSpace;
+        Make.Obj<Image>("Area", kick.transform).rectTransform.sizeDelta = new Vector2(2, 2);
+        p.LobbyKickBox = kick.gameObject;
     }
 
     /// <summary>

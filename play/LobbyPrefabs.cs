@@ -67,6 +67,8 @@ public static partial class Scenes
     static GameObject MapItemTemplate()
     {
         MapMenuItem map = Make.Template<MapMenuItem>("MapItem").Fill("MapName", "BG", "MapPic");
+        // Only the selected item shows it.
+        map.BG.enabled = false;
         map.gameObject.AddComponent<Button>().onClick.AddPersistentListener(map.Select);
         return map.gameObject;
     }

@@ -30,6 +30,7 @@ public static partial class Scenes
         persistant.AddComponent<InputManager>();
         persistant.AddComponent<DemoModeReplayer>();
         persistant.AddComponent<InterTitleMan>();
+        persistant.AddComponent<SendLobbyDataToAllPlayers>();
         Make.Obj<MusicPlayer>("Music", t).Fill("Musak");
         Make.Obj<MusicalStings>("Stings", t).Fill("Victory", "Defeat", "FoundMatch");
         Automatcher auto = Make.Obj<Automatcher>("Automatcher", t).Fill("LookingForMatch", "LookForMatchButton");

@@ -167,7 +167,15 @@ public class Runner
             output.WriteLine("No button: " + label);
             return;
         }
-        button.onClick.Invoke();
+        // As the engine does with any message: a handler's exception is logged, and play goes on.
+        try
+        {
+            button.onClick.Invoke();
+        }
+        catch (Exception e)
+        {
+            Engine.LogException(e);
+        }
     }
 
     /// <summary>

@@ -25,6 +25,9 @@ public class LobbyJobTests
         string lobby = TestGame.Screen();
         Assert.Contains("MapName: Bomberman", lobby);
         Assert.Contains("Name: player 2", lobby);
+        // Only the chosen map's item is lit.
+        MapMenuItem lit = Assert.Single(Object.FindObjectsOfType<MapMenuItem>(), m => m.BG.enabled);
+        Assert.Equal(MatchManager.PendingMatchData.MapData.MapType, lit.whichami);
 
         TestGame.Run("click Bomberman", "frames 2", "click Ready", "seconds 8");
         Assert.Contains("== Room_Arena_Protolike", TestGame.Screen());
@@ -36,6 +39,17 @@ public class LobbyJobTests
         Assert.Contains("== DorreriaMenu", back);
         Assert.Contains("Name: player 2 | Score: 0", back.Replace("\nScore", " | Score"));
         Assert.Equal(1, MatchManager.PendingMatchData.Players.First(p => p.Num != 2).Scr);
+    }
+
+    [Fact]
+    public void APlayerDroppedOnTheKickBoxLeavesTheLobby()
+    {
+        ToLocalLobby();
+        // Player 2 stands at (14, 5); the kick box is below the map's right edge.
+        Vector3 kick = KickBox.Instance.transform.position;
+        TestGame.Run("mouse 14 5", "frames 1", "mousedown", "frames 2", "mouse " + kick.x + " " + kick.y, "frames 2", "mouseup", "frames 3");
+        Assert.Single(MatchManager.PendingMatchData.Players);
+        Assert.DoesNotContain("Name: player 2", TestGame.Screen());
     }
 
     [Fact]

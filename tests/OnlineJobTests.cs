@@ -68,5 +68,10 @@ public class OnlineJobTests
         Assert.Contains("Text: Ready", TestGame.Screen());
         TestGame.Run("click Back", "seconds 1");
         Assert.Contains("Text: Play now", TestGame.Screen());
+
+        // Hosting again, Ready with the host alone opens the arena.
+        TestGame.Run("press DownArrow", "press DownArrow", "press Return", "seconds 2", "click Ready", "seconds 8");
+        Assert.Contains("== Room_Arena_Protolike", TestGame.Screen());
+        Assert.Equal(SpecialMatchType.Online, Refs.Ref.GM._Match.MatchType);
     }
 }
