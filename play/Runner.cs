@@ -154,23 +154,28 @@ public class Runner
     }
 
     /// <summary>
-    /// Clicks the active button whose label (without its colour tags) or object name (without
-    /// "(Clone)") is the text.
+    /// Clicks the active button or input field whose label (without its colour tags) or object
+    /// name (without "(Clone)") is the text: a button is pressed, a field is focused.
     /// </summary>
     void Click(string label)
     {
-        Button button = UnityEngine.Object.FindObjectsOfType<Button>()
-            .FirstOrDefault(b => b.isActiveAndEnabled && (b.name.Replace("(Clone)", "") == label
-                || b.GetComponentsInChildren<Text>().Any(t => System.Text.RegularExpressions.Regex.Replace(t.text, "<[^>]*>", "") == label)));
-        if (button == null)
+        Selectable target = UnityEngine.Object.FindObjectsOfType<Selectable>()
+            .FirstOrDefault(s => (s is Button || s is InputField) && s.isActiveAndEnabled && (s.name.Replace("(Clone)", "") == label
+                || s.GetComponentsInChildren<Text>().Any(t => System.Text.RegularExpressions.Regex.Replace(t.text, "<[^>]*>", "") == label)));
+        if (target == null)
         {
             output.WriteLine("No button: " + label);
+            return;
+        }
+        if (target is InputField field)
+        {
+            field.ActivateInputField();
             return;
         }
         // As the engine does with any message: a handler's exception is logged, and play goes on.
         try
         {
-            button.onClick.Invoke();
+            ((Button)target).onClick.Invoke();
         }
         catch (Exception e)
         {

@@ -120,7 +120,7 @@ namespace GameSparks.Api.Requests
 
     public class RegistrationRequest : GSRequest<RegistrationRequest, RegistrationResponse>
     {
-        string displayName, userName;
+        string displayName, userName, password;
 
         protected override bool NeedsAuthentication
         {
@@ -129,14 +129,14 @@ namespace GameSparks.Api.Requests
 
         public RegistrationRequest SetDisplayName(string name) { displayName = name; return this; }
         public RegistrationRequest SetUserName(string name) { userName = name; return this; }
-        public RegistrationRequest SetPassword(string password) { return this; }
+        public RegistrationRequest SetPassword(string password) { this.password = password; return this; }
 
         protected override void Answer(RegistrationResponse response)
         {
-            response.NewPlayer = Service.Register(userName, displayName);
+            response.NewPlayer = Service.Register(userName, password, displayName);
             if (response.NewPlayer.Value)
             {
-                Service.SignIn(userName, displayName);
+                Service.SignIn(userName, password);
                 response.UserId = userName;
                 response.DisplayName = displayName;
             }
@@ -149,7 +149,7 @@ namespace GameSparks.Api.Requests
 
     public class AuthenticationRequest : GSRequest<AuthenticationRequest, AuthenticationResponse>
     {
-        string userName;
+        string userName, password;
 
         protected override bool NeedsAuthentication
         {
@@ -157,11 +157,15 @@ namespace GameSparks.Api.Requests
         }
 
         public AuthenticationRequest SetUserName(string name) { userName = name; return this; }
-        public AuthenticationRequest SetPassword(string password) { return this; }
+        public AuthenticationRequest SetPassword(string password) { this.password = password; return this; }
 
         protected override void Answer(AuthenticationResponse response)
         {
-            Service.SignIn(userName, userName);
+            if (!Service.SignIn(userName, password))
+            {
+                response.Errors = Error("DETAILS", "UNRECOGNISED");
+                return;
+            }
             response.UserId = userName;
             response.DisplayName = Service.DisplayName;
             response.NewPlayer = false;
@@ -181,7 +185,9 @@ namespace GameSparks.Api.Requests
 
         protected override void Answer(AuthenticationResponse response)
         {
-            Service.SignIn(Environment.MachineName, displayName);
+            // The device's account is made at its first sign-in.
+            Service.Register(Environment.MachineName, null, displayName);
+            Service.SignIn(Environment.MachineName, null);
             response.UserId = Environment.MachineName;
             response.DisplayName = Service.DisplayName;
         }

@@ -1,6 +1,7 @@
 // Stand-in for the GameSparks backend service (not rebuilt): an in-process stand-in that lets the
-// game's code run. Registration and authentication succeed, account details give back the display
-// name, properties come from properties.json, log events succeed with no script data, matchmaking
+// game's code run. Accounts (user name, password, display name) are kept in one file under the save
+// folder: registration of a new user name and authentication with the right password succeed,
+// account details give back the display name, properties come from properties.json, log events succeed with no script data, matchmaking
 // finds nobody, no match is pending and a real-time session never connects. Answers arrive a frame
 // after the request, as the service's would.
 using System;
@@ -25,9 +26,37 @@ namespace GameSparks
         /// <summary>How long matchmaking looks before it reports that nobody was found.</summary>
         public const float MatchmakingWait = 10f;
 
+        class Account
+        {
+            public string Password { get; set; }
+            public string DisplayName { get; set; }
+        }
+
         static readonly List<Pending> pending = new List<Pending>();
-        static readonly Dictionary<string, string> displayNames = new Dictionary<string, string>();
+        static Dictionary<string, Account> accounts;
         static GameObject runner;
+
+        static string AccountsFile
+        {
+            get { return Path.Combine(Application.persistentDataPath, "GameSparksAccounts.json"); }
+        }
+
+        /// <summary>The accounts by user name, read from their file when the service is first asked.</summary>
+        static Dictionary<string, Account> Accounts
+        {
+            get
+            {
+                if (accounts == null)
+                    accounts = File.Exists(AccountsFile) ? JsonSerializer.Deserialize<Dictionary<string, Account>>(File.ReadAllText(AccountsFile)) : new Dictionary<string, Account>();
+                return accounts;
+            }
+        }
+
+        static void SaveAccounts()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(AccountsFile));
+            File.WriteAllText(AccountsFile, JsonSerializer.Serialize(accounts));
+        }
 
         class Runner : MonoBehaviour
         {
@@ -58,26 +87,33 @@ namespace GameSparks
         }
 
         /// <summary>Registers a user name; false when it is taken.</summary>
-        internal static bool Register(string userName, string displayName)
+        internal static bool Register(string userName, string password, string displayName)
         {
-            if (userName == null || displayNames.ContainsKey(userName))
+            if (userName == null || Accounts.ContainsKey(userName))
                 return false;
-            displayNames[userName] = displayName;
+            Accounts[userName] = new Account { Password = password, DisplayName = displayName };
+            SaveAccounts();
             return true;
         }
 
-        internal static void SignIn(string userName, string displayName)
+        /// <summary>Signs in to the account; false for an unknown user name or the wrong password.</summary>
+        internal static bool SignIn(string userName, string password)
         {
-            if (!displayNames.ContainsKey(userName))
-                displayNames[userName] = displayName;
+            if (userName == null || !Accounts.TryGetValue(userName, out Account account) || account.Password != password)
+                return false;
             GS.GSPlatform.UserId = userName;
             GS.GSPlatform.AuthToken = Guid.NewGuid().ToString("N");
+            return true;
         }
 
         internal static string DisplayName
         {
-            get { return GS.GSPlatform.UserId == null ? null : displayNames[GS.GSPlatform.UserId]; }
-            set { displayNames[GS.GSPlatform.UserId] = value; }
+            get { return GS.GSPlatform.UserId == null ? null : Accounts[GS.GSPlatform.UserId].DisplayName; }
+            set
+            {
+                Accounts[GS.GSPlatform.UserId].DisplayName = value;
+                SaveAccounts();
+            }
         }
 
         /// <summary>The service's configured property of that short code, or null.</summary>

@@ -253,7 +253,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class InputField : Selectable
+    public class InputField : Selectable, IDeselectHandler
     {
         public enum ContentType
         {
@@ -315,6 +315,12 @@ namespace UnityEngine.UI
         public void DeactivateInputField()
         {
             isFocused = false;
+        }
+
+        /// <summary>Another object selected takes the focus away.</summary>
+        public void OnDeselect(BaseEventData eventData)
+        {
+            DeactivateInputField();
         }
 
         /// <summary>Stand-in: a typed character, as the keyboard gives it to the focused field;
