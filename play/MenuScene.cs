@@ -1,6 +1,7 @@
 // The menu scene (DorreriaMenu): the menu manager and the parts it drives.
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 public static partial class Scenes
@@ -73,6 +74,7 @@ public static partial class Scenes
         options.AddComponent<CleanUpTuteMusic>();
         options.AddComponent<EnterAITest>();
         options.AddComponent<EnterJoinHostSpectate>();
-        options.AddComponent<CheatCodeInput>();
+        // Its event was set in a scene that isn't here: an event with no listeners.
+        options.AddComponent<CheatCodeInput>().CheatCodeEntered = new UnityEvent();
     }
 }

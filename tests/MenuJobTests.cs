@@ -47,6 +47,10 @@ public class MenuJobTests
     public void TheHeartShowsTheThanksAndALinkOpens()
     {
         TestGame.ToMainMenu();
+        // The cheat code typed on the menu is taken in quietly: nothing listens to it here.
+        int exceptions = Engine.ExceptionCount;
+        TestGame.Run("type spinynorman", "frames 2");
+        Assert.Equal(exceptions, Engine.ExceptionCount);
         TestGame.Run("click HeartButton", "frames 2");
         string thanks = TestGame.Screen();
         Assert.Contains("Name: Our Discord Community", thanks);
