@@ -83,6 +83,8 @@ public static partial class Scenes
         element.transform.localScale = new Vector3(3, 3, 1);
         if (realVolume)
         {
+            // The floor's collider lies behind the pieces placed on it.
+            element.GetComponent<BoxCollider>().center = new Vector3(0, 0, 1);
             element.TheRealVolume = element.gameObject.AddComponent<Volume>();
             element.TheRealVolume.Floor = element.gameObject.AddComponent<SpriteRenderer>();
             element.TheRealVolume._Corners = Corners(element.transform, 0.5f);

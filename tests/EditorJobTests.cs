@@ -32,21 +32,26 @@ public class EditorJobTests
         ClickAt(5, 5);
         TestGame.Run("press Alpha2", "click Base");
         ClickAt(1, 5);
-        TestGame.Run("click PowerNode");
-        ClickAt(7, 4);
+        // The node goes on the floor, with a click held for six frames.
+        TestGame.Run("click PowerNode", "mouse 6 4", "mousedown", "frames 6", "mouseup", "frames 2");
         Assert.Equal(1, Pieces<MapMakerVolume>());
         Assert.Equal(2, Object.FindObjectOfType<MapMakerBase>().Team);
         Assert.Equal(1, Pieces<MapMakerPowerNode>());
 
-        // Select the node: its options show; copy it next to it; delete the copy.
+        // Select the node: its options show; copy it next to it.
         TestGame.Run("click Select");
-        ClickAt(7, 4);
+        ClickAt(6, 4);
         Assert.Contains("Title: PowerNode", TestGame.Screen());
         TestGame.Run("click Copy");
-        ClickAt(8, 4);
+        ClickAt(7, 4);
         Assert.Equal(2, Pieces<MapMakerPowerNode>());
-        TestGame.Run("click Select");
-        ClickAt(8, 4);
+
+        // Box-select both; the copy's handle drags both two cells down. Then delete the copy.
+        TestGame.Run("click Select", "mouse 7 2", "mousedown", "frames 2", "mouse 6 4", "frames 2", "mouseup", "frames 2");
+        TestGame.Run("mouse 7 4", "mousedown", "frames 2", "mouse 7 3", "frames 2", "mouse 7 2", "frames 2", "mouseup", "frames 2");
+        Assert.Equal(new[] { 2f, 2f }, Object.FindObjectsOfType<MapMakerPowerNode>().Select(n => n.transform.position.y));
+        ClickAt(10, 10);
+        ClickAt(7, 2);
         TestGame.Run("click Delete", "frames 2");
         Assert.Equal(1, Pieces<MapMakerPowerNode>());
 

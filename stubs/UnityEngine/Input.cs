@@ -49,8 +49,10 @@ namespace UnityEngine
         {
             get
             {
+                // As the engine gives it: screen pixels, z always 0.
                 Camera cam = Camera.main;
-                return cam == null ? mouseWorld : cam.WorldToScreenPoint(mouseWorld);
+                Vector3 screen = cam == null ? mouseWorld : cam.WorldToScreenPoint(mouseWorld);
+                return new Vector3(screen.x, screen.y, 0);
             }
         }
 
