@@ -72,6 +72,7 @@ public static partial class Scenes
     {
         MyMenuItem item = MenuItemParts<MyMenuItem>("MenuItemBoolPrefab");
         item.BoolTweak = Make.Obj<TweakControlBool>("BoolTweak", item.transform).Fill("TheToggle");
+        item.BoolTweak.TheToggle.onValueChanged.AddPersistentListener(item.BoolTweak.ToggleChanged);
         return item.gameObject;
     }
 

@@ -102,6 +102,9 @@ public class Runner
             case "click":
                 Click(rest);
                 break;
+            case "slide":
+                Slide(rest);
+                break;
             case "mouse":
                 string[] xy = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                 Input.MoveMouse(new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0));
@@ -154,28 +157,60 @@ public class Runner
     }
 
     /// <summary>
-    /// Clicks the active button or input field whose label (without its colour tags) or object
-    /// name (without "(Clone)") is the text: a button is pressed, a field is focused.
+    /// Clicks the active button, input field or toggle whose label (without its colour tags) or
+    /// object name (without "(Clone)") is the text, or, for a toggle, whose row has that name: a
+    /// button is pressed, a field is focused, a toggle flips.
     /// </summary>
     void Click(string label)
     {
         Selectable target = UnityEngine.Object.FindObjectsOfType<Selectable>()
-            .FirstOrDefault(s => (s is Button || s is InputField) && s.isActiveAndEnabled && (s.name.Replace("(Clone)", "") == label
+            .FirstOrDefault(s => (s is Button || s is InputField || s is Toggle) && s.isActiveAndEnabled && (Named(s, label, s is Toggle)
                 || s.GetComponentsInChildren<Text>().Any(t => System.Text.RegularExpressions.Regex.Replace(t.text, "<[^>]*>", "") == label)));
         if (target == null)
         {
             output.WriteLine("No button: " + label);
             return;
         }
-        if (target is InputField field)
-        {
-            field.ActivateInputField();
-            return;
-        }
         // As the engine does with any message: a handler's exception is logged, and play goes on.
         try
         {
-            ((Button)target).onClick.Invoke();
+            if (target is InputField field)
+                field.ActivateInputField();
+            else if (target is Toggle toggle)
+                toggle.isOn = !toggle.isOn;
+            else
+                ((Button)target).onClick.Invoke();
+        }
+        catch (Exception e)
+        {
+            Engine.LogException(e);
+        }
+    }
+
+    /// <summary>
+    /// The object's name (without "(Clone)") is the text, or, where its row counts, its row's.
+    /// </summary>
+    static bool Named(Component c, string name, bool orRow)
+    {
+        return c.name.Replace("(Clone)", "") == name || orRow && c.transform.parent != null && c.transform.parent.name.Replace("(Clone)", "") == name;
+    }
+
+    /// <summary>
+    /// Sets the active slider of that name (or whose row has it) to the value, as a drag would.
+    /// </summary>
+    void Slide(string rest)
+    {
+        int space = rest.LastIndexOf(' ');
+        string name = rest.Substring(0, space);
+        Slider slider = UnityEngine.Object.FindObjectsOfType<Slider>().FirstOrDefault(s => s.isActiveAndEnabled && Named(s, name, true));
+        if (slider == null)
+        {
+            output.WriteLine("No slider: " + name);
+            return;
+        }
+        try
+        {
+            slider.value = float.Parse(rest.Substring(space + 1), CultureInfo.InvariantCulture);
         }
         catch (Exception e)
         {

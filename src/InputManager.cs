@@ -83,12 +83,12 @@ public class InputManager : MonoBehaviour {
 	/// </summary>
 	private int currentinputnum = 1;
 
-	public static readonly Dictionary<int, PlayerControlMapping> DefaultKeyBinds = new Dictionary<int, PlayerControlMapping>() { { 1, new PlayerControlMapping(KeyCode.W, KeyCode.S,  KeyCode.D,  KeyCode.A,  KeyCode.Space,  KeyCode.B,  KeyCode.I,  KeyCode.K,  KeyCode.L,  KeyCode.J) },
+	public static Dictionary<int, PlayerControlMapping> DefaultKeyBinds => new Dictionary<int, PlayerControlMapping>() { { 1, new PlayerControlMapping(KeyCode.W, KeyCode.S,  KeyCode.D,  KeyCode.A,  KeyCode.Space,  KeyCode.B,  KeyCode.I,  KeyCode.K,  KeyCode.L,  KeyCode.J) },
 																																	  { 2, new PlayerControlMapping(KeyCode.UpArrow, KeyCode.DownArrow,  KeyCode.RightArrow,  KeyCode.LeftArrow,  KeyCode.Return,  KeyCode.RightShift,  KeyCode.Keypad8,  KeyCode.Keypad5,  KeyCode.Keypad6,  KeyCode.Keypad4) } };
 
 	/// <summary>
-	/// Assigned by reference, not copied, so rebinding an entry in KeyBinds also changes
-	/// DefaultKeyBinds until KeyBinds is replaced.
+	/// Starts as a fresh copy of the defaults, so rebinding an entry leaves DefaultKeyBinds as
+	/// they are.
 	/// </summary>
 	public static Dictionary<int, PlayerControlMapping> KeyBinds = DefaultKeyBinds;
 

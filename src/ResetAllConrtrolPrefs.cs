@@ -15,7 +15,7 @@ public class ResetAllConrtrolPrefs : MonoBehaviour {
 		{
 			Constants.SetControlFloat(kvp.Key, kvp.Value.Default);
 		}
-		// Points back at the shared default dictionary instead of copying it.
+		// A fresh copy of the defaults.
 		InputManager.KeyBinds = InputManager.DefaultKeyBinds;
 		SaveAndLoadControlPrefs.SaveAllControls();
 		EnterTweak.ResetTweak();

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -36,24 +35,6 @@ public class OnlineJobTests
         CheckVersion.UpToDate = true;
     }
 
-    /// <summary>
-    /// The start program launched on its own, as a user starts it, on that save folder: what it
-    /// printed.
-    /// </summary>
-    static string Launch(string dataPath, params string[] commands)
-    {
-        var start = new ProcessStartInfo("dotnet", typeof(Runner).Assembly.Location) { RedirectStandardInput = true, RedirectStandardOutput = true };
-        start.Environment["GAME_DATA_PATH"] = dataPath;
-        using (Process game = Process.Start(start))
-        {
-            game.StandardInput.Write(string.Join("\n", commands));
-            game.StandardInput.Close();
-            string output = game.StandardOutput.ReadToEnd();
-            game.WaitForExit();
-            return output;
-        }
-    }
-
     [Fact]
     public void TheAccountItsNameAndASwapHoldAtTheNextStart()
     {
@@ -83,11 +64,11 @@ public class OnlineJobTests
         string[] toAccount = { "seconds 4", "press Return", "frames 3", "press DownArrow", "press DownArrow", "press Return", "frames 2", "press DownArrow",
             "press DownArrow", "press Return", "frames 2", "press DownArrow", "press DownArrow", "press DownArrow", "press DownArrow", "press Return", "frames 2" };
 
-        Assert.Contains("Registration Successful", Launch(data, toAccount.Concat(new[] { "click Change name", "seconds 1", "type Zappo99", "click Change", "seconds 1" }).ToArray()));
+        Assert.Contains("Registration Successful", TestGame.Launch(data, toAccount.Concat(new[] { "click Change name", "seconds 1", "type Zappo99", "click Change", "seconds 1" }).ToArray()));
 
         // The next start signs in to the same account, with its new name. A swap to an unknown
         // account fails and signs in to the old one again; a swap to Ann's succeeds.
-        string second = Launch(data, toAccount.Concat(new[] { "click NewUsername", "type nobody", "click NewPassword", "type pw1", "click Swap", "frames 5", "screen", "seconds 4",
+        string second = TestGame.Launch(data, toAccount.Concat(new[] { "click NewUsername", "type nobody", "click NewPassword", "type pw1", "click Swap", "frames 5", "screen", "seconds 4",
             "click NewUsername", "type ann", "click NewPassword", "type pw1", "click Swap", "frames 5", "screen" }).ToArray());
         Assert.Contains("Existing User, Switching to Authentication", second);
         Assert.Contains("Zappo99", second);
@@ -95,7 +76,7 @@ public class OnlineJobTests
         Assert.Contains("logged in with username and password", second);
         Assert.Contains("MessageText: Success!", second);
 
-        string third = Launch(data, "seconds 4");
+        string third = TestGame.Launch(data, "seconds 4");
         Assert.Contains("Authentication Successful", third);
         Assert.Contains("Ann", third.Split('\n').Select(l => l.Trim()));
     }

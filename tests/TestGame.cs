@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using UnityEngine;
 
@@ -52,5 +53,23 @@ public static class TestGame
         ToMainMenu();
         Refs.Ref.GM.StartLocalMatch();
         Run("seconds 6");
+    }
+
+    /// <summary>
+    /// The start program launched on its own, as a user starts it, on that save folder: what it
+    /// printed.
+    /// </summary>
+    public static string Launch(string dataPath, params string[] commands)
+    {
+        var start = new ProcessStartInfo("dotnet", typeof(Runner).Assembly.Location) { RedirectStandardInput = true, RedirectStandardOutput = true };
+        start.Environment["GAME_DATA_PATH"] = dataPath;
+        using (Process game = Process.Start(start))
+        {
+            game.StandardInput.Write(string.Join("\n", commands));
+            game.StandardInput.Close();
+            string output = game.StandardOutput.ReadToEnd();
+            game.WaitForExit();
+            return output;
+        }
     }
 }
