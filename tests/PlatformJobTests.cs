@@ -18,6 +18,13 @@ public class PlatformJobTests
         TestGame.Run("hold LeftControl", "hold LeftShift", "frames 1", "press O", "release LeftControl", "release LeftShift", "frames 2");
         TestGame.Run("click Test event lobby", "frames 2");
         Assert.True(Constants.DemoBuild && Constants.NewDemoBuild);
+        // Each count lists its maps, the event maps that the game ships among them.
+        TestGame.Run("click 2 players", "frames 2");
+        Assert.Contains("MapName: corner pocket", TestGame.Screen());
+        TestGame.Run("click Back", "frames 2", "click 6 players", "frames 2", "click Teams", "frames 2");
+        Assert.Contains("MapName: Map 3E", TestGame.Screen());
+        TestGame.Run("click Back", "frames 2");
+
         TestGame.Run("click 4 players", "frames 2", "click Free for all", "frames 2", "seconds 6");
         Assert.Equal(4, Refs.Ref.Players.Count);
         Assert.Equal(4, Refs.Ref.Players.Values.Select(p => p.Pinfo.TeamNum).Distinct().Count());
@@ -27,6 +34,13 @@ public class PlatformJobTests
         MenuDelegates.Quit();
         TestGame.Run("seconds 2");
         Assert.Contains("Text: 6 players", TestGame.Screen());
+
+        // Five players play on the only map for five.
+        TestGame.Run("click 5 players", "seconds 6");
+        Assert.Equal(5, Refs.Ref.Players.Count);
+        Assert.Equal("5 player FFA", Refs.Ref.GM._Match.Map.MapData.Name);
+        MenuDelegates.Quit();
+        TestGame.Run("seconds 2");
         TestGame.Run("hold LeftControl", "hold LeftShift", "frames 1", "press O", "release LeftControl", "release LeftShift", "frames 2", "click Normal", "frames 2");
         Assert.False(Constants.DemoBuild);
         // Normal leaves the new event mode's flag and its nine-button scheme as they were; the next
