@@ -53,7 +53,7 @@ public class Runner
         }
         SceneManager.LoadScene("PelraZoStart");
         Engine.Step();
-        Pelrazo.GJ_PelrazoSDK.Instance.SendToGame_MatchDetails(platformMatchDetails);
+        Guarded(() => Pelrazo.GJ_PelrazoSDK.Instance.SendToGame_MatchDetails(platformMatchDetails));
     }
 
     /// <summary>
@@ -171,8 +171,7 @@ public class Runner
             output.WriteLine("No button: " + label);
             return;
         }
-        // As the engine does with any message: a handler's exception is logged, and play goes on.
-        try
+        Guarded(() =>
         {
             if (target is InputField field)
                 field.ActivateInputField();
@@ -180,6 +179,17 @@ public class Runner
                 toggle.isOn = !toggle.isOn;
             else
                 ((Button)target).onClick.Invoke();
+        });
+    }
+
+    /// <summary>
+    /// Runs a handler as the engine runs any message: an exception is logged, and play goes on.
+    /// </summary>
+    static void Guarded(Action handler)
+    {
+        try
+        {
+            handler();
         }
         catch (Exception e)
         {
@@ -208,14 +218,8 @@ public class Runner
             output.WriteLine("No slider: " + name);
             return;
         }
-        try
-        {
-            slider.value = float.Parse(rest.Substring(space + 1), CultureInfo.InvariantCulture);
-        }
-        catch (Exception e)
-        {
-            Engine.LogException(e);
-        }
+        float value = float.Parse(rest.Substring(space + 1), CultureInfo.InvariantCulture);
+        Guarded(() => slider.value = value);
     }
 
     /// <summary>

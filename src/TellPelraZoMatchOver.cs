@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Pelrazo;
 
@@ -10,24 +11,26 @@ public static class TellPelraZoMatchOver
 	/// </summary>
 	public static void TellPelraZoMatchIsOver(int deadnum, bool sendifNotHost){
 		int loserteam = Refs.Ref.Players[deadnum].Pinfo.TeamNum;
-		SendResults(team => team != loserteam, sendifNotHost);
+		SendResults(team => team != loserteam, playa => {
+			int score;
+			Refs.Ref.GM._Match.Scores.TryGetValue(playa.Pinfo.TeamNum, out score);
+			return score;
+		}, sendifNotHost);
 	}
 
 	/// <summary>
-	/// Each player that the platform's details name, with whether their team won and its score;
-	/// nothing is sent outside a platform match.
+	/// Each player that the platform's details name (the AI is none of them), with whether their
+	/// team won and their score; nothing is sent outside a platform match.
 	/// </summary>
-	static void SendResults(Func<int, bool> teamWon, bool sendifNotHost){
+	static void SendResults(Func<int, bool> teamWon, Func<Player, int> score, bool sendifNotHost){
 		if(GJ_PelrazoSDK.GetMatchDetails() == null)
 			return;
 		GJ_MatchResults results = new GJ_MatchResults();
 		foreach(Player playa in Refs.Ref.Players.Values){
-			string id = PlayerNumToPelrazoID(playa.Pinfo.PlayerNum);
+			string id = playa.Pinfo.AI ? null : PlayerNumToPelrazoID(playa.Pinfo.PlayerNum);
 			if(id == null)
 				continue;
-			int score;
-			Refs.Ref.GM._Match.Scores.TryGetValue(playa.Pinfo.TeamNum, out score);
-			results.PlayerResults.Add(new GJ_PlayerResult{ UniquePersistantID = id, Winner = teamWon(playa.Pinfo.TeamNum), Score = score });
+			results.PlayerResults.Add(new GJ_PlayerResult{ UniquePersistantID = id, Winner = teamWon(playa.Pinfo.TeamNum), Score = score(playa) });
 		}
 		GJ_PelrazoSDK.SendMatchResultsToPelrazo(results, null, sendifNotHost);
 	}
@@ -50,11 +53,12 @@ public static class TellPelraZoMatchOver
 	}
 
 	/// <summary>
-	/// Reports a lobby round, which only the lobby's host calls: the winning team wins.
+	/// Reports a lobby round, which only the lobby's host calls: the winning team wins, and each
+	/// player's score is the lobby's.
 	/// </summary>
 	public static void TellPelrazoLobbyMatchIsOver(){
 		int? winteam = Refs.Ref.Teams.GetWinningTeam();
-		SendResults(team => team == winteam, true);
+		SendResults(team => team == winteam, playa => MatchManager.PendingMatchData.Players.First(p => p.Num == playa.Pinfo.PlayerNum).Scr, true);
 	}
 
 }

@@ -1,8 +1,6 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -49,30 +47,63 @@ public class PlatformJobTests
         Constants.LocalControlScheme = DecideDefaultControlScheme.GetDefaultControlScheme();
     }
 
-    [Fact]
-    public void APlatformBotMatchReportsItsResultToTheEndPoint()
+    /// <summary>
+    /// The game started by the platform with match details for a local player, p-local, against
+    /// a remote one, p-remote, and played: what the details' end point received.
+    /// </summary>
+    static string ReportOfAMatch(int purpose, System.Action play)
     {
         var listener = new HttpListener();
         listener.Prefixes.Add("http://127.0.0.1:18082/");
         listener.Start();
-        string received = null;
-        var server = new Thread(() =>
-        {
-            HttpListenerContext context = listener.GetContext();
-            received = new System.IO.StreamReader(context.Request.InputStream).ReadToEnd();
-            context.Response.Close();
-        });
-        server.Start();
+        System.Threading.Tasks.Task<HttpListenerContext> request = listener.GetContextAsync();
 
-        string details = "{\"UniquePersistantID\":\"match-1\",\"IsHost\":true,\"MatchEndEndpoint\":\"http://127.0.0.1:18082/matchEnded\",\"PurposeForMatch\":3,"
-            + "\"Teams\":[{\"Players\":[{\"UniquePersistantID\":\"p-local\",\"DisplayName\":\"Jo\",\"IsLocalPlayer\":true}]}]}";
-        Runner.Boot(details);
-        TestGame.Run("seconds 5");
-        Assert.True(Refs.Ref.GM._Match.VSAI);
-        Refs.Ref.Players[2]._Block.Damage(10);
-        TestGame.Run("seconds 12");
-        Assert.True(server.Join(5000));
-        listener.Stop();
-        Assert.Contains("\"UniquePersistantID\":\"p-local\",\"Winner\":true,\"Score\":1", received);
+        string details = "{\"UniquePersistantID\":\"match-1\",\"IsHost\":true,\"MatchEndEndpoint\":\"http://127.0.0.1:18082/matchEnded\",\"PurposeForMatch\":" + purpose + ","
+            + "\"Teams\":[{\"Players\":[{\"UniquePersistantID\":\"p-local\",\"DisplayName\":\"Jo\",\"IsLocalPlayer\":true}]},"
+            + "{\"Players\":[{\"UniquePersistantID\":\"p-remote\",\"DisplayName\":\"Al\",\"IsLocalPlayer\":false}]}]}";
+        try
+        {
+            Runner.Boot(details);
+            play();
+            Assert.True(request.Wait(5000));
+            string received = new System.IO.StreamReader(request.Result.Request.InputStream).ReadToEnd();
+            request.Result.Response.Close();
+            return received;
+        }
+        finally
+        {
+            listener.Stop();
+        }
+    }
+
+    [Fact]
+    public void APlatformBotMatchReportsItsResultToTheEndPoint()
+    {
+        // Only the platform's own player is reported, not the AI.
+        string received = ReportOfAMatch(3, () =>
+        {
+            TestGame.Run("seconds 5");
+            Assert.True(Refs.Ref.GM._Match.VSAI);
+            Refs.Ref.Players[2]._Block.Damage(10);
+            TestGame.Run("seconds 12");
+        });
+        Assert.Equal("{\"PlayerResults\":[{\"UniquePersistantID\":\"p-local\",\"Winner\":true,\"Score\":1}]}", received);
+    }
+
+    [Fact]
+    public void APlatformLobbyRoundReportsTheLobbysScore()
+    {
+        // The host hosts; a second player joins and says ready; the host dies, so the other wins.
+        string received = ReportOfAMatch(7, () =>
+        {
+            TestGame.Run("seconds 5", "click Add player", "frames 2", "click Ready", "frames 2");
+            int host = MyGSManager.WhatsMyPeerID();
+            MatchManager.OtherPlayerIsReady(MatchManager.PendingMatchData.Players.Single(p => p.Num != host).Num, true);
+            TestGame.Run("seconds 8");
+            Refs.Ref.Players[host]._Block.Damage(10);
+            // The round's end runs its course, back to the lobby.
+            TestGame.Run("seconds 10");
+        });
+        Assert.Equal("{\"PlayerResults\":[{\"UniquePersistantID\":\"p-local\",\"Winner\":false,\"Score\":0},{\"UniquePersistantID\":\"p-remote\",\"Winner\":true,\"Score\":1}]}", received);
     }
 }

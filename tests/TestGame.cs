@@ -35,6 +35,8 @@ public static class TestGame
     {
         Time.timeScale = 1;
         MenuSceneMan.WhichMenuToGoto = Menus.StartMenu;
+        // A launch by the platform's lobby start sets it for good.
+        MenuSceneMan.DontGotoStart = false;
         Runner.Boot();
         Run("seconds 4", "press Return", "frames 3");
     }
