@@ -33,6 +33,7 @@ public static partial class Scenes
         refs._ThreeTwoOneGo.Fader.ThingsToFade = new Component[] { refs._ThreeTwoOneGo.StartMessage };
         refs._PlayBack._SetRecordingPlaybackSpeed = refs._PlayBack.gameObject.AddComponent<SetRecordingPlaybackSpeed>();
         refs._DemoMode.enabled = false;
+        refs._DemoMode.gameObject.AddComponent<DemoModeReplayer>();
         refs._ReplaySpeedCanvas.Fill("SpeedTxtDisplay");
         refs._ReplaySpeedCanvas.gameObject.SetActive(false);
 

@@ -69,6 +69,7 @@ public static partial class Scenes
         options.AddComponent<EscToQuit>();
         options.AddComponent<LoadSavedOptions>();
         options.AddComponent<EnterDemoMode>();
+        options.AddComponent<DemoModeReplayer>();
         Make.Obj<EnterEventMode>("EnterEventMode").Fill("EventModeText").EventModeText.SetActive(false);
         options.AddComponent<EnterConTute>();
         options.AddComponent<CleanUpTuteMusic>();

@@ -28,7 +28,6 @@ public static partial class Scenes
         refs.MyMaterials = Make.Obj<MyMaterials>("MyMaterials", t);
         persistant.AddComponent<MyGSManager>();
         persistant.AddComponent<InputManager>();
-        persistant.AddComponent<DemoModeReplayer>();
         persistant.AddComponent<InterTitleMan>();
         persistant.AddComponent<SendLobbyDataToAllPlayers>();
         Make.Obj<MusicPlayer>("Music", t).Fill("Musak");
