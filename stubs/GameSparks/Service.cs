@@ -1,9 +1,9 @@
 // Stand-in for the GameSparks backend service (not rebuilt): an in-process stand-in that lets the
 // game's code run. Accounts (user name, password, display name) are kept in one file under the save
 // folder: registration of a new user name and authentication with the right password succeed,
-// account details give back the display name, properties come from properties.json, log events succeed with no script data, matchmaking
-// finds nobody, no match is pending and a real-time session never connects. Answers arrive a frame
-// after the request, as the service's would.
+// account details give back the display name, properties come from properties.json, log events
+// succeed with no script data, matchmaking finds nobody, no match is pending and a real-time session
+// never connects. Answers arrive a frame after the request, as the service's would.
 using System;
 using System.Collections.Generic;
 using System.IO;
