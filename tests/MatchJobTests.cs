@@ -67,14 +67,9 @@ public class MatchJobTests
             "press W", "frames 20", "press W", "frames 20", "press W", "frames 20", "press D", "frames 20", "press Space", "frames 20");
         Assert.Equal(Things.Pgen, Refs.Ref._SolidsGrid.GetThingHere(new Coord(3, 8)).WhatAmI);
         int exceptions = Engine.ExceptionCount;
-        bool firedAfter = false;
-        for (int i = 0; i < 240; i++)
-        {
-            TestGame.Run("frames 15");
-            firedAfter |= Refs.Ref._SolidsGrid.GetThingHere(new Coord(3, 8)) == null
-                && Object.FindObjectsOfType<Lazer>().Any(l => l.block.TeamNum == 2 && l.block.Position.y == 8 && l.lazing);
-        }
-        Assert.True(firedAfter);
+        TestGame.Until(() => Refs.Ref._SolidsGrid.GetThingHere(new Coord(3, 8)) == null
+            && Object.FindObjectsOfType<Lazer>().Any(l => l.block.TeamNum == 2 && l.block.Position.y == 8 && l.lazing));
+        TestGame.Run("seconds 5");
         Assert.Equal(exceptions, Engine.ExceptionCount);
     }
 

@@ -42,22 +42,12 @@ public class ReplayJobTests
         TestGame.Run("press Escape", "frames 2", "hold LeftControl", "hold LeftShift", "frames 1", "press I", "release LeftControl", "release LeftShift", "seconds 1");
         Assert.Equal(SpecialMatchType.Demo, Refs.Ref.GM._Match.MatchType);
         MatchRecording first = Refs.Ref.GM._Match.Recording;
-        Until(() => Refs.Ref.GM._Match.Recording != first);
+        TestGame.Until(() => Refs.Ref.GM._Match.Recording != first);
         Assert.Equal(SpecialMatchType.Demo, Refs.Ref.GM._Match.MatchType);
         // The second ends in the round's slow motion; then the pause.
-        Until(() => Time.timeScale < 1);
+        TestGame.Until(() => Time.timeScale < 1);
         TestGame.Run("seconds 1", "press Space", "seconds 9");
         Assert.Equal(SpecialMatchType.ConTute, Refs.Ref.GM._Match.MatchType);
-    }
-
-    /// <summary>
-    /// Runs frames until the condition holds, a minute at most.
-    /// </summary>
-    static void Until(System.Func<bool> condition)
-    {
-        for (int i = 0; i < 240 && !condition(); i++)
-            TestGame.Run("frames 15");
-        Assert.True(condition());
     }
 
     [Fact]

@@ -74,4 +74,14 @@ public static class TestGame
             return output;
         }
     }
+
+    /// <summary>
+    /// Runs frames until the condition holds, a minute at most.
+    /// </summary>
+    public static void Until(Func<bool> condition)
+    {
+        for (int i = 0; i < 240 && !condition(); i++)
+            Run("frames 15");
+        Xunit.Assert.True(condition());
+    }
 }
