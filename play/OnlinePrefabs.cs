@@ -14,6 +14,7 @@ public static partial class Scenes
         FindCustomMatch find = join.GetComponent<FindCustomMatch>().Fill("Joining", "Display", "FailMessage", "FailTxt", "ScrollWindowContents", "ExtraToggle");
         find.Joining.SetActive(false);
         find.FailMessage.SetActive(false);
+        find.ExtraToggle.isOn = true;
         find.RefeshButtonButton = Make.Button(join.transform, "Refresh", find.RefreshButtonHit);
         find.RefreshButton = find.RefeshButtonButton.gameObject;
         join.GetComponentInChildren<Button>().onClick.AddPersistentListener(find.BackButtonHit);

@@ -16,6 +16,7 @@ public class ChangeNamePW : MonoBehaviour
     public GameObject BackButton;
 
     private bool back;
+    private string usenm;
 
     void Start()
     {
@@ -54,17 +55,17 @@ public class ChangeNamePW : MonoBehaviour
 
 
         // Only letters and digits are sent to the server.
-        string usenm = new string(Name.text.Where(c => char.IsLetter(c) || char.IsDigit(c)).ToArray());
+        usenm = new string(Name.text.Where(c => char.IsLetter(c) || char.IsDigit(c)).ToArray());
 
         MyGSManager.Instance.SetPlayerInfo( usenm , SaveCredsResponse);
     }
 
     private void SaveCredsResponse(string response)
     {
-        // A null response means success; the local name is then set to the unfiltered field text.
+        // A null response means success; the local name is then set to the name that was sent.
         if (response == null)
         {
-            MyGSManager.Instance.MyDisplayName = Name.text;
+            MyGSManager.Instance.MyDisplayName = usenm;
         }
     }
 

@@ -86,6 +86,6 @@ public static class CredentialsManager
 
     public static string GetSaveFilePath()
     {
-        return Application.dataPath + "/creds";
+        return Application.persistentDataPath + "/creds";
     }
 }

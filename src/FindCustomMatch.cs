@@ -56,13 +56,13 @@ public class FindCustomMatch : MonoBehaviour
 
     private void CancelRequest()
     {
-        MyGSManager.Instance.CancelMatchmakingRequest(GetMatchShortCode(true));
+        MyGSManager.Instance.CancelMatchmakingRequest(GetMatchShortCode(ExtraToggle.isOn));
     }
 
     private void MakeGSRequest()
     {
         MatchManager.Joining();
-        MyGSManager.Instance.FindCustomMatch(new EmptyCallback(MatchFound), new EmptyCallback(MatchNotFound), GetMatchShortCode(true), true);
+        MyGSManager.Instance.FindCustomMatch(new EmptyCallback(MatchFound), new EmptyCallback(MatchNotFound), GetMatchShortCode(ExtraToggle.isOn), ExtraToggle.isOn);
     }
 
     private string GetMatchShortCode(bool extra)
@@ -92,7 +92,7 @@ public class FindCustomMatch : MonoBehaviour
 
     private void ListMatches()
     {
-        MyGSManager.Instance.ListCustomMatches(new PendingMatchInfoDel(ListRetrieved), GetMatchShortCode(true));
+        MyGSManager.Instance.ListCustomMatches(new PendingMatchInfoDel(ListRetrieved), GetMatchShortCode(ExtraToggle.isOn));
     }
 
     private void ListRetrieved(FindPendingMatchesResponse._PendingMatch match)

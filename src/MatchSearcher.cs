@@ -17,8 +17,8 @@ public class MatchSearcher : MonoBehaviour
     }
 
     /// <summary>
-    /// The callback runs after the current search request fails; the request itself is not
-    /// cancelled.
+    /// The callback runs after the current search request fails, or at once if the search still
+    /// waits for logon; the request itself is not cancelled.
     /// </summary>
     public void StopSearch(EmptyCallback whenover)
     {
@@ -28,15 +28,21 @@ public class MatchSearcher : MonoBehaviour
 
     private IEnumerator SearchWhenLoggedOn()
     {
-        while (true)
+        while (doSearch)
         {
             if (MyGSManager.Instance.IamLoggedOn)
             {
                 SearchOnce();
-                break;
+                yield break;
             }
 
             yield return null;
+        }
+
+        // Stopped before logon: no request was made, so nothing will fail to call back.
+        if (callWhenStopped != null)
+        {
+            callWhenStopped();
         }
     }
 

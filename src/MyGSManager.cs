@@ -407,7 +407,7 @@ public class MyGSManager : MonoBehaviour
         {
             if (isAvailable)
             {
-                if ((!registered) || (!registering))
+                if ((!registered) && (!registering))
                 {
                     GetCredsAndAuthenticate();
                 }
@@ -503,6 +503,7 @@ public class MyGSManager : MonoBehaviour
 
     public void UserNameAndPasswordLogin(Credentials creds, StringDel del)
     {
+        registering = true;
         new GameSparks.Api.Requests.AuthenticationRequest()
             .SetUserName(creds.Username)
             .SetPassword(creds.Password)

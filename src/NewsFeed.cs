@@ -46,7 +46,7 @@ public class NewsFeed : MonoBehaviour
             .Send((response) =>
             {
                 GSData data = response.Property;
-                if (data.ContainsKey(messagekey))
+                if (data != null && data.ContainsKey(messagekey))
                 {
                     newsMessage = data.GetString(messagekey);
                     // Instance may not exist yet. In that case Awake shows the stored message

@@ -26,6 +26,11 @@ public class PelraZoStartSceneManager : MonoBehaviour
         GJ_PelrazoSDK.GotMatchDetails += GotMatchDetails;
     }
 
+    void OnDestroy()
+    {
+        GJ_PelrazoSDK.GotMatchDetails -= GotMatchDetails;
+    }
+
     private void GotMatchDetails()
     {
         GJ_VisualDebugger.AddLine("Gotdetails");

@@ -27,9 +27,9 @@ public class PopulateFeatureList : MonoBehaviour
         new GetPropertyRequest()
             .SetPropertyShortCode("featurelist")
             .Send((response) => {
-                // Assumes the response carries a property; only the "list" key is read.
+                // A failed request carries no property; only the "list" key is read.
                 GSData data = response.Property;
-                if (data.ContainsKey(listkey))
+                if (data != null && data.ContainsKey(listkey))
                 {
                     Display.text = data.GetString(listkey);
                 }

@@ -54,8 +54,10 @@ public class SendLobbyDataToAllPlayers : MonoBehaviour
 
     static void SentTheData(bool sucess)
     {
+        // A failed upload is sent again on the next Update, as the peers wait for it.
         if (!sucess)
         {
+            DoSendData = true;
             return;
         }
 

@@ -42,21 +42,7 @@ public class OnlineJobTests
         string data = Path.Combine(Path.GetTempPath(), "game-account-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(data);
         File.WriteAllText(Path.Combine(data, "GameSparksAccounts.json"), "{\"ann\":{\"Password\":\"pw1\",\"DisplayName\":\"Ann\"}}");
-        // The game keeps the account's credentials beside the program: this game's are put back after.
-        string creds = CredentialsManager.GetSaveFilePath();
-        string ownCreds = File.Exists(creds) ? File.ReadAllText(creds) : null;
-        File.Delete(creds);
-        try
-        {
-            LaunchesOnOneSaveFolder(data);
-        }
-        finally
-        {
-            if (ownCreds == null)
-                File.Delete(creds);
-            else
-                File.WriteAllText(creds, ownCreds);
-        }
+        LaunchesOnOneSaveFolder(data);
     }
 
     static void LaunchesOnOneSaveFolder(string data)
@@ -67,14 +53,15 @@ public class OnlineJobTests
         Assert.Contains("Registration Successful", TestGame.Launch(data, toAccount.Concat(new[] { "click Change name", "seconds 1", "type Zappo99", "click Change", "seconds 1" }).ToArray()));
 
         // The next start signs in to the same account, with its new name. A swap to an unknown
-        // account fails and signs in to the old one again; a swap to Ann's succeeds.
+        // account fails and signs in to the old one again; a swap to Ann's succeeds and holds.
         string second = TestGame.Launch(data, toAccount.Concat(new[] { "click NewUsername", "type nobody", "click NewPassword", "type pw1", "click Swap", "frames 5", "screen", "seconds 4",
-            "click NewUsername", "type ann", "click NewPassword", "type pw1", "click Swap", "frames 5", "screen" }).ToArray());
+            "click NewUsername", "type ann", "click NewPassword", "type pw1", "click Swap", "frames 5", "screen", "seconds 2" }).ToArray());
         Assert.Contains("Existing User, Switching to Authentication", second);
         Assert.Contains("Zappo99", second);
         Assert.Contains("MessageText: Failed", second);
         Assert.Contains("logged in with username and password", second);
         Assert.Contains("MessageText: Success!", second);
+        Assert.Equal("Ann", second.Split('\n').Select(l => l.Trim()).Last(l => l == "Ann" || l == "Zappo99"));
 
         string third = TestGame.Launch(data, "seconds 4");
         Assert.Contains("Authentication Successful", third);

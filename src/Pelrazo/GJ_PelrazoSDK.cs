@@ -147,6 +147,7 @@ namespace Pelrazo
                     callback(true, www.downloadHandler.text, null);
                 }
             }
+            www.Dispose();
         }
 
     }

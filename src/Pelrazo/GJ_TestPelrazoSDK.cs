@@ -12,9 +12,14 @@ namespace Pelrazo
     {
         void Awake()
         {
-            // Never unsubscribed; the static event keeps a reference to this object after it is
-            // destroyed.
+            // Unsubscribed in OnDestroy, so the static event holds no destroyed object.
             GJ_PelrazoSDK.GotMatchDetails += GotMatchDetails;
+        }
+
+
+        void OnDestroy()
+        {
+            GJ_PelrazoSDK.GotMatchDetails -= GotMatchDetails;
         }
 
 

@@ -21,9 +21,8 @@ namespace GameSparks.Platforms
 
 			timeOfLastUpdate += num;
 
-			// Removing or adding a timer from inside a timer callback would change this list while
-			// it is being enumerated.
-			foreach (IControlledTimer controlledTimer in this.timers)
+			// A copy is enumerated, so a timer callback may add or remove a timer.
+			foreach (IControlledTimer controlledTimer in this.timers.ToArray())
 			{
 				controlledTimer.Update(num);
 			}
