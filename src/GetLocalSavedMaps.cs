@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 public static class GetLocalSavedMaps
@@ -60,7 +62,7 @@ public static class GetLocalSavedMaps
     {
         TextAsset t = Resources.Load("DefaultMaps/ListOfDefaultMaps") as TextAsset;
 
-        return t.text.Split(new string[] { Environment.NewLine, "\n", "\r" }, StringSplitOptions.None);
+        return t.text.Split(new string[] { Environment.NewLine, "\n", "\r" }, StringSplitOptions.RemoveEmptyEntries);
     }
 
     public static List<MapData> GetDefaultMapsFromResources()
@@ -107,16 +109,42 @@ public static class GetLocalSavedMaps
         {
             using (Stream stream = File.Open(filepath, FileMode.Open))
             {
-                BinaryFormatter b = new BinaryFormatter();
+                BinaryFormatter b = new BinaryFormatter { Binder = new MapTypesOnly() };
                 MapData m = (MapData)b.Deserialize(stream);
                 CorrectBases(ref m);
                 return m;
             }
         }
-        catch (IOException)
+        catch (Exception)
         {
             Debug.LogError("Map deserialize failed!!");
             return null;
+        }
+    }
+
+    /// <summary>
+    /// A map file builds only the game's own types, and lists, nullables and arrays of them; any
+    /// other type named in the file is refused.
+    /// </summary>
+    class MapTypesOnly : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !IsMapType(type))
+            {
+                throw new SerializationException("Not a map type: " + typeName);
+            }
+            return type;
+        }
+
+        static bool IsMapType(Type type)
+        {
+            if (type.IsArray)
+                return IsMapType(type.GetElementType());
+            if (type.IsGenericType)
+                return (type.GetGenericTypeDefinition() == typeof(List<>) || type.GetGenericTypeDefinition() == typeof(Nullable<>)) && type.GetGenericArguments().All(IsMapType);
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type.Assembly == typeof(MapData).Assembly;
         }
     }
 
@@ -149,7 +177,7 @@ public static class GetLocalSavedMaps
             var json = File.ReadAllText(filepath);
             return (MapData)JsonUtility.FromJson(json, typeof(MapData));
         }
-        catch (IOException)
+        catch (Exception)
         {
             Debug.LogError("Map deserialize failed!!");
             return null;

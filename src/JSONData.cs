@@ -82,6 +82,12 @@ public class MapData
 			b.Face = DirectionTools.ReverseX (b.Face, true);
 		}
 
+		//Spawn squares
+		foreach (MapSpawnSquareData s in SpawnSquares) {
+			s.P.MirrorX (Constants.XMirrorPos);
+			s.LR = DirectionTools.Reverse (s.LR);
+		}
+
 		//Pipes
 		foreach (MapPipeSegmentData p in this.Pipes) {
 			p.Pos.MirrorX (Constants.XMirrorPos);
@@ -370,8 +376,8 @@ public class MapBlock : MapGridItem
 	/// </summary>
 	public override MapGridItem ReturnCopy (bool Xmirror, bool Ymirror, int mirrorpos)
 	{
-		// The copy keeps only the position and T. Tm and F are not carried over.
-		MapGridItem cop = new MapBlock (GetPosition (), this.T);
+		// The copy keeps the position, T, Tm and F.
+		MapGridItem cop = new MapBlock (GetPosition (), this.T) { Tm = this.Tm, F = this.F };
 		if (Xmirror) {
 			cop.MirrorX (mirrorpos);
 		} else if (Ymirror) {

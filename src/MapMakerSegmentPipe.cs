@@ -17,8 +17,8 @@ public class MapMakerSegmentPipe : MapMakerElement
 	public EnergyLines Lines;
 
 	/// <summary>
-	/// Set by Deserialise so Start keeps the loaded team and connections instead of recomputing
-	/// them.
+	/// Set by Deserialise, which also registers the pipe in the grid, so Start keeps the loaded
+	/// team and connections instead of recomputing them.
 	/// </summary>
 	bool SetupAlready;
 
@@ -42,6 +42,7 @@ public class MapMakerSegmentPipe : MapMakerElement
 		Team = data.T;
 
 		transform.parent.position = data.Pos.ToVec3(0);
+		MapMakerPipeGrid.Instance.Pipes[new Coord(transform.position)] = this;
 
 		List<Direction> DontConnects = data.GetDontConnections();
 
@@ -234,6 +235,7 @@ public class MapMakerSegmentPipe : MapMakerElement
 	void ConnectChanged(int value, Direction dir)
 	{
 		Lines.Connect(dir, value == 1, Team, Things.MapPipeSegment, MapMakerBase.GetFakeTeamColorPalette(Team));
+		SetNonePipe();
 	}
 
 	void UpConnectChanged(int newvalue)

@@ -62,5 +62,6 @@ public class MapMakerTriggerZone : MapMakerVolume
 	void PurposeChanged(int newnum)
 	{
 		Purpose = (TriggerZonePurpose)newnum;
+		SetVisuals();
 	}
 }

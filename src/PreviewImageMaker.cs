@@ -52,6 +52,7 @@ public class PreviewImageMaker : MonoBehaviour
 		// Raw RGB24 bytes are saved, not an encoded image, so readers need the target texture's
 		// width and height.
 		byte[] bytes = screenshot.GetRawTextureData(); 
+		Destroy(screenshot);
         
         SaveFiles.SaveFile(MapFilePath.GetFilePath(false, true, true), mapName + ".lgmap2", bytes, null);
 

@@ -20,7 +20,13 @@ public class SaveMapModal : MonoBehaviour
 
     public void SaveButtonPressed()
     {
-        // Any character invalid in a file name rejects the name before the duplicate check.
+        // An empty name, or any character invalid in a file name, rejects the name before the
+        // duplicate check.
+        if (Input.text == string.Empty)
+        {
+            NameInvalid();
+            return;
+        }
         var invalidpath = System.IO.Path.GetInvalidFileNameChars();
 
         foreach (var c in invalidpath)

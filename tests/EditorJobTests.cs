@@ -55,8 +55,14 @@ public class EditorJobTests
         TestGame.Run("click Delete", "frames 2");
         Assert.Equal(1, Pieces<MapMakerPowerNode>());
 
-        // Save under a name; a bad name and a taken name are refused.
-        TestGame.Run("click Save", "frames 2", "type mymap", "click Save map", "frames 30");
+        // A pipe, on its own.
+        TestGame.Run("click Pipe");
+        ClickAt(8, 8);
+
+        // Save under a name; an empty name, a bad name and a taken name are refused.
+        TestGame.Run("click Save", "frames 2", "click Save map", "frames 2");
+        Assert.Contains("invalid characters", TestGame.Screen());
+        TestGame.Run("type mymap", "click Save map", "frames 30");
         Assert.True(File.Exists(Path.Combine(MapFilePath.GetFilePath(false), "mymap.lgmap3")));
         Assert.True(File.Exists(Path.Combine(MapFilePath.GetFilePath(false, true), "mymap.lgmap2")));
         TestGame.Run("click Save as", "frames 2", "type my/map", "click Save map", "frames 2");
@@ -65,11 +71,20 @@ public class EditorJobTests
         Assert.Contains("already a map called that", TestGame.Screen());
         TestGame.Run("click Cancel", "frames 2");
 
-        // Load it back into a fresh editor.
-        TestGame.Run("click Load", "frames 2", "click mymap", "seconds 1");
+        // Load it back into a fresh editor; a broken map file beside it is left out of the list.
+        File.WriteAllText(Path.Combine(MapFilePath.GetFilePath(false), "broken.lgmap3"), "{\"Name\":");
+        File.WriteAllText(Path.Combine(MapFilePath.GetFilePath(false), "broken.lgmap"), "not a map");
+        TestGame.Run("click Load", "frames 2");
+        Assert.Contains("MapName: mymap", TestGame.Screen());
+        TestGame.Run("click mymap", "seconds 1");
         Assert.Equal(1, Pieces<MapMakerVolume>());
         Assert.Equal(1, Pieces<MapMakerPowerNode>());
         Assert.Equal("mymap", SaveMapButton.Instance.MapName);
+        // A pipe of its team put beside the loaded one joins it.
+        Vector3 loaded = Object.FindObjectOfType<MapMakerSegmentPipe>().transform.position;
+        TestGame.Run("press Alpha2", "click Pipe");
+        ClickAt(loaded.x + 1, loaded.y);
+        Assert.All(Object.FindObjectsOfType<MapMakerSegmentPipe>(), p => Assert.Equal(1, p.Lines.HowManyConnections()));
 
         // Test opens a lobby on the map; back to the editor brings the map again.
         TestGame.Run("click Test", "seconds 2");

@@ -59,6 +59,12 @@ public class GridTests
         var arena = new CoordRect(new Coord(1, 0), new Coord(15, 11));
         arena.MirrorX(Constants.XMirrorPos);
         Assert.Equal(new CoordRect(new Coord(1, 0), new Coord(15, 11)), arena);
+
+        // A mirrored map's spawn squares move with it.
+        var map = new MapData();
+        map.SpawnSquares.Add(new MapSpawnSquareData { P = new Coord(2, 5), T = 1 });
+        map.MirrorAll();
+        Assert.Equal(new Coord(14, 5), map.GetSpawnForThisTeam(1));
     }
 
     [Fact]
