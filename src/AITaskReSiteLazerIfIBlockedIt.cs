@@ -56,8 +56,8 @@ public class AITaskReSiteLazerIfIBlockedIt : AITask
 		AddTask(new AITaskMoveAndPickup(Controller, this, lazerblok.Position));
 		AddTask(new AITaskMoveAndPlace(Controller, this, purpose, false));
 
-		// A lazer with a damage type also moves the block behind it, keeping the pair one step
-		// apart in the same order.
+		// A lazer with a damage type is one of a gun's lazers: the lazer behind it goes in front of
+		// it, so the two stay one gun.
 		if(((Lazer)lazerblok.Energon)._DamageType > 0)
 		{
 			AddTask(new AITaskMoveAndPickup(Controller,this, lazerblok.Position + Controller.CoordTowardsMe));

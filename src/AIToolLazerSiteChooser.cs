@@ -13,9 +13,10 @@ public class AIToolLazerSiteChooser
 
 	public Coord FindBestLazerSite(AIController controller) // THIS IS YOUR METHOD FOR HANDING IT OVER
 	{
-		// Xsucceeded and Ysucceeded are never reset, so a reused instance can report a stale
-		// success.
+		// The flags are reset, so a reused instance reports only this search's success.
 		this.controller = controller;
+		Xsucceeded = false;
+		Ysucceeded = false;
 
 		FindBestLaneToAttack();
 		FindBestXPosForLazer();

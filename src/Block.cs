@@ -340,10 +340,12 @@ public class Block : MonoBehaviour {
 
     /// <summary>
     /// Runs on deactivation as well as destruction, including when Build disables a block it picks
-    /// up, so a carried block is out of every grid.
+    /// up, so a carried block is out of every grid, the pipe and power grids among them.
     /// </summary>
     public void OnDisable () {
         Refs.Ref._SolidsGrid.RemoveHere (Position, this);
+        Refs.Ref.PipeGrid.RemoveHere (Position, this);
+        Refs.Ref._PowerNodes.RemoveHere (Position, this);
         if (Energon != null) {
             EnergyGrids eg = ArenaRefs.Instance.TinfraMan.GetMyTeamsEnergyGrid(TeamNum);
             if (eg != null) {

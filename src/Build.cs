@@ -453,10 +453,10 @@ public class Build : MonoBehaviour {
         if (GameRecorder.Recording) {
             GameRecorder.RecordAction (new RecordedActionSell (_Player.Pinfo.PlayerNum, shoppos));
         }
-        // The price is read before the held block is destroyed.
-        int portionofprice = inHand.CalculatePrice (inHand.GetComponent<Buyable>().Price);
-        Refs.Ref._SolidsGrid.GetThingHere(shoppos)._Shop.Transact(portionofprice);
         if (inHand != null) {
+            // The price is read before the held block is destroyed.
+            int portionofprice = inHand.CalculatePrice (inHand.GetComponent<Buyable>().Price);
+            Refs.Ref._SolidsGrid.GetThingHere(shoppos)._Shop.Transact(portionofprice);
             Destroy(inHand.gameObject);
         }
         _Player.Anim.UnGrab (_Player._Move.Facing);

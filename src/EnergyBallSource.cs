@@ -70,9 +70,9 @@ public class EnergyBallSource : EnergyBlock
             return;
 
         // First pass: a destination matching the last cell of a previous path gets the same slot,
-        // keeping its place in the emission order.
+        // keeping its place in the emission order, unless this cycle has already filled it.
         for (int i = 0; i < ballsToEmitCopy.Length; i++) {
-            if (ballsToEmitCopy[i] != null) {
+            if (ballsToEmitCopy[i] != null && ballsToEmit[i] == null) {
                 if (dest.Position == ballsToEmitCopy[i].mypath[ballsToEmitCopy[i].mypath.Count - 1]) {
                     ballsToEmit[i] = new EnergyBallInfo(path, dest, shallI, onlaunch);
                     totalballs += 1;

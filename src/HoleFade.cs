@@ -44,7 +44,8 @@ public class HoleFade : MonoBehaviour
         StopCorountines();
         Eball.gameObject.SetActive(true);
         Eball.SetAlpha(1);
-        // Vector3.zero means no source: the ball appears in place with no travel.
+        Eball.transform.position = transform.position;
+        // Vector3.zero means no source: the ball appears at the hole with no travel.
         if (fillfrompos != Vector3.zero)
         {
             StartCoroutine(Lerp(fillfrompos.ZofOther(transform.position.z), this.transform.position));

@@ -128,6 +128,8 @@ public static class Immobiliser
             {
                 if (t.phase == TouchPhase.Began)
                 {
+                    // Ends the wait at the loop's next check.
+                    Refs.Ref.Players[1]._Build.TuteMessageCallback = null;
                     break;
                 }
             }

@@ -161,7 +161,7 @@ public class Infrastructure : MonoBehaviour
 
         if (HP <= 0f)
         {
-            if (Refs.Ref.GM._Match.MatchType == SpecialMatchType.Online)
+            if (Refs.Ref.GM._Match != null && Refs.Ref.GM._Match.MatchType == SpecialMatchType.Online)
             {
                 if (Refs.Ref.GM._Match.DoesMatchHaveRemotePlayers() == true)
                 {

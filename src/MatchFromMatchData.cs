@@ -92,7 +92,8 @@ public static class MatchFromMatchData
 				return new PlayerAppearance()
 				{
 						Colour = pdata.Col,
-						BodyNum = pdata.Bod
+						BodyNum = pdata.Bod,
+						Skill = pdata.Skil
 				};
 		}
 }

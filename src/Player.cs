@@ -242,8 +242,8 @@ public class Player : MonoBehaviour
         while (hurting)
         {
             Hurt.Play();
-            hurting = false;
             yield return new WaitForSeconds(0.3f);
+            hurting = false;
         }
     }
 

@@ -63,17 +63,17 @@ public class SpawnSquareVisuals : MonoBehaviour
     {
     }
     /// <summary>
-    /// Neighbours from another team force opposite to true for the rest of the loop, so both keep
-    /// their shared border; same-team neighbours hide it on both.
+    /// A neighbour from another team forces opposite to true, so both keep their shared border;
+    /// same-team neighbours hide it on both.
     /// </summary>
     void CheckSide(Direction dir, SpawnSquareVisuals[] others, bool opposite)
     {
         foreach (var item in others)
         {
             if (item == this) { continue; }
-            if (Executive.Team != item.Executive.Team) { opposite = true; }
             if (pos + dir.DirToCoord() == item.pos)
             {
+                if (Executive.Team != item.Executive.Team) { opposite = true; }
                 item.DisableSide(dir.Reverse(), opposite);
                 if (opposite) { return; }
                 DisableSide(dir, opposite);

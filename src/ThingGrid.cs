@@ -413,9 +413,7 @@ public class ThingGrid
 		if (!TheThings[here].Contains(me))
 		{ return; }
 
-		// Removes through the shared solids grid rather than this instance, so this is only
-		// correct when this grid is _SolidsGrid.
-		Refs.Ref._SolidsGrid.TheThings[here].Remove(me);
+		TheThings[here].Remove(me);
 		// Empty cells are dropped so that the dictionary only holds occupied coordinates.
 		if (TheThings[here].Count < 1)
 		{

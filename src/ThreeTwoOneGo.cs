@@ -109,13 +109,16 @@ public class ThreeTwoOneGo : MonoBehaviour
 	
 	private void Go()
 	{
-		// Players are freed when GO appears, not after it fades.
+		// Players are freed when GO appears, not after it fades; a move after it skips nothing.
+		skipped = true;
 		Immobiliser.ImmobilisePlayers(false);
 		CallFader(1f, "GO!", new EmptyCallback(Done), null);
 	}
 	
 	private void Done()
 	{
+		// Destroy waits for the frame's end, and Update still runs this frame.
+		skipped = true;
 		MonoBehaviour.Destroy(gameObject);
 	}
 

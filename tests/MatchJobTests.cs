@@ -26,6 +26,14 @@ public class MatchJobTests
         TestGame.Run("seconds 20");
         Assert.Contains(Object.FindObjectsOfType<Block>(), b => b.WhatAmI == Things.Pgen && b.TeamNum == 2);
 
+        // Under steady damage it yelps once an interval, not each frame.
+        for (int i = 0; i < 10; i++)
+        {
+            ai._Block.Damage(0.001f);
+            TestGame.Run("frames 1");
+        }
+        Assert.True(ai.Hurt.time > 0.1f);
+
         // The AI's player dies: the round ends, and Again starts the next one.
         ai._Block.Damage(10);
         TestGame.Run("seconds 5");

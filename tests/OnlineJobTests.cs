@@ -72,8 +72,10 @@ public class OnlineJobTests
     public void QuickMatchWaitsInThePracticeArenaAndItsDoorLeadsOut()
     {
         TestGame.ToMainMenu();
+        int exceptions = Engine.ExceptionCount;
         TestGame.Run("press Return", "frames 2", "press Return", "frames 2", "press Return", "seconds 3");
         Assert.Equal(SpecialMatchType.Practice, Refs.Ref.GM._Match.MatchType);
+        Assert.Equal(exceptions, Engine.ExceptionCount);
         // Nobody is on the service: after its wait the search goes on, and the screen says so.
         TestGame.Run("seconds 12");
         Assert.Contains("TVGOB: Searching for Match", TestGame.Screen());
