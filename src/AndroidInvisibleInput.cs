@@ -95,6 +95,7 @@ public class AndroidInvisibleInput : MonoBehaviour
                     moveTouchStart = UICamera.Instance.Cam.ScreenToWorldPoint(t.position);
                     Visuals = Instantiate(Refs.Ref._Prefabs.VirtualJoystick).GetComponent<TouchJoyVisuals>();
                     Visuals.Init(moveTouchStart);
+                    return;
                 }
             }
         }

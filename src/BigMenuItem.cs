@@ -37,10 +37,14 @@ public class BigMenuItem : MyMenuItem
         }
 
         // Falls back to Starter when nothing is selected, so navigation still works after focus is
-        // lost.
+        // lost; a menu with no Starter has nothing to navigate.
         if (EventSystem.current.currentSelectedGameObject == null)
         {
             EventSystem.current.SetSelectedGameObject(Starter);
+        }
+        if (EventSystem.current.currentSelectedGameObject == null)
+        {
+            return;
         }
 
         // Directional input is ignored while an input field is selected so arrow keys can edit its

@@ -12,7 +12,7 @@ public class DPIManager : MonoBehaviour {
 
     public void Start()
     {
-        // The ratio stays 1 off Android or when the DPI is outside 0 to 2000.
+        // The ratio stays 1 off Android or when the DPI is 0 or less, or above 2000.
         TouchDistanceRatio = 1;
 
         if (Application.platform != RuntimePlatform.Android)
@@ -20,7 +20,7 @@ public class DPIManager : MonoBehaviour {
             return;
         }
 
-        if (DisplayMetricsAndroid.YDPI < 0 || DisplayMetricsAndroid.YDPI > 2000)
+        if (DisplayMetricsAndroid.YDPI <= 0 || DisplayMetricsAndroid.YDPI > 2000)
         {
             return;
         }

@@ -19,7 +19,7 @@ public class EnterDemoMode : MonoBehaviour
         {
             noInputTime = 0;
         }
-        // Any key or connected gamepad resets the count, so a minute of no input switches to the
+        // Any key or gamepad input resets the count, so a minute of no input switches to the
         // demo.
         if (noInputTime > 60 )
             DemoModeEnter();

@@ -70,6 +70,8 @@ public class LobbyPlayer : MonoBehaviour
     {
         if (ready)
             ImReadySFX.Play();
+        else
+            ImNotReadySFX.Play();
         ReadySpeechBubble.SetActive(ready);
     }
 

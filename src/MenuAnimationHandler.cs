@@ -91,6 +91,7 @@ public class MenuAnimationHandler : MonoBehaviour
         switch (whichmenu)
         {
             case Menus.StartMenu:
+            case Menus.ExitGame:
                 PabsMenuAnimator.Play("1_loop", 0);
                 break;
             case Menus.MainMenu:
@@ -216,7 +217,7 @@ public class MenuAnimationHandler : MonoBehaviour
     {
         Instance.GrrlColourer.ShowCharacter(GetLocalCharacter(), GetLocalColor());
         Instance.LtronColourer.ShowCharacter(GetTronIndex(), GetRoboCol());
-        Instance.SetupLazersBallsAndBeams(Ref.LocalAppearance.Colour, setAllLazersToMe ? Ref.LocalAppearance.Colour : 1);
+        Instance.SetupLazersBallsAndBeams(Ref.LocalAppearance.Colour, setAllLazersToMe ? Ref.LocalAppearance.Colour : (Ref.LocalAppearance.Colour == 1 ? 0 : 1));
     }
 
     public static void SetMenuGrrlColours()
