@@ -20,7 +20,7 @@ public static class CheckVersion
            .Send((response) => {
 
                GSData data = response.Property;
-               if (data.ContainsKey("currentgameversion"))
+               if (data != null && data.ContainsKey("currentgameversion"))
                {
                    if (data.GetInt("currentgameversion") <= 25)
                    {
