@@ -86,6 +86,11 @@ public static class CredentialsManager
 
     public static string GetSaveFilePath()
     {
-        return Application.persistentDataPath + "/creds";
+        // A phone's application data folder is read-only, so there the file goes with the saves.
+        if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+        {
+            return Application.persistentDataPath + "/creds";
+        }
+        return Application.dataPath + "/creds";
     }
 }

@@ -42,7 +42,21 @@ public class OnlineJobTests
         string data = Path.Combine(Path.GetTempPath(), "game-account-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(data);
         File.WriteAllText(Path.Combine(data, "GameSparksAccounts.json"), "{\"ann\":{\"Password\":\"pw1\",\"DisplayName\":\"Ann\"}}");
-        LaunchesOnOneSaveFolder(data);
+        // The game keeps the account's credentials beside the program: this game's are put back after.
+        string creds = CredentialsManager.GetSaveFilePath();
+        string ownCreds = File.Exists(creds) ? File.ReadAllText(creds) : null;
+        File.Delete(creds);
+        try
+        {
+            LaunchesOnOneSaveFolder(data);
+        }
+        finally
+        {
+            if (ownCreds == null)
+                File.Delete(creds);
+            else
+                File.WriteAllText(creds, ownCreds);
+        }
     }
 
     static void LaunchesOnOneSaveFolder(string data)
