@@ -109,7 +109,8 @@ public class ThreeTwoOneGo : MonoBehaviour
 	
 	private void Go()
 	{
-		// Players are freed when GO appears, not after it fades; a move after it skips nothing.
+		// Players are freed when GO appears, not after it fades; a move after that does not call Go
+		// again.
 		skipped = true;
 		Immobiliser.ImmobilisePlayers(false);
 		CallFader(1f, "GO!", new EmptyCallback(Done), null);
