@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 public class AutoMatcherToggler : MonoBehaviour
 {
     public Automatcher Automatcher;
-    List<string> forbiddenSceneNames = new List<string> { "Room_Arena_Protolike", "MapEditor" };
+    List<string> forbiddenSceneNames = new List<string> { Constants.SceneName_Arena, Constants.SceneName_MapMaker };
     List<Menus> forbiddenMenus = new List<Menus> { Menus.Lobby };
     // Start is called before the first frame update
     void Start()

@@ -68,11 +68,11 @@ public class Automatcher : MonoBehaviour {
 
     // Tell the server to find you a match
     private void LookForMatch() {
-        MyGSManager.Instance.FindPlayers("autoMatch1v1", MatchFound, MatchNotFound);
+        MyGSManager.Instance.FindPlayers(Constants.GSMatchShortCode_Automatch1v1, MatchFound, MatchNotFound);
     }
 
     private void StopLookingForMatch() {
-        MyGSManager.Instance.CancelMatchmakingRequest("autoMatch1v1");
+        MyGSManager.Instance.CancelMatchmakingRequest(Constants.GSMatchShortCode_Automatch1v1);
     }
 
     private void MatchFound() {

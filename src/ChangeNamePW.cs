@@ -39,7 +39,7 @@ public class ChangeNamePW : MonoBehaviour
     private void FillInCurrentCredentials()
     {
         // Leaves the field empty while the name still contains the default "Lazertron".
-        if (MyGSManager.Instance.MyDisplayName.Contains("Lazertron")) { return; }
+        if (MyGSManager.Instance.MyDisplayName.Contains(Constants.DefaultName)) { return; }
 
         Name.text = MyGSManager.Instance.MyDisplayName;
     }

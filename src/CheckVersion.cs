@@ -16,13 +16,13 @@ public static class CheckVersion
     public static void CheckAmIUpToDate()
     {
         new GetPropertyRequest()
-           .SetPropertyShortCode("currentgameversion")
+           .SetPropertyShortCode(Constants.GSPropertyShortCode_currentgameversion)
            .Send((response) => {
 
                GSData data = response.Property;
-               if (data != null && data.ContainsKey("currentgameversion"))
+               if (data != null && data.ContainsKey(Constants.GSPropertyShortCode_currentgameversion))
                {
-                   if (data.GetInt("currentgameversion") <= 25)
+                   if (data.GetInt(Constants.GSPropertyShortCode_currentgameversion) <= 25)
                    {
                        UpToDate = true;
                    }

@@ -63,13 +63,13 @@ public static class CredentialsManager
 
     static Credentials GetSavedCredentialsFromPlayerPrefs()
     {
-        return new Credentials(PlayerPrefs.GetString("GSUsername"), PlayerPrefs.GetString("GSPassword"));
+        return new Credentials(PlayerPrefs.GetString(Constants.PlayerPrefsKey_GSUsername), PlayerPrefs.GetString(Constants.PlayerPrefsKey_GSPassword));
     }
 
     public static Credentials CreateCredentials()
     {
         // Two independent 16-character random strings.
-        string username = RandomStringGenerator.GenerateRandomString(16);
+        string username = RandomStringGenerator.GenerateRandomString(Constants.AutoUserNameLength);
         string password = RandomStringGenerator.GenerateRandomString(16);
         return new Credentials(username, password);
     }
@@ -77,10 +77,10 @@ public static class CredentialsManager
     public static void SaveCredentials(Credentials creds)
     {
         // Passing false overwrites any existing file.
-        using (StreamWriter newtask = new StreamWriter(GetSaveFilePath(), false))
+        using (StreamWriter writer = new StreamWriter(GetSaveFilePath(), false))
         {
-            newtask.WriteLine(creds.Username);
-            newtask.WriteLine(creds.Password);
+            writer.WriteLine(creds.Username);
+            writer.WriteLine(creds.Password);
         }
     }
 

@@ -17,7 +17,7 @@ public class CustomMatchListItem : MonoBehaviour
     {
         this.match = match;
         this.finder = finder;
-        HostName.text = match.MatchData.GetString("host");
+        HostName.text = match.MatchData.GetString(Constants.GSHostKey);
         MapName.text = DefaultMapData.GetDefaultMapName(map);
     }
 

@@ -11,6 +11,6 @@ public static class DefaultNameGenerator {
         {
             return PreExistingNameFromAnotherPlatform;
         }
-        return "Lazertron" + Random.Range(1, 101);
+        return Constants.DefaultName + Random.Range(1, 101);
     }
 }

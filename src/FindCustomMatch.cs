@@ -69,9 +69,9 @@ public class FindCustomMatch : MonoBehaviour
     {
         if (extra)
         {
-            return "multicustommatch24";
+            return Constants.GSMatchShortCode_multicustommatch;
         }
-        return "customonevone24";
+        return Constants.GSMatchShortCode_customonevone;
     }
 
     public void MatchFound()
@@ -99,9 +99,9 @@ public class FindCustomMatch : MonoBehaviour
     {
         if (match.MatchData != null)
         {
-            if (match.MatchData.ContainsKey("pendingmatchid"))
+            if (match.MatchData.ContainsKey(Constants.GSPendingMatchIDKey))
             {
-                PendingMatchDataRedis.GetPendingMatchData(match.MatchData.GetString("pendingmatchid"), new MyPendingMatchInfoDel(PendingMatchInfoRetrieved), match);
+                PendingMatchDataRedis.GetPendingMatchData(match.MatchData.GetString(Constants.GSPendingMatchIDKey), new MyPendingMatchInfoDel(PendingMatchInfoRetrieved), match);
             }
         }
     }
@@ -113,11 +113,9 @@ public class FindCustomMatch : MonoBehaviour
             return;
         }
 
-        int mp = mapnum;
-        System.Array alarr = System.Enum.GetValues(typeof(DefaultMapType));
-        if (mp > alarr.Length - 1)
+        if (mapnum > System.Enum.GetValues(typeof(DefaultMapType)).Length - 1)
         {
-            mp = 0;
+            mapnum = 0;
         }
 
         // instantiate a map list item
@@ -125,7 +123,7 @@ public class FindCustomMatch : MonoBehaviour
         GameObject mymatch = Instantiate(CustomMatchListItemPrefab, ScrollWindowContents);
         CustomMatchListItemPrefab.SetActive(false);
 
-        mymatch.GetComponent<CustomMatchListItem>().Init(match, this, (DefaultMapType)mp);
+        mymatch.GetComponent<CustomMatchListItem>().Init(match, this, (DefaultMapType)mapnum);
     }
 
     private bool AmIInThisMatch(FindPendingMatchesResponse._PendingMatch match)

@@ -14,8 +14,8 @@ public static class GetLobbyData
     /// </summary>
     public static void DoGetLobbyData(string lobbyid, MatcDataDelegate doneCallback)
     {
-        new GameSparks.Api.Requests.LogEventRequest().SetEventKey("getNewLobbyData")
-            .SetEventAttribute("lobbyid", lobbyid).Send((response) =>
+        new GameSparks.Api.Requests.LogEventRequest().SetEventKey(Constants.Event_getNewLobbyData)
+            .SetEventAttribute(Constants.EventAttribute_lobbyid, lobbyid).Send((response) =>
             {
                 if (!response.HasErrors)
                 {
@@ -40,7 +40,7 @@ public static class GetLobbyData
             return null;
         }
 
-        if (!response.ScriptData.ContainsKey("lobbydata"))
+        if (!response.ScriptData.ContainsKey(Constants.EventAttribute_lobbydata))
         {
             return null;
         }
@@ -49,7 +49,7 @@ public static class GetLobbyData
 
         try
         {
-            loadedata = JsonUtility.FromJson<MatchData>(response.ScriptData.GetString("lobbydata"));
+            loadedata = JsonUtility.FromJson<MatchData>(response.ScriptData.GetString(Constants.EventAttribute_lobbydata));
         }
         catch (Exception e)
         {

@@ -6,8 +6,8 @@ using Pelrazo;
 /// </summary>
 public static class HostMatch
 {
-    const string ShortCode = "multicustommatch24";
-    const string ExternalShortCode = "externalmulticustommatch";
+    const string ShortCode = Constants.GSMatchShortCode_multicustommatch;
+    const string ExternalShortCode = Constants.GSMatchShortCode_externalmulticustommatch;
 
     /// <summary>
     /// The short code of the match this side hosts, or null.

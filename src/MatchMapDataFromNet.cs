@@ -37,9 +37,9 @@ public static class MatchMapDataFromNet
             return null;
         }
 
-        if (MyGSManager.Instance.MatchInfo.MatchData.ContainsKey("randommaps"))
+        if (MyGSManager.Instance.MatchInfo.MatchData.ContainsKey(Constants.GSRandomKey))
         {
-            return MyGSManager.Instance.MatchInfo.MatchData.GetIntList("randommaps").ToArray();
+            return MyGSManager.Instance.MatchInfo.MatchData.GetIntList(Constants.GSRandomKey).ToArray();
         }
 
         return null;

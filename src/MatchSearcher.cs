@@ -48,7 +48,7 @@ public class MatchSearcher : MonoBehaviour
 
     private void SearchOnce()
     {
-        MyGSManager.Instance.FindPlayers("onevoneonline22", MatchFound, MatchNotFound);
+        MyGSManager.Instance.FindPlayers(Constants.GSMatchShortCode_onevoneonline, MatchFound, MatchNotFound);
     }
 
     /// <summary>

@@ -12,8 +12,6 @@ using System.Diagnostics;
 using System.IO;
 
 using GameSparks;
-using GameSparks.RT;
-using GameSparks.Api.Messages; 
 using System.Text;
 using UnityEngine.UI;
 using Rewired;
@@ -73,36 +71,36 @@ public class MyGSManager : MonoBehaviour
 
         if (host)
         {
-            matchdict.Add("host", dispname);
+            matchdict.Add(Constants.GSHostKey, dispname);
             MatchManager.MyPendingMatchID = GS.GSPlatform.UserId + RandomStringGenerator.GenerateRandomString(16);
             Debug.Log("hosted: " + MatchManager.MyPendingMatchID);
-            matchdict.Add("pendingmatchid", MatchManager.MyPendingMatchID);
+            matchdict.Add(Constants.GSPendingMatchIDKey, MatchManager.MyPendingMatchID);
         }
 
         if (Extra)
         {
-            matchdict.Add("lazergrrlextra", 1);
+            matchdict.Add(Constants.GSExtraKey, 1);
         }
         
         if (externalid != null)
         {
-            matchdict.Add("externalmatchid", externalid);
+            matchdict.Add(Constants.GSExternalMatchID, externalid);
         }
 
         Dictionary<string, object> participantdict = new Dictionary<string, object>();
 
-        participantdict.Add("name", dispname);
-        participantdict.Add("paletteindex", palindex);
-        participantdict.Add("bodyindex", bodyindex);
+        participantdict.Add(Constants.GSNameKey, dispname);
+        participantdict.Add(Constants.GSPaletteKey, palindex);
+        participantdict.Add(Constants.GSCharacterKey, bodyindex);
 
         if (myPelrazoID != null)
         {
-            participantdict.Add("gjplayerid", myPelrazoID);
+            participantdict.Add(Constants.GSPelrazoPlayerID, myPelrazoID);
         }
 
         if (host)
         {
-            participantdict.Add("host", 1);
+            participantdict.Add(Constants.GSHostKey, 1);
         }
 
         LookingForMatch = true;
@@ -179,7 +177,7 @@ public class MyGSManager : MonoBehaviour
                             continue;
                         }
 
-                        if (!match.MatchData.ContainsKey("host"))
+                        if (!match.MatchData.ContainsKey(Constants.GSHostKey))
                         {
                             continue;
                         }
@@ -223,7 +221,7 @@ public class MyGSManager : MonoBehaviour
 
         new MatchmakingRequest()
             .SetMatchShortCode(matchShortCode)
-            .SetAction("cancel")
+            .SetAction(Constants.GSCancelAction)
             .Send((response) =>
             {
                 if (response.HasErrors)
@@ -329,7 +327,7 @@ public class MyGSManager : MonoBehaviour
             {
                 if (participant.ParticipantData != null)
                 {
-                    if (participant.ParticipantData.ContainsKey("spectator"))
+                    if (participant.ParticipantData.ContainsKey(Constants.GSSpectatorKey))
                     {
                         continue;
                     }
@@ -578,8 +576,8 @@ public class MyGSManager : MonoBehaviour
 
         Dictionary<string, object> participantdict = new Dictionary<string, object>();
 
-        participantdict.Add("paletteindex", palindex);
-        participantdict.Add("bodyindex", bodyindex);
+        participantdict.Add(Constants.GSPaletteKey, palindex);
+        participantdict.Add(Constants.GSCharacterKey, bodyindex);
 
         TV.SetTxt(Constants.GetRandomString(RandomStrings.SearchingForMatch),3);
 
@@ -755,8 +753,8 @@ public class MyGSManager : MonoBehaviour
     public void SetControlPrefsOnGS(string json)
     {
         new LogEventRequest()
-          .SetEventKey("setmyprivatedata")
-          .SetEventAttribute("controls", json) 
+          .SetEventKey(Constants.Event_setmyprivatedata)
+          .SetEventAttribute(Constants.EventAttribute_controls, json) 
           .Send((response) =>
           {
               if (!response.HasErrors)
@@ -774,7 +772,7 @@ public class MyGSManager : MonoBehaviour
     {
 
         new LogEventRequest()
-          .SetEventKey("getmyprivatedata").Send((response)=>
+          .SetEventKey(Constants.Event_getmyprivatedata).Send((response)=>
           {
 
               if (!response.HasErrors)
@@ -791,13 +789,13 @@ public class MyGSManager : MonoBehaviour
                       return;
                   }
 
-                  if (!response.ScriptData.ContainsKey("controls"))
+                  if (!response.ScriptData.ContainsKey(Constants.EventAttribute_controls))
                   {
                       Debug.Log("scriptdata doesnt contain controls attrib");
                       return;
                   }
 
-                  del(response.ScriptData.GetString("controls"));
+                  del(response.ScriptData.GetString(Constants.EventAttribute_controls));
               }
               else
               {
@@ -855,17 +853,17 @@ public class MyGSManager : MonoBehaviour
             return;
         }
 
-        if (!response.ScriptData.ContainsKey("appearance"))
+        if (!response.ScriptData.ContainsKey(Constants.JSONName_Appearance))
         {
             return;
         }
 
-        GSData appdata = response.ScriptData.GetGSData("appearance");
+        GSData appdata = response.ScriptData.GetGSData(Constants.JSONName_Appearance);
 
-        Refs.Ref.LocalAppearance.Colour = (int)appdata.GetInt("MainColour");
-        Refs.Ref.LocalAppearance.BodyNum = (int)appdata.GetInt("BodyType");
-        Refs.Ref.LocalAppearance.VisorNum = (int)appdata.GetInt("VisorType");
-        Refs.Ref.LocalAppearance.Skill = (int)appdata.GetInt("Skill");
+        Refs.Ref.LocalAppearance.Colour = (int)appdata.GetInt(Constants.EventAttribute_MainColour);
+        Refs.Ref.LocalAppearance.BodyNum = (int)appdata.GetInt(Constants.EventAttribute_BodyType);
+        Refs.Ref.LocalAppearance.VisorNum = (int)appdata.GetInt(Constants.EventAttribute_VisorType);
+        Refs.Ref.LocalAppearance.Skill = (int)appdata.GetInt(Constants.EventAttribute_Skill);
 
         MenuAnimationHandler.SetMenuGrrlColours();
         MenuAnimationHandler.SetMyMenuCharacter(false);
@@ -877,11 +875,11 @@ public class MyGSManager : MonoBehaviour
     public void SaveAppearancetoServer(PlayerAppearance playpear)
     {
         new LogEventRequest()
-          .SetEventKey("SetPlayerAppearance")
-          .SetEventAttribute("MainColour", playpear.Colour)
-          .SetEventAttribute("BodyType", playpear.BodyNum)
-          .SetEventAttribute("VisorType", playpear.VisorNum)
-           .SetEventAttribute("Skill", playpear.Skill)
+          .SetEventKey(Constants.Event_SetPlayerAppearance)
+          .SetEventAttribute(Constants.EventAttribute_MainColour, playpear.Colour)
+          .SetEventAttribute(Constants.EventAttribute_BodyType, playpear.BodyNum)
+          .SetEventAttribute(Constants.EventAttribute_VisorType, playpear.VisorNum)
+           .SetEventAttribute(Constants.EventAttribute_Skill, playpear.Skill)
           .Send((response) =>
           {
               if (!response.HasErrors)
@@ -1330,7 +1328,7 @@ public class MyGSManager : MonoBehaviour
 
     public void OtherHasPlaced(RTPacket _packet)
     {
-        Refs.Ref.Players[_packet.Sender]._Build.PlaceIn(CoordFromPacket(_packet), (Things)_packet.Data.GetInt(3).Value, (float)_packet.Data.GetFloat(4).Value, DirectionTools.ReverseX((Direction)_packet.Data.GetInt(5).Value, Constants.Reverse && IsPLayerOnRight(_packet)),new UniqueBlockID(_packet.Data.GetInt(6).Value, _packet.Data.GetInt(7).Value));
+        Refs.Ref.Players[_packet.Sender]._Build.PlaceIn(CoordFromPacket(_packet), (Things)_packet.Data.GetInt(3).Value, _packet.Data.GetFloat(4).Value, DirectionTools.ReverseX((Direction)_packet.Data.GetInt(5).Value, Constants.Reverse && IsPLayerOnRight(_packet)),new UniqueBlockID(_packet.Data.GetInt(6).Value, _packet.Data.GetInt(7).Value));
     }
 
     public void IHaveSold(Coord here)
@@ -1370,7 +1368,7 @@ public class MyGSManager : MonoBehaviour
 
     public void OtherHasPickedUp(RTPacket _packet)
     {
-        Refs.Ref.Players[_packet.Sender]._Build.PickUpIn(CoordFromPacket(_packet), (Things)_packet.Data.GetInt(3).Value,(float)_packet.Data.GetFloat(4).Value , new UniqueBlockID(_packet.Data.GetInt(5).Value,_packet.Data.GetInt(6).Value));
+        Refs.Ref.Players[_packet.Sender]._Build.PickUpIn(CoordFromPacket(_packet), (Things)_packet.Data.GetInt(3).Value,_packet.Data.GetFloat(4).Value , new UniqueBlockID(_packet.Data.GetInt(5).Value,_packet.Data.GetInt(6).Value));
     }
 
 

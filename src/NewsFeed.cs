@@ -42,7 +42,7 @@ public class NewsFeed : MonoBehaviour
     public static void GetNewsMessage()
     {
         new GetPropertyRequest()
-            .SetPropertyShortCode("newsfeed")
+            .SetPropertyShortCode(Constants.GSPropertyShortCode_NewsFeed)
             .Send((response) =>
             {
                 GSData data = response.Property;

@@ -215,7 +215,7 @@ public class OldMatch
         this.loseplayer = loseplayer;
         InMatchMenu.ExitMenu();
         MusicPlayer.StopMusic();
-        Time.timeScale = 0.3f;
+        Time.timeScale = Constants.SlowMoTimeScale;
         InputManager.SetControllingWhat(ControllingWhat.Nothing);
         Refs.Ref.GM.RoundOver(ShowPostMatchScreen);
     }

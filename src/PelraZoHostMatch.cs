@@ -11,7 +11,7 @@ public class PelraZoHostMatch : MonoBehaviour
 
     private void ActuallyHost()
     {
-        MyGSManager.Instance.HostOrFindCustomMatch(true, new EmptyCallback(Found), new EmptyCallback(NotFound), "externalonevone21", true, GJ_PelrazoSDK.GetMatchDetails().UniquePersistantID);
+        MyGSManager.Instance.HostOrFindCustomMatch(true, new EmptyCallback(Found), new EmptyCallback(NotFound), Constants.GSMatchShortCode_externalonevone, true, GJ_PelrazoSDK.GetMatchDetails().UniquePersistantID);
     }
 
     private void Found()

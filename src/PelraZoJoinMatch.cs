@@ -86,12 +86,12 @@ public class PelraZoJoinMatch : MonoBehaviour
         }
         else
         {
-            if (!match.MatchData.ContainsKey("externalmatchid"))
+            if (!match.MatchData.ContainsKey(Constants.GSExternalMatchID))
             {
                 return;
             }
 
-            if (match.MatchData.GetString("externalmatchid") == GJ_PelrazoSDK.GetMatchDetails().UniquePersistantID)
+            if (match.MatchData.GetString(Constants.GSExternalMatchID) == GJ_PelrazoSDK.GetMatchDetails().UniquePersistantID)
             {
                 GJ_VisualDebugger.AddLine("match with correct ID found, joining");
                 MyGSManager.Instance.JoinCustomMatch(match, new EmptyCallback(FailedToJoin));

@@ -72,7 +72,7 @@ public class PelraZoStartSceneManager : MonoBehaviour
 
     void LoadAsNormal()
     {
-        SceneManager.LoadScene("DorreriaMenu");
+        SceneManager.LoadScene(Constants.SceneName_MainMenu);
     }
 
     IEnumerator WaitForGameSparksToLogin()
@@ -140,7 +140,7 @@ public class PelraZoStartSceneManager : MonoBehaviour
         }
         else
         {
-            Join.Join("externalonevone21");
+            Join.Join(Constants.GSMatchShortCode_externalonevone);
         }
     }
 
@@ -152,7 +152,7 @@ public class PelraZoStartSceneManager : MonoBehaviour
 
     void JoinLobby()
     {
-        Join.Join("externalmulticustommatch");
+        Join.Join(Constants.GSMatchShortCode_externalmulticustommatch);
     }
 
     void Rematch()
@@ -185,7 +185,7 @@ public class PelraZoStartSceneManager : MonoBehaviour
         MyGSManager.Instance.EndInternetMatch();
         
         MenuSceneMan.WhichMenuToGoto = Menus.Options;
-        SceneManager.LoadScene("DorreriaMenu");
+        SceneManager.LoadScene(Constants.SceneName_MainMenu);
 
         GJ_PelrazoSDK.CallGamePlayIsStarting();
     }
@@ -194,7 +194,7 @@ public class PelraZoStartSceneManager : MonoBehaviour
     {
         MenuSceneMan.DontGotoStart = true;
 
-        SceneManager.LoadScene("DorreriaMenu");
+        SceneManager.LoadScene(Constants.SceneName_MainMenu);
         SceneManager.sceneLoaded += sceneloadeddel;
     }
 

@@ -10,10 +10,10 @@ public static class PendingMatchDataRedis
     /// </summary>
     public static void SetPendingMatchData(string mypendingmatchID, bool matchinprogress, int mapnum)
     {
-        new GameSparks.Api.Requests.LogEventRequest().SetEventKey("writependingmatchinfo")
-            .SetEventAttribute("pendingmatchid", mypendingmatchID)
-            .SetEventAttribute("gameinprogress", matchinprogress ? 1 : 0)
-            .SetEventAttribute("defaultmapnum", mapnum)
+        new GameSparks.Api.Requests.LogEventRequest().SetEventKey(Constants.Event_WritePendingMatchInfo)
+            .SetEventAttribute(Constants.GSPendingMatchIDKey, mypendingmatchID)
+            .SetEventAttribute(Constants.GSGameInProgressKey, matchinprogress ? 1 : 0)
+            .SetEventAttribute(Constants.GSDefaultMapNumKey, mapnum)
             .Send((response) =>
             {
                 if (!response.HasErrors)
@@ -33,8 +33,8 @@ public static class PendingMatchDataRedis
     /// </summary>
     public static void GetPendingMatchData(string mypendingmatchID, MyPendingMatchInfoDel del, FindPendingMatchesResponse._PendingMatch match)
     {
-        new GameSparks.Api.Requests.LogEventRequest().SetEventKey("readpendingmatchinfo")
-            .SetEventAttribute("pendingmatchid", mypendingmatchID)
+        new GameSparks.Api.Requests.LogEventRequest().SetEventKey(Constants.Event_ReadPendingMatchInfo)
+            .SetEventAttribute(Constants.GSPendingMatchIDKey, mypendingmatchID)
             .Send((response) =>
                 {
                     if (!response.HasErrors)
@@ -42,7 +42,7 @@ public static class PendingMatchDataRedis
                         // Any value other than 1 counts as not in progress. defaultmapnum must be
                         // present because .Value is read.
                         if(del != null)
-                            del(response.ScriptData.GetInt("gameinprogress") == 1, response.ScriptData.GetInt("defaultmapnum").Value, match);
+                            del(response.ScriptData.GetInt(Constants.GSGameInProgressKey) == 1, response.ScriptData.GetInt(Constants.GSDefaultMapNumKey).Value, match);
                         Debug.Log("Get pending match id ...no errors");
                     }
                     else

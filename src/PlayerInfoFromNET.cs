@@ -40,7 +40,7 @@ public static class PlayerInfoFromNET
     {
         if (participant.ParticipantData != null)
         {
-            if (participant.ParticipantData.ContainsKey("spectator"))
+            if (participant.ParticipantData.ContainsKey(Constants.GSSpectatorKey))
             {
                 return null;
             }
@@ -72,9 +72,9 @@ public static class PlayerInfoFromNET
         int pal = local ? 0 : 1;
         if (participant.ParticipantData != null)
         {
-            if (participant.ParticipantData.ContainsKey("paletteindex"))
+            if (participant.ParticipantData.ContainsKey(Constants.GSPaletteKey))
             {
-                pal = participant.ParticipantData.GetInt("paletteindex").Value;
+                pal = participant.ParticipantData.GetInt(Constants.GSPaletteKey).Value;
             }
         }
         // A palette index past the end of the player colour table is reset to the side default.
@@ -86,9 +86,9 @@ public static class PlayerInfoFromNET
         int bnum = local ? 0 : 1;
         if (participant.ParticipantData != null)
         {
-            if (participant.ParticipantData.ContainsKey("bodyindex"))
+            if (participant.ParticipantData.ContainsKey(Constants.GSCharacterKey))
             {
-                bnum = participant.ParticipantData.GetInt("bodyindex").Value;
+                bnum = participant.ParticipantData.GetInt(Constants.GSCharacterKey).Value;
             }
         }
         // Clamps the body to the last Characters value. A negative index from participant data is
@@ -172,7 +172,7 @@ public static class PlayerInfoFromNET
                 {
                     // The local name is used only if it is non-empty and does not contain
                     // "Lazertron"; otherwise it stays "Unnamed".
-                    if (!MyGSManager.Instance.MyDisplayName.Contains("Lazertron"))
+                    if (!MyGSManager.Instance.MyDisplayName.Contains(Constants.DefaultName))
                     {
                         localplayername = MyGSManager.Instance.MyDisplayName;
                     }
@@ -252,13 +252,13 @@ public static class PlayerInfoFromNET
         {
             _LocalOrRemote = LocalOrRemote.Local,
             LeftOrRight = LeftRight.Left,
-            PlayerNum = 1000,
+            PlayerNum = Constants.NeutralPlayerNum,
             Appearance = new PlayerAppearance()
             {
-                Colour = 11,
+                Colour = Constants.NeutralPlayerColorPaletteIndex,
             },
-            TeamNum = 1000,
-            HomeBaseID = 1000,
+            TeamNum = Constants.NeutralPlayerNum,
+            HomeBaseID = Constants.NeutralPlayerNum,
             Name = "Neutral"
         };
     }
@@ -272,13 +272,13 @@ public static class PlayerInfoFromNET
         {
             _LocalOrRemote = LocalOrRemote.Local,
             LeftOrRight = LeftRight.Left,
-            PlayerNum = 1001,
+            PlayerNum = Constants.UniversalPlayerNum,
             Appearance = new PlayerAppearance()
             {
                 Colour = 5,
             },
-            TeamNum = 1001,
-            HomeBaseID = 1001,
+            TeamNum = Constants.UniversalPlayerNum,
+            HomeBaseID = Constants.UniversalPlayerNum,
             Name = "Universal"
         };
     }

@@ -25,7 +25,7 @@ public class PopulateFeatureList : MonoBehaviour
     void GetFeatureList()
     {
         new GetPropertyRequest()
-            .SetPropertyShortCode("featurelist")
+            .SetPropertyShortCode(Constants.GSPropertyShortCode_FeatureList)
             .Send((response) => {
                 // A failed request carries no property; only the "list" key is read.
                 GSData data = response.Property;

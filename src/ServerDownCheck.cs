@@ -40,7 +40,7 @@ public class ServerDownCheck : MonoBehaviour
     {
         while(true)
         {
-            yield return new WaitForSeconds(2);
+            yield return new WaitForSeconds(Constants.CheckServerInterval);
 
             if (!GS.Authenticated)
             {

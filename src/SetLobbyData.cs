@@ -10,9 +10,9 @@ public static class SetLobbyData
     {
         string json = JsonUtility.ToJson(data);
 
-        new GameSparks.Api.Requests.LogEventRequest().SetEventKey("postNewLobbyData")
-            .SetEventAttribute("lobbyid", lobbyid)
-            .SetEventAttribute("lobbydata", json).Send((response) =>
+        new GameSparks.Api.Requests.LogEventRequest().SetEventKey(Constants.Event_postNewLobbyData)
+            .SetEventAttribute(Constants.EventAttribute_lobbyid, lobbyid)
+            .SetEventAttribute(Constants.EventAttribute_lobbydata, json).Send((response) =>
             {
                 if (!response.HasErrors)
                 {

@@ -44,7 +44,7 @@ public static class TellPelraZoMatchOver
 			foreach(GJ_Player playa in teeem.Players){
 			// Compares to 0 where the next check uses LocalOrRemote.Remote; the enum value at 0 is
 			// not shown.
-			if(Refs.Ref.Players[playernum].Pinfo._LocalOrRemote ==0 && playa.IsLocalPlayer == true)
+			if(Refs.Ref.Players[playernum].Pinfo._LocalOrRemote == LocalOrRemote.Local && playa.IsLocalPlayer == true)
 				return playa.UniquePersistantID;
 			if(Refs.Ref.Players[playernum].Pinfo._LocalOrRemote == LocalOrRemote.Remote && playa.IsLocalPlayer == false)
 				return playa.UniquePersistantID;

@@ -17,14 +17,14 @@ namespace GameSparks.Platforms
 		public void Update()
 		{
 			// The delta is in DateTime ticks of 100 ns, so 10,000 ticks make one millisecond.
-			long num = DateTime.UtcNow.Ticks - timeOfLastUpdate;
+			long elapsed = DateTime.UtcNow.Ticks - timeOfLastUpdate;
 
-			timeOfLastUpdate += num;
+			timeOfLastUpdate += elapsed;
 
 			// A copy is enumerated, so a timer callback may add or remove a timer.
 			foreach (IControlledTimer controlledTimer in this.timers.ToArray())
 			{
-				controlledTimer.Update(num);
+				controlledTimer.Update(elapsed);
 			}
 		}
 

@@ -42,9 +42,9 @@ namespace GameSparks.Platforms
 				// The interval is in DateTime ticks, and it fires at most once per Update with the
 				// surplus kept. Interval 100 with 250 ticks gives one call and leaves 150, so the
 				// next Update fires again.
-				if (this.elapsedTicks > (long)this.interval)
+				if (this.elapsedTicks > this.interval)
 				{
-					this.elapsedTicks -= (long)this.interval;
+					this.elapsedTicks -= this.interval;
 
 					if (this.callback != null)
 					{
