@@ -28,11 +28,11 @@ public static class DefaultMapData
     {
         if (matchmapdata == null)
         {
-            return "Room_Arena_Protolike";
+            return Constants.SceneName_Arena;
         }
 
 
-        return "Room_Arena_Protolike";
+        return Constants.SceneName_Arena;
     }
 
     /// <summary>

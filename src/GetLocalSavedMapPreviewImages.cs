@@ -16,7 +16,7 @@ public static class GetLocalSavedMapPreviewImages
         {
             return previewImages;
         }            
-        string[] files = Directory.GetFiles(MapFilePath.GetFilePath(defalt, true), "*.lgmap2", SearchOption.TopDirectoryOnly);
+        string[] files = Directory.GetFiles(MapFilePath.GetFilePath(defalt, true), "*" + MapFilePath.previewImagetype, SearchOption.TopDirectoryOnly);
         for (int i = 0; i < files.Length; i++)
         {
             Sprite previewImage = GetSpriteFromPath(files[i]);
@@ -35,7 +35,7 @@ public static class GetLocalSavedMapPreviewImages
 
         foreach (var map in GetLocalSavedMaps.GetListOfDefaultMapsFromResources())
         {
-            Texture2D tx = Resources.Load("DefaultMaps/PreviewImages/" + map + "MAPPREVIEWIMG") as Texture2D;
+            Texture2D tx = Resources.Load(Constants.ResourcesDefaultMapFolder + "/" + Constants.PreviewImagesMapFolder + "/" + map + Constants.PreviewImgAddendum) as Texture2D;
 
             previewImages[map] = MapPreviewSpriteFromTexture2d(tx);
         }

@@ -39,7 +39,7 @@ public static class GetLocalSavedMaps
         }
 
         // .lgmap
-        string[] files = Directory.GetFiles(MapFilePath.GetFilePath(defalt, false), "*.lgmap", SearchOption.TopDirectoryOnly);
+        string[] files = Directory.GetFiles(MapFilePath.GetFilePath(defalt, false), "*" + MapFilePath.mapfiletype, SearchOption.TopDirectoryOnly);
         for (int i = 0; i < files.Length; i++)
         {
             MapData m = Deserialize(files[i]);
@@ -48,7 +48,7 @@ public static class GetLocalSavedMaps
         }
 
         // .lgmap3
-        files = Directory.GetFiles(MapFilePath.GetFilePath(defalt, false), "*.lgmap3", SearchOption.TopDirectoryOnly);
+        files = Directory.GetFiles(MapFilePath.GetFilePath(defalt, false), "*" + MapFilePath.newmapfiletype, SearchOption.TopDirectoryOnly);
         for (int i = 0; i < files.Length; i++)
         {
             MapData m = DeserializeJson(files[i]);
@@ -60,7 +60,7 @@ public static class GetLocalSavedMaps
 
     public static string[] GetListOfDefaultMapsFromResources()
     {
-        TextAsset t = Resources.Load("DefaultMaps/ListOfDefaultMaps") as TextAsset;
+        TextAsset t = Resources.Load(Constants.ResourcesDefaultMapFolder + "/" + Constants.ResourcesDefaultMapListName) as TextAsset;
 
         return t.text.Split(new string[] { Environment.NewLine, "\n", "\r" }, StringSplitOptions.RemoveEmptyEntries);
     }
@@ -71,7 +71,7 @@ public static class GetLocalSavedMaps
         string[] mapList = GetListOfDefaultMapsFromResources();
         foreach(var map in mapList)
         {
-            TextAsset t = Resources.Load("DefaultMaps/" + map) as TextAsset;
+            TextAsset t = Resources.Load(Constants.ResourcesDefaultMapFolder + "/" + map) as TextAsset;
 
             if(t == null)
             {
@@ -95,12 +95,12 @@ public static class GetLocalSavedMaps
 
     public static MapData GetPracticeMap()
     {
-        return Deserialize(MapFilePath.GetFilePath(true, false) + "/practiceRoom.lgmap");
+        return Deserialize(MapFilePath.GetFilePath(true, false) + "/practiceRoom" + MapFilePath.mapfiletype);
     }
 
     public static MapData GetSingleMapByName(string name)
     {
-        return Deserialize(MapFilePath.GetFilePath(false, false) + "/" + name + ".lgmap");
+        return Deserialize(MapFilePath.GetFilePath(false, false) + "/" + name + MapFilePath.mapfiletype);
     }
 
     static MapData Deserialize(string filepath)
@@ -163,7 +163,7 @@ public static class GetLocalSavedMaps
                 }
                 else
                 {
-                    b.NE = 15;
+                    b.NE = Constants.DefaultStartingEnergyAmount;
                 }
             }
         }

@@ -47,11 +47,11 @@ public class MapData
         // unchanged.
         if(editorTeamnum == 0)
         {
-			return 1000;
+			return Constants.NeutralPlayerNum;
         }
         else if(editorTeamnum == -1)
         {
-			return 1001;
+			return Constants.UniversalPlayerNum;
         }
 
 		return editorTeamnum;
@@ -206,7 +206,7 @@ public class MapBase
 	public Coord Wall;
 	public Direction Face;
 	public int? E =null;//Starting energy
-	public int NE = 15;
+	public int NE = Constants.DefaultStartingEnergyAmount;
 	public bool AJ = true;
 
 	public MapBase Copy()

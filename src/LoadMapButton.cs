@@ -21,7 +21,7 @@ public class LoadMapButton : MonoBehaviour
         // Stored statically because loading the scene destroys this instance; Start in the new
         // scene reads it.
         MapToLoad = customMapData;
-        UnityEngine.SceneManagement.SceneManager.LoadScene("MapEditor");
+        UnityEngine.SceneManagement.SceneManager.LoadScene(Constants.SceneName_MapMaker);
     }
 
     public void LoadThisMap(MapData customMapData)

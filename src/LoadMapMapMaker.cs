@@ -21,22 +21,22 @@ public static class LoadMapMapMaker
         //make mapden
         foreach (MapVolumeData newdata in mapdata.Volumes)
         {
-            GameObject vol = (GameObject)Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Volume, parent);
+            GameObject vol = Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Volume, parent);
             vol.GetComponentInChildren<MapMakerVolume>().Deserialise(newdata);
         }
         foreach (MapBase newdata in mapdata.SpawnPoints)
         {
-            GameObject bas = (GameObject)Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Base, parent);
+            GameObject bas = Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Base, parent);
             bas.GetComponentInChildren<MapMakerBase>().Deserialise(newdata);
         }
         foreach (MapSpawnSquareData newdata in mapdata.SpawnSquares)
         {
-            GameObject bas = (GameObject)Object.Instantiate(Refs.Ref._Prefabs.MapMaker_SpawnZone, parent);
+            GameObject bas = Object.Instantiate(Refs.Ref._Prefabs.MapMaker_SpawnZone, parent);
             bas.GetComponentInChildren<MapMakerSpawnSquare>().Deserialise(newdata);
         }
         foreach (MapPipeSegmentData newdata in mapdata.Pipes)
         {
-            GameObject pip = (GameObject)Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Pipe, parent);
+            GameObject pip = Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Pipe, parent);
             pip.GetComponentInChildren<MapMakerSegmentPipe>().Deserialise(newdata);
         }
 
@@ -45,7 +45,7 @@ public static class LoadMapMapMaker
         {
             dmgtypefromnode[newdata.GetPosition()] = newdata.P;
             
-            GameObject fnod = (GameObject)Object.Instantiate(Refs.Ref._Prefabs.MapMaker_PowerNode, parent);
+            GameObject fnod = Object.Instantiate(Refs.Ref._Prefabs.MapMaker_PowerNode, parent);
             fnod.GetComponentInChildren<MapMakerPowerNode>().Deserialise(newdata);
         }
 
@@ -53,24 +53,24 @@ public static class LoadMapMapMaker
         {
             bool hasnode = dmgtypefromnode.ContainsKey(newdata.GetPosition());
 
-            GameObject bs = (GameObject)Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Block, parent);
+            GameObject bs = Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Block, parent);
             bs.GetComponentInChildren<MapMakerBlock>().Deserialise(newdata, hasnode);
             MapLoader.AddCornerOfBlocktoCamMan(newdata);
         }
 
         foreach (MapBlockFacing newdata in mapdata.RotBlocks)
         {
-            GameObject bs = (GameObject)Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Block, parent);
+            GameObject bs = Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Block, parent);
             // Rotated blocks are loaded through the plain block path and never marked as sitting
             // on a node.
-            bs.GetComponentInChildren<MapMakerBlock>().Deserialise((MapBlock)newdata, false);
+            bs.GetComponentInChildren<MapMakerBlock>().Deserialise(newdata, false);
             MapLoader.AddCornerOfBlocktoCamMan(newdata);
         }
 
   
         foreach (MapBlockShop newdata in mapdata.Shops)
         {
-            GameObject bs = (GameObject)Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Block, parent);
+            GameObject bs = Object.Instantiate(Refs.Ref._Prefabs.MapMaker_Block, parent);
             bs.GetComponentInChildren<MapMakerBlock>().Deserialise(newdata);
             MapLoader.AddCornerOfBlocktoCamMan(newdata);
         }
@@ -80,7 +80,7 @@ public static class LoadMapMapMaker
         {
             foreach (MapExclusionZoneData newdata in mapdata.ExZones)
             {
-                GameObject exz = (GameObject)Object.Instantiate(Refs.Ref._Prefabs.MapMaker_ExclusionZone, parent);
+                GameObject exz = Object.Instantiate(Refs.Ref._Prefabs.MapMaker_ExclusionZone, parent);
                 exz.GetComponentInChildren<MapMakerExclusionZone>().Deserialise(newdata);
             }
         }
@@ -88,7 +88,7 @@ public static class LoadMapMapMaker
         {
             foreach (MapTriggerData newdata in mapdata.Triggers)
             {
-                GameObject tri = (GameObject)Object.Instantiate(Refs.Ref._Prefabs.MapMaker_TriggerZone, parent);
+                GameObject tri = Object.Instantiate(Refs.Ref._Prefabs.MapMaker_TriggerZone, parent);
                 tri.GetComponentInChildren<MapMakerTriggerZone>().Deserialise(newdata);
             }
         }

@@ -14,9 +14,9 @@ public static class MapFilePath
     {
         if (defalt)
         {
-            string retpath = Application.dataPath + "/DefaultMaps";
+            string retpath = Application.dataPath + "/" + Constants.DefaultMapsDir;
             if (images)
-                return retpath + "/LocalPreviewImages";
+                return retpath + "/" + Constants.MapImagesDirectoryName;
             return retpath;
         }
        
@@ -28,7 +28,7 @@ public static class MapFilePath
 
 
         // The json parameter does not affect the path.
-        return retstring + "/CustomMaps" + (images ? "/LocalPreviewImages" : "");
+        return retstring + "/" + Constants.MapsDirectoryName + (images ? "/" + Constants.MapImagesDirectoryName : "");
     }
 
 

@@ -160,7 +160,7 @@ public static class MapGenerator
 
 	static void MirrorAll (ref List<MapGridItem> things, bool xmirror, bool ymirror, int mirrorpos)
 	{
-		List<MapGridItem> newciopes = new List<MapGridItem> ();
+		List<MapGridItem> newcopies = new List<MapGridItem> ();
 
 		foreach (MapGridItem thing in things) {
 			//make copy of everything
@@ -170,10 +170,10 @@ public static class MapGenerator
 			if (!IsThereThingHere (ref things, cop.GetPosition ())) {
 				//Only do it if there is no thing in the position already...
 
-				newciopes.Add (cop);
+				newcopies.Add (cop);
 			}
 		}
-		things.AddRange (newciopes);
+		things.AddRange (newcopies);
 
 	}
 

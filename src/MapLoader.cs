@@ -142,7 +142,7 @@ public static class MapLoader
 
 				if (matchtype == SpecialMatchType.Practice)
 				{
-						mapdata = mapdata = MapSerializer.DeSerializeMap(DefaultMapData.Practice);
+						mapdata = MapSerializer.DeSerializeMap(DefaultMapData.Practice);
 				}
 
 				// Random has no layout until a round draws one, so the lobby shows the default
@@ -243,7 +243,7 @@ public static class MapLoader
 				}
 				foreach (MapFuelNode data in mapdata.FuelNodes)
 				{
-						GameObject.Instantiate(Refs.Ref._Prefabs.GetThing(Things.PowerNode), data.GetPosition(1.9f, false, Constants.XMirrorPos), Quaternion.identity).GetComponent<PowerNode>().Init(data); 
+						GameObject.Instantiate(Refs.Ref._Prefabs.GetThing(Things.PowerNode), data.GetPosition(Constants.FuelNodeZPos, false, Constants.XMirrorPos), Quaternion.identity).GetComponent<PowerNode>().Init(data); 
 				}
 
 				if ( mapdata.ExZones != null ) 
@@ -287,14 +287,14 @@ public static class MapLoader
 		{
 				// Team 1001 pipes are copied for every energy grid team and for 1000, each without
 				// art, then once more as 1001 with art.
-				if (pipe.T == 1001)
+				if (pipe.T == Constants.UniversalPlayerNum)
 				{
 						foreach (int color in ArenaRefs.Instance.TinfraMan.EnergyGrids.Keys)
 						{
 								CreatePipeSegForThisTeam(color, pipe, true);
 						}
-						CreatePipeSegForThisTeam(1000, pipe, true);
-						CreatePipeSegForThisTeam(1001, pipe, false);
+						CreatePipeSegForThisTeam(Constants.NeutralPlayerNum, pipe, true);
+						CreatePipeSegForThisTeam(Constants.UniversalPlayerNum, pipe, false);
 				}
 				else
 				{
@@ -320,8 +320,8 @@ public static class MapLoader
 				block.NoArt = unipipe;
 				if (ArenaRefs.Instance.TinfraMan.ShouldIBeMadeNeutral(block.TeamNum))
 				{
-						block.TeamNum = 1000;
-						block.PlayerNum = 1000;
+						block.TeamNum = Constants.NeutralPlayerNum;
+						block.PlayerNum = Constants.NeutralPlayerNum;
 				}
 				temp.GetComponent<Corners>().AddCornersToCamManager();
 		}
@@ -349,8 +349,8 @@ public static class MapLoader
 				AddCornerOfBlocktoCamMan(blokdata);
 				if (ArenaRefs.Instance.TinfraMan.ShouldIBeMadeNeutral(block.TeamNum))
 				{
-						block.TeamNum = 1000;
-						block.PlayerNum = 1000;
+						block.TeamNum = Constants.NeutralPlayerNum;
+						block.PlayerNum = Constants.NeutralPlayerNum;
 				}
 
 				return temp;
@@ -382,7 +382,7 @@ public static class MapLoader
 				Coord coord = data.GetPosition();
 				// Corners are offset by half a cell, with the top edge raised to 0.6, so the
 				// camera frames the whole block.
-				CameraManager.Instance.AddPoint(new Vector2((float)(coord.x - .5f), (float)(coord.y - .5f)));
-				CameraManager.Instance.AddPoint(new Vector2((float)(coord.x + .5f), (float)(coord.y + .6f)));
+				CameraManager.Instance.AddPoint(new Vector2(coord.x - .5f, coord.y - .5f));
+				CameraManager.Instance.AddPoint(new Vector2(coord.x + .5f, coord.y + .6f));
 		}
 }

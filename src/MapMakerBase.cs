@@ -9,7 +9,7 @@ public class MapMakerBase : MapMakerElement
     public Infrastructure Infra;
     public int Team = 1;
     public Direction Facing = Direction.Right;
-    public int StartingEnergy = 15;
+    public int StartingEnergy = Constants.DefaultStartingEnergyAmount;
 
     bool setup;
 
@@ -32,7 +32,7 @@ public class MapMakerBase : MapMakerElement
         int actual = MapData.MapEditorTeamNumsToActualTeamNums(team);
         if (actual == PlayernumDecider.NeutralsTeamNum)
         {
-            return 11;
+            return Constants.NeutralPlayerColorPaletteIndex;
         }
         if (actual == PlayernumDecider.TargetDummyTeamNum)
         {

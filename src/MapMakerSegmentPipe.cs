@@ -81,21 +81,21 @@ public class MapMakerSegmentPipe : MapMakerElement
 	static bool CheckSameTeam(int team1, int team2)
 	{
 		//PowerNode connections
-		if(team1 == 0 && team2 == 1000)
+		if(team1 == 0 && team2 == Constants.NeutralPlayerNum)
 		{
 			return true;
 		}
-		if(team1 == 1000 && team2 == 0)
+		if(team1 == Constants.NeutralPlayerNum && team2 == 0)
 		{
 			return true;
 		}
 
 		//neutral connections ("unassigned" is also neutral)
-		if(team1 == -1 || team1 == 1001)
+		if(team1 == -1 || team1 == Constants.UniversalPlayerNum)
 		{
 			return true;
 		}
-		if(team2 == -1 || team2 == 1001)
+		if(team2 == -1 || team2 == Constants.UniversalPlayerNum)
 		{
 			return true;
 		}

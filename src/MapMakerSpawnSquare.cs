@@ -33,7 +33,7 @@ public class MapMakerSpawnSquare : MapMakerElement
 		if(!orderset)
 		{
 			Order = DetermineAutoOrder();
-			teamset = true;
+			orderset = true;
 		}
 
 		SetColor();

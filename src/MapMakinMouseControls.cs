@@ -199,7 +199,7 @@ public class MapMakinMouseControls : MonoBehaviour
     GameObject CreateThis(GameObject original)
     {
         // Spawn position is snapped to the grid cell under the mouse.
-        return (GameObject)Instantiate(original, new Coord(Camera.main.ScreenToWorldPoint(Input.mousePosition)).ToVec3(0), Quaternion.identity);
+        return Instantiate(original, new Coord(Camera.main.ScreenToWorldPoint(Input.mousePosition)).ToVec3(0), Quaternion.identity);
     }
 
     void RMBDown()

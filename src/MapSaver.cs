@@ -47,11 +47,11 @@ public static class MapSaver
         // Bases are numbered 0, 1, 2 in the order found among active ones; that order is not
         // fixed.
         int x = 0;
-        foreach (MapMakerBase ranx in Object.FindObjectsOfType<MapMakerBase>())
+        foreach (MapMakerBase mapbase in Object.FindObjectsOfType<MapMakerBase>())
         {
-            if (ranx.gameObject.activeInHierarchy)
+            if (mapbase.gameObject.activeInHierarchy)
             {
-                map.SpawnPoints.Add(ranx.GetData(x, newZero, middle));
+                map.SpawnPoints.Add(mapbase.GetData(x, newZero, middle));
                 x++;
             }
         }
@@ -89,11 +89,11 @@ public static class MapSaver
                 }
             }
         }
-        foreach (MapMakerExclusionZone sbart in Object.FindObjectsOfType<MapMakerExclusionZone>())
+        foreach (MapMakerExclusionZone zone in Object.FindObjectsOfType<MapMakerExclusionZone>())
         {
-            if (sbart.gameObject.activeInHierarchy)
+            if (zone.gameObject.activeInHierarchy)
             {
-                map.ExZones.Add(sbart.GetData(newZero));
+                map.ExZones.Add(zone.GetData(newZero));
             }
         }
         foreach (MapMakerTriggerZone trigger in Object.FindObjectsOfType<MapMakerTriggerZone>())

@@ -11,7 +11,6 @@ public static class MapSerializer {
     /// </summary>
     public static MapData DeSerializeMap(string json)
     {
-        MapData temp = JsonUtility.FromJson<MapData>(json);
-        return temp;
+        return JsonUtility.FromJson<MapData>(json);
     }
 }

@@ -54,7 +54,7 @@ public class PreviewImageMaker : MonoBehaviour
 		byte[] bytes = screenshot.GetRawTextureData(); 
 		Destroy(screenshot);
         
-        SaveFiles.SaveFile(MapFilePath.GetFilePath(false, true, true), mapName + ".lgmap2", bytes, null);
+        SaveFiles.SaveFile(MapFilePath.GetFilePath(false, true, true), mapName + MapFilePath.previewImagetype, bytes, null);
 
 		ScreenshotCam.enabled = false;
     }

@@ -37,10 +37,10 @@ public static class SaveAllDefaultMapsAsJson
 		private static void DebugNames()
 		{
 				// Entries are split by the platform newline; a blank or missing entry is skipped.
-				var arg = ((TextAsset)Resources.Load("DefaultMaps/ListOfDefaultMaps")).text.Split(new[] { Environment.NewLine },StringSplitOptions.None);
+				var arg = ((TextAsset)Resources.Load(Constants.ResourcesDefaultMapFolder + "/" + Constants.ResourcesDefaultMapListName)).text.Split(new[] { Environment.NewLine },StringSplitOptions.None);
 				foreach(string name in arg)
 				{
-						TextAsset txt = (TextAsset)Resources.Load("DefaultMaps/" + name);
+						TextAsset txt = (TextAsset)Resources.Load(Constants.ResourcesDefaultMapFolder + "/" + name);
 						if (txt == null || txt.text == string.Empty)
 								continue;
 						Debug.Log(JsonUtility.FromJson<MapData>(txt.text).Name);
@@ -59,7 +59,7 @@ public static class SaveAllDefaultMapsAsJson
 		{
 				byte[] bytes = texture.EncodeToPNG();
 				// FileMode.Create overwrites any existing file of the same name.
-				var file = File.Open(Application.dataPath + "/txtmaps/" + fileName + "MAPPREVIEWIMG.png", FileMode.Create);
+				var file = File.Open(Application.dataPath + "/txtmaps/" + fileName + Constants.PreviewImgAddendum + ".png", FileMode.Create);
 				var binary = new BinaryWriter(file);
 				binary.Write(bytes);
 				file.Close();

@@ -56,7 +56,7 @@ public class SaveMapButton : MonoBehaviour
         Debug.Log(MapSerializer.SerializeMap(data));
 
 		// Map JSON and preview image share the map name, differing only in extension.
-		SaveFiles.SaveFileJson(MapFilePath.GetFilePath(false, false, true), MapName + ".lgmap3", data, SaveSuccessOrNot);
+		SaveFiles.SaveFileJson(MapFilePath.GetFilePath(false, false, true), MapName + MapFilePath.newmapfiletype, data, SaveSuccessOrNot);
 
         //take a picture as a preview image
         if(PreviewImageMaker.Instance != null)

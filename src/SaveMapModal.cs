@@ -39,7 +39,7 @@ public class SaveMapModal : MonoBehaviour
         }
 
         // Exact, case-sensitive match against saved map names of both extensions.
-        foreach (string name in GetLocalSavedMaps.GetFileNames(false, new string[] { ".lgmap", ".lgmap3" }))
+        foreach (string name in GetLocalSavedMaps.GetFileNames(false, new string[] { MapFilePath.mapfiletype, MapFilePath.newmapfiletype }))
         {
             if (name == Input.text)
             {

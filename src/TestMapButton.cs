@@ -25,7 +25,7 @@ public class TestMapButton : MonoBehaviour
         MenuSceneMan.TestEditorMap = true;
         
         // The static MapToLoad survives the scene load and is consumed by MenuSceneLoaded.
-        SceneManager.LoadScene("DorreriaMenu");
+        SceneManager.LoadScene(Constants.SceneName_MainMenu);
     }
 
     public static void MenuSceneLoaded ()
