@@ -22,7 +22,7 @@ public static class CheckVersion
                GSData data = response.Property;
                if (data != null && data.ContainsKey(Constants.GSPropertyShortCode_currentgameversion))
                {
-                   if (data.GetInt(Constants.GSPropertyShortCode_currentgameversion) <= 25)
+                   if (data.GetInt(Constants.GSPropertyShortCode_currentgameversion) <= Constants.Version)
                    {
                        UpToDate = true;
                    }
