@@ -112,13 +112,13 @@ public static class LoadMapMapMaker
             // Spectator box sits at the bottom-left of the map bounds and the kick box at the
             // bottom-right, both raised by 1.3542 units.
             Object.Instantiate(Refs.Ref._Prefabs.LobbySpectatorBox,
-                new Vector3(CameraManager.Instance.MapVisualBounds.min.x, CameraManager.Instance.MapVisualBounds.min.y + 1.3542f),
+                new Vector3(CameraManager.Instance.MapVisualBounds.min.x, CameraManager.Instance.MapVisualBounds.min.y + Constants.SpectatorBoxHeight),
                 Quaternion.identity, parent);
 
             // Only the host gets the kick box.
             if (MatchManager.IAmHost)
                 Object.Instantiate(Refs.Ref._Prefabs.LobbyKickBox,
-                    new Vector3(CameraManager.Instance.MapVisualBounds.max.x, CameraManager.Instance.MapVisualBounds.min.y + 1.3542f),
+                    new Vector3(CameraManager.Instance.MapVisualBounds.max.x, CameraManager.Instance.MapVisualBounds.min.y + Constants.SpectatorBoxHeight),
                     Quaternion.identity, parent);
         }
     }
