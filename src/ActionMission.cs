@@ -17,7 +17,7 @@ public class ActionMission : MonoBehaviour
 	private IEnumerator RunSequence()
 	{
 		//Instantiate action cat paws.
-		GameObject cpaws = (GameObject)Instantiate(Refs.Ref._Prefabs.CatPawAction);
+		GameObject cpaws = Instantiate(Refs.Ref._Prefabs.CatPawAction);
 		GoalOutlineManager.Instance.ShowOutLine(GoalOutLines.MoveTo);
 
 		RightSideMessager.CreatePermanentBottomMessage(Constants.GetRandomString(RandomStrings.GetToGoalMoveBoxes));

@@ -23,7 +23,7 @@ public class ArenaExiter
     void ExitHost()
     {
         HostMatch.Exit();
-        SceneManager.LoadScene("DorreriaMenu");
+        SceneManager.LoadScene(Constants.SceneName_MainMenu);
     }
 
     /// <summary>
@@ -51,6 +51,6 @@ public class ArenaExiter
 
     void SearchOver()
     {
-        SceneManager.LoadScene("DorreriaMenu");
+        SceneManager.LoadScene(Constants.SceneName_MainMenu);
     }
 }

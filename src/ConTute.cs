@@ -578,7 +578,7 @@ public class ConTute : MonoBehaviour {
     public void SpeedUpAI()
     {
         // Only raises the speed to a fixed 1.1. Nothing here restores it.
-        Refs.Ref.Players[2]._AIController.Personality.Speed = 1.1f;
+        Refs.Ref.Players[2]._AIController.Personality.Speed = Constants.FullBotSpeed;
     }
 
     /// <summary>

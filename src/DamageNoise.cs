@@ -39,7 +39,7 @@ public class DamageNoise : MonoBehaviour {
 
         if (multiplier>1)
         {
-            magnitude *= 3.2f;
+            magnitude *= Constants.BaseDamageLouderBy;
         }
 
         Instance.Burnvalues.Add(magnitude);
@@ -65,7 +65,7 @@ public class DamageNoise : MonoBehaviour {
                 {
                     BurnLoops[ii].Play();
                 }
-                BurnLoops[ii].volume = Mathf.Max(0.1f, Burnvalues[ii] * 4);
+                BurnLoops[ii].volume = Mathf.Max(Constants.MinDamageVolume, Burnvalues[ii] * Constants.MagToVolumeRatio);
             }
             else
             {

@@ -268,7 +268,7 @@ public class GameMaster : MonoBehaviour {
 	/// </summary>
 	IEnumerator WaitDuringSlowMo(EmptyCallback callback)
 	{
-		yield return new WaitForSecondsRealtime(3f);
+		yield return new WaitForSecondsRealtime(Constants.AfterDeathDuration);
 		callback();
 	}
 

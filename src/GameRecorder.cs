@@ -31,13 +31,13 @@ public class GameRecorder : MonoBehaviour
         
     }
 
-    public static void RecordAction(RecordedAction akchun)
+    public static void RecordAction(RecordedAction action)
     {
         if (Instance == null)
         {
             return;
         }
-        Instance.matchrecording.Actions.Add(akchun);
+        Instance.matchrecording.Actions.Add(action);
     }
 
     public void OnDestroy()

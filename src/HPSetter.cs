@@ -7,21 +7,21 @@ public static class HPSetter
         switch (thing)
         {
             case Things.Pgen:
-                return 5f;
+                return Constants.HP_Pgen;
             case Things.Lazer:
-                return 5f;
+                return Constants.HP_Lazer;
             case Things.Player:
-                return 1f;
+                return Constants.HP_Player;
             case Things.WeakWall:
-                return 5f;
+                return Constants.HP_WeakWall;
             case Things.SuperWall:
-                return 40f;
+                return Constants.HP_StrongWall;
             case Things.UltraWall:
-                return 40f;
+                return Constants.HP_UltraWall;
             case Things.BankBlock:
-                return 20f;
+                return Constants.HP_BankBlock;
             case Things.IndieShop:
-                return 20f;
+                return Constants.HP_IndieShop;
             default:
                 return GetWallHp();
         }
@@ -33,6 +33,6 @@ public static class HPSetter
         {
             return 4;
         }
-        return 10;
+        return Constants.HP_Wall;
     }
 }

@@ -19,7 +19,7 @@ public class Hurt
 
     IEnumerator canEmitAgain()
     {
-        yield return new WaitForSeconds(1.6f);
+        yield return new WaitForSeconds(Constants.HurtBlockTweenRingu);
         canemit = true;
     }
 }

@@ -28,8 +28,8 @@ public static class HybridTutorial {
     static void PlayTheReplay()
     {
         // Loads a recorded match from the "tutedemo" resource and launches it as a replay.
-        var blah = Resources.Load("tutedemo") as TextAsset;
-        MatchRecording recording = JsonUtility.FromJson<MatchRecording>(blah.text);
+        var tutedemo = Resources.Load("tutedemo") as TextAsset;
+        MatchRecording recording = JsonUtility.FromJson<MatchRecording>(tutedemo.text);
         recording.DeSerialize();
 
         Refs.Ref.GM.CustomMatchReplayLaunched(recording, false,true);

@@ -50,7 +50,7 @@ public class LobbyPlayer : MonoBehaviour
     {
         // Colorer and SpineAnim are replaced by the spawned art's own components, so Init must
         // colour and animate after SpawnArt.
-        GameObject art = (GameObject)Instantiate(Refs.Ref._Prefabs.GetCharacterArt((Characters) bodynum), Visuals.transform);
+        GameObject art = Instantiate(Refs.Ref._Prefabs.GetCharacterArt((Characters) bodynum), Visuals.transform);
 
         Colorer = art.GetComponent<SpineColourer>();
         SpineAnim = art.GetComponentInChildren<Spine.Unity.SkeletonAnimation>();

@@ -94,7 +94,7 @@ public class MatchData
 				{
 						return;
 				}
-				pdata.Name = pdata.Name.TruncateString(20);
+				pdata.Name = pdata.Name.TruncateString(Constants.MaxNameLength);
 				Players.Add(pdata);
 		}
 	public void RemovePlayer(int playernum)

@@ -691,7 +691,7 @@ public static class MatchManager
 
         // Slow motion for the end-of-round sequence while input is off; this code does not restore
         // timeScale.
-        Time.timeScale = 0.3f;
+        Time.timeScale = Constants.SlowMoTimeScale;
         InputManager.SetControllingWhat(ControllingWhat.Nothing);
 
         if (IAmHost)

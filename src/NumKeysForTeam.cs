@@ -37,12 +37,12 @@ public class NumKeysForTeam : MonoBehaviour
 	void Update ()
 	{
 		// Key codes 48 to 57 are the top-row digits 0 to 9, so the team becomes 0 to 9.
-		for(int i = 48; i < 58; i++)
+		for(int i = (int)KeyCode.Alpha0; i <= (int)KeyCode.Alpha9; i++)
 		{
 			if(Input.GetKeyDown((KeyCode)i))
 			{				
 				NumKeysHaveBeenHit = true;
-				CurrentTeam = i - 48;
+				CurrentTeam = i - (int)KeyCode.Alpha0;
 			}
 		}
 	}

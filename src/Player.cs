@@ -211,7 +211,7 @@ public class Player : MonoBehaviour
     {
         Colour = Refs.Ref._playerColours.GetPalette(Pinfo.Appearance.Colour);
         // The offset is scaled by 0.06, so an offset of 2 shifts the palette by 0.12.
-        _SpineColourer.Colourize(Colour.ReturnShifted(Pinfo.Appearance.ColorOffset * 0.06f));
+        _SpineColourer.Colourize(Colour.ReturnShifted(Pinfo.Appearance.ColorOffset * Constants.ShiftPlayerColourBy));
     }
 
     void Mirror()
@@ -242,7 +242,7 @@ public class Player : MonoBehaviour
         while (hurting)
         {
             Hurt.Play();
-            yield return new WaitForSeconds(0.3f);
+            yield return new WaitForSeconds(Constants.HurtingYelpInterval);
             hurting = false;
         }
     }

@@ -12,7 +12,7 @@ public class PlayerInGameName : MonoBehaviour
     /// <summary>
     /// Reference orthographic size. At size 12.266 the tag scales to twice its starting size.
     /// </summary>
-    float lastcamsize = 6.133f;
+    float lastcamsize = Constants.DefaultCameraSize;
 
     void Start()
     {
@@ -52,7 +52,7 @@ public class PlayerInGameName : MonoBehaviour
         {
             return;
         }
-        transform.localScale = startingScale * (Camera.main.orthographicSize / 6.133f);
+        transform.localScale = startingScale * (Camera.main.orthographicSize / Constants.DefaultCameraSize);
         lastcamsize = Camera.main.orthographicSize;
     }
 }

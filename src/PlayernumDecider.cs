@@ -1,5 +1,5 @@
 public static class PlayernumDecider
 {
-    public const int NeutralsTeamNum = 1000;
-    public const int TargetDummyTeamNum = 1001;
+    public const int NeutralsTeamNum = Constants.NeutralPlayerNum;
+    public const int TargetDummyTeamNum = Constants.UniversalPlayerNum;
 }

@@ -54,7 +54,7 @@ public class RemoveLazersMission : MonoBehaviour {
 
                 // Each laser gets a goal marker parented to it, so it follows the laser and is
                 // destroyed with it.
-                GameObject temp = (GameObject)MonoBehaviour.Instantiate(Refs.Ref._Prefabs.OneByOneGoal);
+                GameObject temp = MonoBehaviour.Instantiate(Refs.Ref._Prefabs.OneByOneGoal);
                 temp.transform.position = Tools.ZofOther(bl.transform.position, temp.transform.position);
                 temp.transform.parent = bl.transform;
 

@@ -20,7 +20,7 @@ public static class ReplayFilePaths
         {
             path = Application.dataPath;
         }
-        path = path + "/Replays";
+        path = path + "/" + Constants.ReplaysDirectoryName;
         return path;
     }
 }

@@ -25,9 +25,9 @@ public class Round
     /// </summary>
     public bool CheckAllGaveRestartCommand()
     {
-        foreach (bool hmm in RestartCommands.Values)
+        foreach (bool restart in RestartCommands.Values)
         {
-            if (!hmm)
+            if (!restart)
             {
                 return false;
             }

@@ -77,13 +77,13 @@ public class TeamsManager
 
 	public void AddNeutralTeams(){
 		// Neutrals always use palette 11, also in GetTeamColour.
-		Teams[PlayernumDecider.NeutralsTeamNum] = new Team{ TeamNum = PlayernumDecider.NeutralsTeamNum,  Color =  11};
-		Teams[PlayernumDecider.TargetDummyTeamNum] = new Team{ TeamNum = PlayernumDecider.TargetDummyTeamNum,  Color =  1001};
+		Teams[PlayernumDecider.NeutralsTeamNum] = new Team{ TeamNum = PlayernumDecider.NeutralsTeamNum,  Color =  Constants.NeutralPlayerColorPaletteIndex};
+		Teams[PlayernumDecider.TargetDummyTeamNum] = new Team{ TeamNum = PlayernumDecider.TargetDummyTeamNum,  Color =  PlayernumDecider.TargetDummyTeamNum};
 	}
 
 	public ColourPalette GetTeamColour(int teamnum){
 		if(teamnum == PlayernumDecider.NeutralsTeamNum)
-			return Refs.Ref._playerColours.GetPalette(11);
+			return Refs.Ref._playerColours.GetPalette(Constants.NeutralPlayerColorPaletteIndex);
 		return Refs.Ref._playerColours.GetPalette(Teams[teamnum].Color);
 	}
 

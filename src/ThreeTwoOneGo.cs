@@ -82,7 +82,7 @@ public class ThreeTwoOneGo : MonoBehaviour
 	private void MatchFound()
 	{
 		MusicalStings.PlaySting(Stings.FoundMatch);
-		MatchFoundOb = (GameObject)MonoBehaviour.Instantiate(Refs.Ref._Prefabs.Versus);
+		MatchFoundOb = MonoBehaviour.Instantiate(Refs.Ref._Prefabs.Versus);
 	}
 	private void DeleteMatchFound()
 	{

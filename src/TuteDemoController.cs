@@ -126,14 +126,14 @@ public class TuteDemoController : MonoBehaviour
 	{
 		// Slow motion also stretches the 1.25 s wait, which uses scaled time, to about 4.2 s of
 		// real time.
-		Time.timeScale = 0.3f;
+		Time.timeScale = Constants.SlowMoTimeScale;
 		yield return new WaitForSeconds(1.25f);
 		HybridTutorial.ReplayDone();
 	}
 
 	private void EnactMessage(TuteDemoMessageData msgdata)
 	{
-		GameObject go = (GameObject)MonoBehaviour.Instantiate(Refs.Ref._Prefabs.TuteDemoMessage);
+		GameObject go = MonoBehaviour.Instantiate(Refs.Ref._Prefabs.TuteDemoMessage);
 		go.GetComponent<TuteDemoMessage>().Init(msgdata);
 	}
 

@@ -26,7 +26,7 @@ public class ViewReplays : MonoBehaviour
         // With no replay folder the list is empty rather than an error.
         if (!System.IO.Directory.Exists(ReplayFilePaths.GetFilePath())) { return recs; }
         // Only .lgrec2 files directly in the folder are read; subfolders are ignored.
-        foreach (var item in System.IO.Directory.GetFiles(ReplayFilePaths.GetFilePath(), "*.lgrec2", System.IO.SearchOption.TopDirectoryOnly))
+        foreach (var item in System.IO.Directory.GetFiles(ReplayFilePaths.GetFilePath(), "*" + ReplayFilePaths.rectype, System.IO.SearchOption.TopDirectoryOnly))
         {
             // Unreadable files give null and are skipped, so one bad file does not stop the rest.
             MatchRecording rec = DeserializeJson(item);
@@ -42,7 +42,7 @@ public class ViewReplays : MonoBehaviour
     public static string NicefyFilePath(string filepath)
     {
         // Removes the folder, backslashes and extension to leave a display name.
-        return filepath.Replace(ReplayFilePaths.GetFilePath(), "").Replace("\\", "").Replace(".lgrec2", "");
+        return filepath.Replace(ReplayFilePaths.GetFilePath(), "").Replace("\\", "").Replace(ReplayFilePaths.rectype, "");
     }
     static MatchRecording DeserializeJson(string filepath)
     {

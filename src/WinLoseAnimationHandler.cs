@@ -337,7 +337,7 @@ public class WinLoseAnimationHandler : MonoBehaviour
 
         // Scales relative to the current scale. Each call multiplies again, for example 1.17 ×
         // 1.17 ≈ 1.37 after two calls.
-        Menu.MenuParent.localScale *= 1.17f;
+        Menu.MenuParent.localScale *= Constants.WinLoseMenuScale;
 
     }
 

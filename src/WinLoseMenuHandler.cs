@@ -70,7 +70,7 @@ public class WinLoseMenuHandler : MonoBehaviour
         }
 
         // Compounds onto the existing scale, by ×1.17 per call.
-        Menu.MenuParent.localScale *= 1.17f;
+        Menu.MenuParent.localScale *= Constants.WinLoseMenuScale;
 
     }
 
