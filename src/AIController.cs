@@ -46,7 +46,7 @@ public class AIController : MonoBehaviour
     {
         get
         {
-            return (.12f/ Personality.Speed);
+            return (Constants.AIMoveTime/ Personality.Speed);
         }
     }
 

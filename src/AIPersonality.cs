@@ -5,7 +5,7 @@ public class AIPersonality
     public string Name = "Default";
     public int ColorsIndex = 1; //Green 'n yellow
 
-    public float Speed = 1.1f;
+    public float Speed = Constants.FullBotSpeed;
 
     public bool DefendPgens;
     public bool SuperDefendBase;

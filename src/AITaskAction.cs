@@ -8,7 +8,7 @@ public class AITaskAction : AITask
     public override void Update()
     {
         // One build action is done and success is reported without checking its result.
-        this.Controller._Player._Build.Action();
-        base.ImDone(true);
+        Controller._Player._Build.Action();
+        ImDone(true);
     }
 }

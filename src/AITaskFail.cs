@@ -8,6 +8,6 @@ public class AITaskFail : AITask
     public override void Update()
     {
         // This fails on its first update, so the parent sees failure at once.
-        base.ImDone(false);
+        ImDone(false);
     }
 }

@@ -8,18 +8,18 @@ public class AITaskGetBlock : AITask
     public override void Update()
     {
         // If a block is already held, nothing can be taken, so this fails.
-        if (this.Controller._Player._Build.AreYeHoldin())
+        if (Controller._Player._Build.AreYeHoldin())
         {
-            base.ImDone(false);
+            ImDone(false);
             return;
         }
-        this.Controller._Player._Build.Action();
+        Controller._Player._Build.Action();
         // Failure unless the action left a block held.
-        if (!this.Controller._Player._Build.AreYeHoldin())
+        if (!Controller._Player._Build.AreYeHoldin())
         {
-            base.ImDone(false);
+            ImDone(false);
             return;
         }
-        base.ImDone(true);
+        ImDone(true);
     }
 }

@@ -57,7 +57,7 @@ public class AITaskMove : AITask
 
         // After more than 4 seconds without moving the move fails and the timer resets so the next
         // task starts fresh.
-        if(Controller._Player._Move.haventMovedTime > 4f)
+        if(Controller._Player._Move.haventMovedTime > Constants.AIMaxIdleTimeWhenMoving)
         {
             ImDone(false);
             Controller._Player._Move.haventMovedTime = 0;

@@ -23,7 +23,7 @@ public class AITaskPlaceBlock : AITask
 		}
 
 		//IF I HAVE SAT STILL FOR A WHILE
-		if(Controller._Player._Move.haventMovedTime > 4)
+		if(Controller._Player._Move.haventMovedTime > Constants.AIMaxIdleTimeWhenMoving)
 		{
 			ImDone(false);
 			// Reset so the next task does not fail at once on the same stale timer.

@@ -11,13 +11,13 @@ public class AITaskPlayGame : AITask
     public override void Update()
     {
         // Own death is checked first, so if every player dies together this counts as a loss.
-        if (this.Controller._Player.IAmDead)
+        if (Controller._Player.IAmDead)
         {
             base.ImDone(false);
             return;
         }
         bool allEnemiesDead = true;
-        foreach (Player player in this.Controller.Enemies)
+        foreach (Player player in Controller.Enemies)
         {
             if (!player.IAmDead)
             {
@@ -32,9 +32,9 @@ public class AITaskPlayGame : AITask
         }
         // Defense is checked only while a non-defense subtask is current, so a defensive wall in
         // progress is never wiped and requeued by the next check.
-        if (this.CurrentTask != null && !this.CurrentTask.InDefense)
+        if (CurrentTask != null && !CurrentTask.InDefense)
         {
-            this.Defend();
+            Defend();
         }
         base.Update();
     }
@@ -43,12 +43,12 @@ public class AITaskPlayGame : AITask
     {
         // Any finish, win or loss, replaces the controller's root task with a fresh game task, so
         // the game restarts and the succeeded flag is ignored.
-        this.Controller.CurrentTask = new AITaskPlayGame(this.Controller, null);
+        Controller.CurrentTask = new AITaskPlayGame(Controller, null);
     }
 
     protected override void Activate()
     {
-        this.DecideOnStrategy();
+        DecideOnStrategy();
     }
 
     private void DecideOnStrategy()
@@ -56,67 +56,60 @@ public class AITaskPlayGame : AITask
         // This records that eco was already tried, so a failed low-income attempt is not repeated
         // after attacking fails.
         bool ecod = false;
-        if (this.Controller.NetBankEnergyFlow < this.Controller.Personality.AlwaysECOWhenIncomebelowThis)
+        if (Controller.NetBankEnergyFlow < Controller.Personality.AlwaysECOWhenIncomebelowThis)
         {
-            bool ecoed = this.TryEco();
-            if (ecoed)
+            if (TryEco())
             {
                 return;
             }
             ecod = true;
         }
-        bool attacked = this.TryAttack();
-        if (attacked)
+        if (TryAttack())
         {
             return;
         }
         if (!ecod)
         {
-            bool ecoed2 = this.TryEco();
-            if (ecoed2)
+            if (TryEco())
             {
                 return;
             }
         }
         // No strategy found anything to do, so wait.
-        base.AddTask(new AITaskIdle(this.Controller, this));
+        AddTask(new AITaskIdle(Controller, this));
     }
 
     private bool TryAttack()
     {
-        bool attacked = this.WinDuel();
-        if (attacked)
+        if (WinDuel())
         {
             return true;
         }
-        bool cheezzed = this.Cheez();
-        if (cheezzed)
+        if (Cheez())
         {
             return true;
         }
-        bool superlazed = this.SuperLazer();
-        if (superlazed)
+        if (SuperLazer())
         {
             return true;
         }
-        bool lazed = this.NormalLazer();
-        return lazed;
+        return NormalLazer();
     }
 
     private bool DecideToWinDuel()
     {
-        if (!this.Controller.Personality.WinDuels)
+        if (!Controller.Personality.WinDuels)
         {
             return false;
         }
         // These are the super lazer thresholds, the same test as DecideToBuildSuperLaser but gated
         // by WinDuels instead.
-        if (this.Controller.NetBankEnergyFlow > this.Controller.Personality.SuperLazerWhenIncomeAboveThis)
+        if (Controller.NetBankEnergyFlow > Controller.Personality.SuperLazerWhenIncomeAboveThis)
         {
             return true;
         }
         // This projects the bank four seconds ahead.
-        if (this.Controller.MoneyInBankXSecondsInFuture(4) > this.Controller.Personality.SuperLazerWhenBankWillBeAboveThis)
+        if (Controller.MoneyInBankXSecondsInFuture(4) > Controller.Personality.SuperLazerWhenBankWillBeAboveThis)
         {
             return true;
         }
@@ -125,15 +118,14 @@ public class AITaskPlayGame : AITask
 
     private bool WinDuel()
     {
-        bool wins = false;
-        if (this.DecideToWinDuel())
+        if (DecideToWinDuel())
         {
             List<Lazer> duellers = GetAllMyDuellingLazers();
             foreach (Lazer bigLazer in duellers)
             {
                 if (bigLazer.EGridImIn.Connected)
                 {
-                    base.AddTask(new AITaskBuildThisBlockHere(this.Controller, this, bigLazer.block.Position + this.Controller.CoordTowardsThem, Things.Lazer, false));
+                    AddTask(new AITaskBuildThisBlockHere(Controller, this, bigLazer.block.Position + Controller.CoordTowardsThem, Things.Lazer, false));
                     return true;
                 }
             }
@@ -141,25 +133,25 @@ public class AITaskPlayGame : AITask
             // before the lazer is built, and the return means only the first dueller is handled.
             foreach (Lazer ressurectedLazer in duellers)
             {
-                base.AddTask(new AITaskConnect(this.Controller, this, ressurectedLazer.EGridImIn));
-                base.AddTask(new AITaskBuildThisBlockHere(this.Controller, this, ressurectedLazer.block.Position + this.Controller.CoordTowardsThem, Things.Lazer, false));
+                AddTask(new AITaskConnect(Controller, this, ressurectedLazer.EGridImIn));
+                AddTask(new AITaskBuildThisBlockHere(Controller, this, ressurectedLazer.block.Position + Controller.CoordTowardsThem, Things.Lazer, false));
                 return true;
             }
         }
-        return wins;
+        return false;
     }
 
     private List<Lazer> GetAllMyDuellingLazers()
     {
         List<Lazer> myDuellers = new List<Lazer>();
-        foreach (Block lazerBlock in LazerGrid.Instance.TeamsLazers[this.Controller.TeamNum])
+        foreach (Block lazerBlock in LazerGrid.Instance.TeamsLazers[Controller.TeamNum])
         {
-            if (!(lazerBlock == null) && !(lazerBlock.Energon == null))
+            if (lazerBlock != null && lazerBlock.Energon != null)
             {
                 Lazer lazer = (Lazer)lazerBlock.Energon;
                 // A new lazer is built one cell toward the enemy, so that cell must be empty. Only
                 // single (Muzzle, OneNormal) lazers already shooting an active lazer qualify.
-                if (lazer.ShootingOtherActivelazer && lazer._BigLaserRole == BigLaserRole.Muzzle && lazer._DamageType == DamageType.OneNormal && !Refs.Ref._SolidsGrid.IsAnyBlockHere(lazerBlock.Position + this.Controller.CoordTowardsThem))
+                if (lazer.ShootingOtherActivelazer && lazer._BigLaserRole == BigLaserRole.Muzzle && lazer._DamageType == DamageType.OneNormal && !Refs.Ref._SolidsGrid.IsAnyBlockHere(lazerBlock.Position + Controller.CoordTowardsThem))
                 {
                     myDuellers.Add(lazer);
                 }
@@ -170,13 +162,12 @@ public class AITaskPlayGame : AITask
 
     private bool DecideToCheez()
     {
-        if (!this.Controller.Personality.BuildCheez)
+        if (!Controller.Personality.BuildCheez)
         {
             return false;
         }
         // Cheese uses the normal lazer thresholds, gated by BuildCheez.
-        bool buildok = this.DecideToBuildNormalLazer();
-        if (buildok)
+        if (DecideToBuildNormalLazer())
         {
             return true;
         }
@@ -185,41 +176,40 @@ public class AITaskPlayGame : AITask
 
     private bool Cheez()
     {
-        bool superLazzed = false;
-        if (this.DecideToCheez())
+        if (DecideToCheez())
         {
             CoordRect cheezPoint;
-            if (this.Controller.Personality.BuildSuperCheez)
+            if (Controller.Personality.BuildSuperCheez)
             {
-                cheezPoint = new AIToolLazerSiteChooser().FindBestSuperCheezSite(this.Controller);
+                cheezPoint = new AIToolLazerSiteChooser().FindBestSuperCheezSite(Controller);
             }
             else
             {
-                cheezPoint = new AIToolLazerSiteChooser().FindBestCheezSite(this.Controller);
+                cheezPoint = new AIToolLazerSiteChooser().FindBestCheezSite(Controller);
             }
             if (cheezPoint != CoordRect.Zero)
             {
-                base.AddTask(new AITaskBuildThisBlockHere(this.Controller, this, cheezPoint.Position, Things.Pgen, false));
+                AddTask(new AITaskBuildThisBlockHere(Controller, this, cheezPoint.Position, Things.Pgen, false));
                 // The rect carries two sites: Position is where the pgen goes and Size is where
                 // the lazer goes. The pgen is queued first.
-                base.AddTask(new AITaskBuildThisBlockHere(this.Controller, this, cheezPoint.Size, Things.Lazer, false));
+                AddTask(new AITaskBuildThisBlockHere(Controller, this, cheezPoint.Size, Things.Lazer, false));
                 return true;
             }
         }
-        return superLazzed;
+        return false;
     }
 
     private bool DecideToBuildSuperLaser()
     {
-        if (!this.Controller.Personality.BuildSuperLazers)
+        if (!Controller.Personality.BuildSuperLazers)
         {
             return false;
         }
-        if (this.Controller.NetBankEnergyFlow > this.Controller.Personality.SuperLazerWhenIncomeAboveThis)
+        if (Controller.NetBankEnergyFlow > Controller.Personality.SuperLazerWhenIncomeAboveThis)
         {
             return true;
         }
-        if (this.Controller.MoneyInBankXSecondsInFuture(4) > this.Controller.Personality.SuperLazerWhenBankWillBeAboveThis)
+        if (Controller.MoneyInBankXSecondsInFuture(4) > Controller.Personality.SuperLazerWhenBankWillBeAboveThis)
         {
             return true;
         }
@@ -228,26 +218,25 @@ public class AITaskPlayGame : AITask
 
     private bool SuperLazer()
     {
-        bool superLazzed = false;
-        if (this.DecideToBuildSuperLaser())
+        if (DecideToBuildSuperLaser())
         {
-            Coord superLazerSite = new AIToolLazerSiteChooser().FindBestSuperLazerSite(this.Controller);
+            Coord superLazerSite = new AIToolLazerSiteChooser().FindBestSuperLazerSite(Controller);
             if (superLazerSite != Coord.Zero)
             {
-                this.BuildLazer(superLazerSite);
+                BuildLazer(superLazerSite);
                 return true;
             }
         }
-        return superLazzed;
+        return false;
     }
 
     private bool DecideToBuildNormalLazer()
     {
-        if (this.Controller.NetBankEnergyFlow > this.Controller.Personality.NormalLazerWhenIncomeAboveThis)
+        if (Controller.NetBankEnergyFlow > Controller.Personality.NormalLazerWhenIncomeAboveThis)
         {
             return true;
         }
-        if (this.Controller.MoneyInBankXSecondsInFuture(4) > this.Controller.Personality.NormalLazerWhenBankWillBeAboveThis)
+        if (Controller.MoneyInBankXSecondsInFuture(4) > Controller.Personality.NormalLazerWhenBankWillBeAboveThis)
         {
             return true;
         }
@@ -257,12 +246,12 @@ public class AITaskPlayGame : AITask
     private bool NormalLazer()
     {
         bool lazzed = false;
-        if (this.DecideToBuildNormalLazer())
+        if (DecideToBuildNormalLazer())
         {
-            Coord lazerSite = new AIToolLazerSiteChooser().FindBestLazerSite(this.Controller);
+            Coord lazerSite = new AIToolLazerSiteChooser().FindBestLazerSite(Controller);
             if (lazerSite != Coord.Zero)
             {
-                this.BuildLazer(lazerSite);
+                BuildLazer(lazerSite);
                 lazzed = true;
             }
         }
@@ -271,47 +260,45 @@ public class AITaskPlayGame : AITask
 
     private void BuildLazer(Coord lazerSite)
     {
-        base.AddTask(new AITaskBuildThisBlockHere(this.Controller, this, lazerSite, Things.Lazer, false));
+        AddTask(new AITaskBuildThisBlockHere(Controller, this, lazerSite, Things.Lazer, false));
         // Build is queued before connect, so the connect acts on a placed lazer.
-        base.AddTask(new AITaskConnect(this.Controller, this, lazerSite));
+        AddTask(new AITaskConnect(Controller, this, lazerSite));
     }
 
     private void Defend()
     {
         // Skip defense when there is neither money nor income to pay for a wall.
-        if (this.Controller.MoneyInBank < 1 && this.Controller.NetBankEnergyFlow < 1)
+        if (Controller.MoneyInBank < 1 && Controller.NetBankEnergyFlow < 1)
         {
             return;
         }
         // The priority is destroyed defence blocks, then the base, then pgens. The first one that
         // queues work stops the rest.
-        bool ress = this.ReplaceDefenceBlock();
-        if (ress)
+        if (ReplaceDefenceBlock())
         {
             return;
         }
-        bool defed = this.DefendBase();
-        if (defed)
+        if (DefendBase())
         {
             return;
         }
-        this.DefendPgen();
+        DefendPgen();
     }
 
     private bool ReplaceDefenceBlock()
     {
-        if (this.Controller.DbloksplodePoses.Count < 1)
+        if (Controller.DbloksplodePoses.Count < 1)
         {
             return false;
         }
         // The oldest recorded position is consumed even if a block stands there again; the method
         // then returns false, so base and pgen defense still run this tick.
-        Coord blockDestroyed = this.Controller.DbloksplodePoses[0];
-        this.Controller.DbloksplodePoses.RemoveAt(0);
+        Coord blockDestroyed = Controller.DbloksplodePoses[0];
+        Controller.DbloksplodePoses.RemoveAt(0);
         UnityEngine.Debug.Log(blockDestroyed.ToString());
         if (!Refs.Ref._SolidsGrid.IsAnyBlockHere(blockDestroyed))
         {
-            this.BuildSingleWallInDefense(blockDestroyed, true, true);
+            BuildSingleWallInDefense(blockDestroyed, true, true);
             return true;
         }
         return false;
@@ -320,30 +307,30 @@ public class AITaskPlayGame : AITask
     private bool DefendBase()
     {
         // Above the personality's HP ratio threshold the base is not defended at all.
-        if (this.Controller._PlayerInfra.GetHPRatio() > this.Controller.Personality.AlwaysDefendWhenBaseBelowThis)
+        if (Controller._PlayerInfra.GetHPRatio() > Controller.Personality.AlwaysDefendWhenBaseBelowThis)
         {
             return false;
         }
         bool tasked = false;
-        Lazer lazer = AIToolIsBaseUnderAttack.GetEnemyLazerFiringOnMyBase(this.Controller);
+        Lazer lazer = AIToolIsBaseUnderAttack.GetEnemyLazerFiringOnMyBase(Controller);
         if (lazer == null)
         {
             return false;
         }
-        Coord blockPos = AIToolIsBaseUnderAttack.DetermineDefenseBlockPos(lazer, this.Controller, 1);
+        Coord blockPos = AIToolIsBaseUnderAttack.DetermineDefenseBlockPos(lazer, Controller, 1);
         if (!Refs.Ref._SolidsGrid.IsAnyBlockHere(blockPos))
         {
-            this.BuildSingleWallInDefense(blockPos, this.Controller.Personality.SuperDefendBase, true);
+            BuildSingleWallInDefense(blockPos, Controller.Personality.SuperDefendBase, true);
             tasked = true;
         }
-        if (this.Controller.Personality.SuperDefendBase)
+        if (Controller.Personality.SuperDefendBase)
         {
-            Coord blockPos2 = AIToolIsBaseUnderAttack.DetermineDefenseBlockPos(lazer, this.Controller, 2);
+            Coord blockPos2 = AIToolIsBaseUnderAttack.DetermineDefenseBlockPos(lazer, Controller, 2);
             if (!Refs.Ref._SolidsGrid.IsAnyBlockHere(blockPos2))
             {
                 // The second wall passes wipe false so it queues after the first wall instead of
                 // clearing it.
-                this.BuildSingleWallInDefense(blockPos2, true, false);
+                BuildSingleWallInDefense(blockPos2, true, false);
                 tasked = true;
             }
         }
@@ -352,20 +339,20 @@ public class AITaskPlayGame : AITask
 
     private bool DefendPgen()
     {
-        if (!this.Controller.Personality.DefendPgens)
+        if (!Controller.Personality.DefendPgens)
         {
             return false;
         }
-        List<Block> list = this.Controller._PlayerInfra.AllMyPgens;
+        List<Block> list = Controller._PlayerInfra.AllMyPgens;
         foreach (Block pgen in list)
         {
             if (pgen.BeingDamaged)
             {
-                Coord blockPos = pgen.Position + this.Controller.CoordTowardsThem;
+                Coord blockPos = pgen.Position + Controller.CoordTowardsThem;
                 if (!Refs.Ref._SolidsGrid.IsAnyBlockHere(blockPos))
                 {
                     // Only the first damaged pgen with a free cell toward the enemy gets a wall.
-                    this.BuildSingleWallInDefense(blockPos, true, true);
+                    BuildSingleWallInDefense(blockPos, true, true);
                     return true;
                 }
             }
@@ -378,61 +365,51 @@ public class AITaskPlayGame : AITask
         if (wipe)
         {
             // Wiping makes the wall the next task, ahead of any queued strategy.
-            this.WipeCurrentTasks();
+            WipeCurrentTasks();
         }
-        AITaskBuildThisBlockHere blocker = new AITaskBuildThisBlockHere(this.Controller, this, defendBlockPos, Things.Wall, defenseblock);
+        AITaskBuildThisBlockHere blocker = new AITaskBuildThisBlockHere(Controller, this, defendBlockPos, Things.Wall, defenseblock);
         // This flag stops Update from starting another defense while this wall is current.
         blocker.InDefense = true;
-        base.AddTask(blocker);
+        AddTask(blocker);
     }
 
     private void WipeCurrentTasks()
     {
-        this.SequenceOfTasks.Clear();
+        SequenceOfTasks.Clear();
         // This also drops the in-flight task, not only the queued ones.
-        this.CurrentTask = null;
+        CurrentTask = null;
     }
 
     private bool TryEco()
     {
-        bool laserDismantled = this.DismantleSuperLazer();
-        if (laserDismantled)
+        if (DismantleSuperLazer())
         {
             return true;
         }
-        bool connected = this.ConnectProfitableGroup();
-        if (connected)
+        if (ConnectProfitableGroup())
         {
             return true;
         }
-        bool builtPgen = this.BuildAndConnectNewPgen();
-        return builtPgen;
+        return BuildAndConnectNewPgen();
     }
 
     private bool DismantleSuperLazer()
     {
-        if (!this.Controller.Personality.DismantleSuperLazers)
+        if (!Controller.Personality.DismantleSuperLazers)
         {
             return false;
         }
-        LazerGrid lazerGrid = LazerGrid.Instance;
-        int teamNum = this.Controller.TeamNum;
-        List<Block> teamsLazers = lazerGrid.TeamsLazers[teamNum];
-        using (List<Block>.Enumerator enumerator = teamsLazers.GetEnumerator())
+        foreach (Block lazer in LazerGrid.Instance.TeamsLazers[Controller.TeamNum])
         {
-            while (enumerator.MoveNext())
+            if (lazer != null && lazer.Energon != null)
             {
-                Block lazer = enumerator.Current;
-                if (!(lazer == null) && !(lazer.Energon == null))
+                Lazer laz = (Lazer)lazer.Energon;
+                // The first Muzzle TwoSuper lazer that is firing, but not at an active
+                // lazer, is picked up. TryEco counts this as an eco move.
+                if (laz._DamageType == DamageType.TwoSuper && laz._BigLaserRole == BigLaserRole.Muzzle && laz.lazing && !laz.ShootingOtherActivelazer)
                 {
-                    Lazer laz = (Lazer)lazer.Energon;
-                    // The first Muzzle TwoSuper lazer that is firing, but not at an active
-                    // lazer, is picked up. TryEco counts this as an eco move.
-                    if (laz._DamageType == DamageType.TwoSuper && laz._BigLaserRole == BigLaserRole.Muzzle && laz.lazing && !laz.ShootingOtherActivelazer)
-                    {
-                        base.AddTask(new AITaskMoveAndPickup(this.Controller, this, lazer.Position));
-                        return true;
-                    }
+                    AddTask(new AITaskMoveAndPickup(Controller, this, lazer.Position));
+                    return true;
                 }
             }
         }
@@ -441,16 +418,13 @@ public class AITaskPlayGame : AITask
 
     private bool ConnectProfitableGroup()
     {
-        var playerInfra = ArenaRefs.Instance.TinfraMan;
-        int playerNum = this.Controller.PlayerNum;
-        var myGrids = playerInfra.GetMyEnergyGrid(playerNum).TheGrids;
-        foreach (EnergyGrid grid in myGrids)
+        foreach (EnergyGrid grid in ArenaRefs.Instance.TinfraMan.GetMyEnergyGrid(Controller.PlayerNum).TheGrids)
         {
             // A grid with positive net production but no bank block is connected before any new
             // pgen is built.
             if (grid.GetNetEProduction() > 0 && grid.BankBlocks.Count < 1)
             {
-                base.AddTask(new AITaskConnect(this.Controller, this, grid));
+                AddTask(new AITaskConnect(Controller, this, grid));
                 return true;
             }
         }
@@ -459,10 +433,10 @@ public class AITaskPlayGame : AITask
 
     private bool BuildAndConnectNewPgen()
     {
-        Coord pgenSite = AIToolPgenSiteChooser.IdentifyBestPgenSite(this.Controller);
+        Coord pgenSite = AIToolPgenSiteChooser.IdentifyBestPgenSite(Controller);
         if (pgenSite != Coord.Zero)
         {
-            base.AddTask(new AITaskBuildAndConnectPgen(this.Controller, this, pgenSite));
+            AddTask(new AITaskBuildAndConnectPgen(Controller, this, pgenSite));
             return true;
         }
         return false;

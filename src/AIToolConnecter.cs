@@ -73,14 +73,14 @@ public class AIToolConnecter
 		}
 
 		//NO ENERGYBLOCK
-		Block blowk = Refs.Ref._SolidsGrid.GetThingHere(cord, controller.PlayerNum);
-		if(blowk == null || blowk.Energon == null || blowk.Energon.EGridImIn == null)
+		Block blockHere = Refs.Ref._SolidsGrid.GetThingHere(cord, controller.PlayerNum);
+		if(blockHere == null || blockHere.Energon == null || blockHere.Energon.EGridImIn == null)
 		{
 			return false;
 		}
 
 		//NO ENERGYGRID
-		if(blowk.Energon.EGridImIn.BankBlocks.Count <1)
+		if(blockHere.Energon.EGridImIn.BankBlocks.Count <1)
 		{
 			return false;
 		}
@@ -137,12 +137,12 @@ public class AIToolConnecter
 
 
 		//GET ALL THE BLOCKS WE ARE ALREADY CONNECTED TO
-		EnergyBlock cupof = Refs.Ref._SolidsGrid.GetEnergyBlocksHere(position, controller.PlayerNum);
-		if(cupof != null)
+		EnergyBlock energyBlock = Refs.Ref._SolidsGrid.GetEnergyBlocksHere(position, controller.PlayerNum);
+		if(energyBlock != null)
 		{
-			if(cupof.EGridImIn != null)
+			if(energyBlock.EGridImIn != null)
 			{
-				foreach(Block blok in cupof.EGridImIn.Elements.Values)
+				foreach(Block blok in energyBlock.EGridImIn.Elements.Values)
 				{
 					candidates.Add(new PositionAndCost(blok.Position, 0));
 				}

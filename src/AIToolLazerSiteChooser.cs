@@ -43,9 +43,9 @@ public class AIToolLazerSiteChooser
 
 		int yscan = ArenaRefs.Instance._VolumesManager.GetMegaVolume().YMin; 
 
-		Volume heyvol = ArenaRefs.Instance._VolumesManager.GetMegaVolume();
+		Volume megaVolume = ArenaRefs.Instance._VolumesManager.GetMegaVolume();
 
-		while(yscan < heyvol.YMax + 1)
+		while(yscan < megaVolume.YMax + 1)
 		{
 			//DETECT LAZERS
 			LazerSituation detectedsituation = Scanner.scanForLazersInThisLane(yscan, controller.PlayerNum, true);
@@ -687,14 +687,14 @@ public class AIToolLazerSiteChooser
 	//HELPER FUNC: GET CHEEZ SITES
 	private List<Coord> GetCheezSites(Coord pgensite)
 	{
-		List<Coord> rawr = new List<Coord>();
+		List<Coord> sites = new List<Coord>();
 
-		rawr.Add(pgensite + controller.CoordTowardsThem);
+		sites.Add(pgensite + controller.CoordTowardsThem);
 
-		rawr.Add(pgensite + new Coord(0,1));
-		rawr.Add(pgensite + new Coord(0,-1));
+		sites.Add(pgensite + new Coord(0,1));
+		sites.Add(pgensite + new Coord(0,-1));
 
-		return rawr;
+		return sites;
 	}
 
 	/// <summary>

@@ -13,7 +13,7 @@ public class Bank : MonoBehaviour
         // rightmost one four columns across.
         float yspa = TopofHoles.localPosition.y / 6f;
         float xspa = RightMostHole.localPosition.x / 4f;
-        _Receptacles.InitBank(transform.position, yspa, xspa, pal, 7);
+        _Receptacles.InitBank(transform.position, yspa, xspa, pal, Constants.RowsOfEnergyStorage);
         StartCoroutine(FillUp(startingAmount));
     }
 
@@ -26,7 +26,7 @@ public class Bank : MonoBehaviour
         for (int i = 0; i < amount; i++)
         {
             _Receptacles.BallArrived(Vector3.zero);
-            yield return new WaitForSeconds(.03f);
+            yield return new WaitForSeconds(Constants.BankLightUpInterval);
         }
     }
 

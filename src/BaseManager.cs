@@ -43,9 +43,9 @@ public class BaseManager : MonoBehaviour
     /// A team is reported dead only once every base sharing its team number is dead. This relies on
     /// the dying base already being marked Dead.
     /// </summary>
-    public void BaseDied(Infrastructure dyer)
+    public void BaseDied(Infrastructure deadbase)
     {
-        int tnum = dyer.Data.T;
+        int tnum = deadbase.Data.T;
         foreach (Infrastructure theseconedBase in Bases.Values)
         {
             if (theseconedBase.Data.T == tnum)

@@ -67,14 +67,14 @@ public class Block : MonoBehaviour {
         }
     }
 
-    public void SpawnArt (Things whatarthavei) {
+    public void SpawnArt (Things whatami) {
         if (NoArt) {
             return;
         }
         if (_BlockArt != null) {
             return;
         }
-        _BlockArt = ArtSpawner.SpawnBlockArt (transform, whatarthavei);
+        _BlockArt = ArtSpawner.SpawnBlockArt (transform, whatami);
     }
 
     void Start () {
@@ -130,8 +130,8 @@ public class Block : MonoBehaviour {
 
 
         // Player number 1000 gets the fixed palette 11 instead of a team colour.
-        if (PlayerNum==1000) {
-            Tint (Refs.Ref._playerColours.GetPalette(11), false);
+        if (PlayerNum==Constants.NeutralPlayerNum) {
+            Tint (Refs.Ref._playerColours.GetPalette(Constants.NeutralPlayerColorPaletteIndex), false);
         }
 
         if (Energon != null) {
@@ -173,7 +173,7 @@ public class Block : MonoBehaviour {
     /// scale, so a mirrored block stays mirrored.
     /// </summary>
     public void Elevate () {
-        transform.position = Tools.ZofOther (transform.position, 0.057f);
+        transform.position = Tools.ZofOther (transform.position, Constants.ElevatedBlockZpos);
         MakeSmall ();
 
         transform.localScale = Tools.ZofOther (transform.localScale, 0.05f);
@@ -187,7 +187,7 @@ public class Block : MonoBehaviour {
     }
 
     public void MakeSmall () {
-        transform.localScale = new Vector3 (0.63f * (transform.localScale.x<0 ? -1:1), 0.63f, 1);
+        transform.localScale = new Vector3 (Constants.SmallifyRatio * (transform.localScale.x<0 ? -1:1), Constants.SmallifyRatio, 1);
     }
 
     public void MakeNormalSize () {
@@ -388,7 +388,7 @@ public class Block : MonoBehaviour {
     /// to 3.
     /// </summary>
     public int CalculatePrice (int fullprice) {
-        return Mathf.RoundToInt (Mathf.Lerp (0, fullprice, (float)HitPoints / (float)StartingHitPoints));
+        return Mathf.RoundToInt (Mathf.Lerp (0, fullprice, HitPoints / StartingHitPoints));
     }
 
     public bool AmIPipe () {
@@ -396,7 +396,7 @@ public class Block : MonoBehaviour {
     }
 
     public bool AmIUniPipe () {
-        return AmIPipe() && PlayerNum==1001;
+        return AmIPipe() && PlayerNum==Constants.UniversalPlayerNum;
     }
 
     bool HpInited;

@@ -211,8 +211,8 @@ public class Build : MonoBehaviour {
     /// count as blocked.
     /// </summary>
     bool AmISurrounded () {
-        foreach (Coord bred in _Player._Block.Position.VonNeumann()) {
-            if (!Refs.Ref._SolidsGrid.IsSomethingHere(bred) && VolumesManager.Instance.IsThisWithinMapVolumes (bred)) {
+        foreach (Coord adjacent in _Player._Block.Position.VonNeumann()) {
+            if (!Refs.Ref._SolidsGrid.IsSomethingHere(adjacent) && VolumesManager.Instance.IsThisWithinMapVolumes (adjacent)) {
                 return false;
             }
         }
@@ -232,7 +232,7 @@ public class Build : MonoBehaviour {
             // destroyed so the player cannot be stuck holding it.
             if (AmISurrounded()) {
                 surroundedtries++;
-                if (surroundedtries>3) {
+                if (surroundedtries>Constants.SurroundedMaxPlaceTries) {
                     DestroyHeld();
                     surroundedtries = 0;
                 }
@@ -295,7 +295,7 @@ public class Build : MonoBehaviour {
 
         inHand = Refs.Ref._SolidsGrid.GetThingHere(BuildPos);
         // Only the player's own team or team 1001 blocks can be lifted; player pieces never can.
-        if (inHand==null || inHand.UnPickupable || (inHand.TeamNum!=_Player._Block.TeamNum && inHand.TeamNum!=1001) || (PickupRestricted && inHand.Restricted) || inHand.WhatAmI==Things.Player) {
+        if (inHand==null || inHand.UnPickupable || (inHand.TeamNum!=_Player._Block.TeamNum && inHand.TeamNum!=Constants.UniversalPlayerNum) || (PickupRestricted && inHand.Restricted) || inHand.WhatAmI==Things.Player) {
             _Player.Negatory.Play();
             inHand = null;
             return;
@@ -329,7 +329,7 @@ public class Build : MonoBehaviour {
 
         Block shopblok = Refs.Ref._SolidsGrid.GetThingHere(BuildPos);
         if (shopblok!=null) {
-            if (shopblok.TeamNum != 1001 && shopblok.TeamNum != _Player._Block.TeamNum) {
+            if (shopblok.TeamNum != Constants.UniversalPlayerNum && shopblok.TeamNum != _Player._Block.TeamNum) {
                 return;
             }
             Shop shop = shopblok._Shop;
@@ -412,8 +412,8 @@ public class Build : MonoBehaviour {
 
         inHand.Tint (Refs.Ref.Teams.GetTeamColour (blokTeamNum));
 
-        inHand.PlayerNum = (blokTeamNum > 999 ? blokTeamNum : _Player._Block.PlayerNum);
-        inHand.TeamNum = (blokTeamNum > 999 ? blokTeamNum : _Player._Block.TeamNum);
+        inHand.PlayerNum = (blokTeamNum >= Constants.NeutralPlayerNum ? blokTeamNum : _Player._Block.PlayerNum);
+        inHand.TeamNum = (blokTeamNum >= Constants.NeutralPlayerNum ? blokTeamNum : _Player._Block.TeamNum);
 
         inHand.SetFacing (GetDefaultInHandFacing (shopblok));
         inHand.Elevate();
@@ -433,7 +433,7 @@ public class Build : MonoBehaviour {
     void Sell () {
 
         Block shopblok = Refs.Ref._SolidsGrid.GetThingHere(BuildPos);
-        if (shopblok.TeamNum != 1001 && shopblok.TeamNum != _Player.Pinfo.TeamNum) {
+        if (shopblok.TeamNum != Constants.UniversalPlayerNum && shopblok.TeamNum != _Player.Pinfo.TeamNum) {
             _Player.Negatory.Play();
             return;
         }

@@ -24,19 +24,19 @@ public class Buyable : MonoBehaviour {
         switch (whatami)
         {
             case Things.Pgen:
-            return 5;
+            return Constants.Price_Pgen;
 
             case Things.Lazer:
-            return 5;
+            return Constants.Price_Lazer;
 
             case Things.Wall:
-            return 1;
+            return Constants.Price_Wall;
 
             case Things.WeakWall:
-            return 1;
+            return Constants.Price_WeakWall;
 
             case Things.SuperWall:
-            return 5;
+            return Constants.Price_SuperWall;
 
             default:
             return 1;

@@ -92,12 +92,7 @@ public static class Constants
 
 	//basics
 	public static Coord DefaultLeftSpawnPos = new Coord(2, 5);
-	/// <summary>
-	/// DefaultLeftSpawnPos and this value are static fields, built once in textual order when the
-	/// class first initializes. This one takes its x from an int const, which resolves to 14 at
-	/// compile time, so it sits at (14, 5).
-	/// </summary>
-	public static Coord DefaultRightSpawnPos = new Coord(Constants.Opcode_StackSplode, 5);
+	public static Coord DefaultRightSpawnPos = new Coord(14, 5);
 	public const string DefaultName = "Lazertron";
 
 	/// <summary>
@@ -607,9 +602,6 @@ public static class Constants
 	public const int Opcode_Sell = 7;
 	public const int Opcode_LazerOn = 8;
 	public const int Opcode_LazerOff = 9;
-	/// <summary>
-	/// 14 is also reused as the right spawn x position.
-	/// </summary>
 	public const int Opcode_StackSplode = 14;
 	public const int Opcode_AnotherRound = 10;
 	public const int Opcode_Appearance = 11;

@@ -7,13 +7,13 @@ public static class DorreriaExplosionTools {
 	/// picked randomly between the team's base and highlight.
 	/// </summary>
 	public static void SetColorsOfDorreriaExplosion(GameObject gob, int teamnum){
-		ParticleSystem toep = gob.GetComponent<ParticleSystem>();
-		if(toep == null){
+		ParticleSystem particles = gob.GetComponent<ParticleSystem>();
+		if(particles == null){
 			return;
 		}
 		ColourPalette col = Refs.Ref.Teams.GetTeamColour(teamnum);
-		ParticleSystem.MainModule mm = toep.main;
-		mm.startColor = new ParticleSystem.MinMaxGradient(col.BaseColour, col.HighLightColour);
+		ParticleSystem.MainModule mainModule = particles.main;
+		mainModule.startColor = new ParticleSystem.MinMaxGradient(col.BaseColour, col.HighLightColour);
 
         gob.SetActive(true);
         Debug.Log(col.BaseColour);

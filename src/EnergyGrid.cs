@@ -90,7 +90,7 @@ public class EnergyGrid
             return;
 
         //if the bank is low on energy send energy to bank
-        if (bank.EnergyReserve >= 35)
+        if (bank.EnergyReserve >= Constants.MaxEnergyBankAmount)
             return;
 
         //dump to bank         

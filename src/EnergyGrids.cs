@@ -33,7 +33,7 @@ public class EnergyGrids : MonoBehaviour
             foreach (EnergyGrid e in TheGrids) {
                 e.EstablishEnergyContracts();
             }
-            yield return new WaitForSeconds(0.5f);
+            yield return new WaitForSeconds(Constants.EnergyGridCycleInterval);
         }
     }
 

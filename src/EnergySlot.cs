@@ -57,7 +57,7 @@ public class EnergySlot : EnergyBlock
     private IEnumerator CreateBalls(int amount)
     {
         for (int i = 0; i < amount; i++) {      
-            yield return new WaitForSeconds(0.06f);
+            yield return new WaitForSeconds(Constants.ShopSendBallsTween);
         }
     }
 }

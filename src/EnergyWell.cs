@@ -16,7 +16,7 @@ public class EnergyWell : EnergyBallSource {
 		base.Startup (block);
 		// Fixed rate of 9, so betweenBallsTime is 2/9, about 0.22 s.
 		Multiplier = 9;
-		betweenBallsTime = 2.0f/(float)Multiplier;
+		betweenBallsTime = Constants.EProductionRatedPerXSecs/Multiplier;
 		base.StopAllCoroutines();
 		StartCoroutine(ReleaseBalls());
 	}
@@ -62,7 +62,7 @@ public class EnergyWell : EnergyBallSource {
 		yield return new WaitForSeconds(0.15f);
 		for(int i = 0; i < amount; i++){
 			EmitThisBall(info);
-			yield return new WaitForSeconds(0.035f);
+			yield return new WaitForSeconds(Constants.ShopEballInterval);
 		}
 	}
 	/// <summary>

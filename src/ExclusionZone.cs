@@ -40,7 +40,7 @@ public class ExclusionZone : MonoBehaviour {
 
         if (ArenaRefs.Instance != null) {
             if (ArenaRefs.Instance.TinfraMan.ShouldIBeMadeNeutral(Team)) {
-                Team = 1000;
+                Team = Constants.NeutralPlayerNum;
             }
         }
     }
@@ -129,7 +129,7 @@ public class ExclusionZone : MonoBehaviour {
         // Lerp clamps its factor to 0..1, so 1024 (no enemy inside the glow area) gives 0.14 and
         // anything under 0.5 gives 0.5. For example, 1.5 gives a factor of 0.5 and an alpha of
         // 0.32.
-        float targetAlpha = Mathf.Lerp(0.5f, 0.14f, (shortestD - 0.5f) / (2)); // shortestD from 0.5 to 2.5 translates to alpha from 0.5f to 0.14f.
+        float targetAlpha = Mathf.Lerp(Constants.ExclusionMaxAlpha, Constants.ExclusionMinAlpha, (shortestD - Constants.ExclusionMinDist) / (Constants.ExclusionMaxDist - Constants.ExclusionMinDist)); // shortestD from 0.5 to 2.5 translates to alpha from 0.5f to 0.14f.
 
         Lren.endColor = Lren.startColor = Tools.colorfromalpha(Lren.startColor, targetAlpha);
     }

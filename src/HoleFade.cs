@@ -93,7 +93,7 @@ public class HoleFade : MonoBehaviour
             {
                 break;
             }
-            transform.position += splodeVec * Time.deltaTime * 22;
+            transform.position += splodeVec * Time.deltaTime * Constants.EballSplodeSpeed;
             yield return null;
 
         }
@@ -116,7 +116,7 @@ public class HoleFade : MonoBehaviour
     IEnumerator Lerp(Vector3 from, Vector3 to, MyDel ondone = null)
     {
         float distance = (to - from).magnitude;
-        float moveTime = 0.15f;
+        float moveTime = Constants.EballMoveinBankTime;
 
         float nowtime = 0;
         while (nowtime < moveTime)
@@ -134,7 +134,7 @@ public class HoleFade : MonoBehaviour
 
     IEnumerator Fade()
     {
-        float time = 0.4f;
+        float time = Constants.BallHoleFadeTime;
         float nowtime = 0;
         while (nowtime < time)
         {
@@ -157,7 +157,7 @@ public class HoleFade : MonoBehaviour
     /// </summary>
     IEnumerator NoMoneyGlow()
     {
-        float time = 0.4f;
+        float time = Constants.NotEnoughMoneyFadeTime;
         float nowtime = 0;
         while (nowtime < time)
         {

@@ -6,11 +6,11 @@ using UnityEngine.UI;
 public class Infrastructure : MonoBehaviour
 {
     [NonSerialized]
-    public int EnergyReserve = 15;
+    public int EnergyReserve = Constants.DefaultStartingEnergyAmount;
     [NonSerialized]
-    public int MaxEnergy = 35;
+    public int MaxEnergy = Constants.MaxEnergyBankAmount;
     [NonSerialized]
-    public float HP = 32;
+    public float HP = Constants.HP_Base;
     public Corners _Corners;
     public MapBase Data;
     public Block[] EnergyConnectionBlocks;
@@ -39,7 +39,7 @@ public class Infrastructure : MonoBehaviour
         {
             if (ArenaRefs.Instance.TinfraMan.ShouldIBeMadeNeutral(Data.T))
             {
-                Data.T = 1000;
+                Data.T = Constants.NeutralPlayerNum;
             }
         }
 
@@ -167,7 +167,7 @@ public class Infrastructure : MonoBehaviour
                 {
                     if (Data.T != MyGSManager.WhatsMyTeamNum())
                     {
-                        if (Data.T < 1000)
+                        if (Data.T < Constants.NeutralPlayerNum)
                         {
                             return;
                         }
@@ -179,7 +179,7 @@ public class Infrastructure : MonoBehaviour
             Die();
             return;
         }
-        this.BaseArt.SetDamage(HP / 32f);
+        this.BaseArt.SetDamage(HP / Constants.HP_Base);
         this.BaseArt.Hurt(HP, damage, Data.T, 2.5f);
     }
 
@@ -235,7 +235,7 @@ public class Infrastructure : MonoBehaviour
 
     public void AlterEnergyAmountFactually(int changeAmount)
     {
-        EnergyReserve = Mathf.Min(EnergyReserve + changeAmount, 35);
+        EnergyReserve = Mathf.Min(EnergyReserve + changeAmount, Constants.MaxEnergyBankAmount);
     }
 
     public void AlterEnergyAmountVisually(int changeAmount, Vector3 tofrom)
@@ -245,7 +245,7 @@ public class Infrastructure : MonoBehaviour
 
     public float GetHPRatio()
     {
-        return HP / 32f;
+        return HP / Constants.HP_Base;
     }
 
     public Block getShop(Things ware)

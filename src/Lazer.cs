@@ -225,7 +225,7 @@ public class Lazer : EnergyBlock {
 		StoredEnergy = 0;
 		_Receptacles.BallsUsed();
 		// A remote player's laser is not started here. RemoteBallArrived starts it.
-		if(block.PlayerNum < 1000 && Refs.Ref.Players[block.PlayerNum].Pinfo._LocalOrRemote == LocalOrRemote.Remote){return;}
+		if(block.PlayerNum < Constants.NeutralPlayerNum && Refs.Ref.Players[block.PlayerNum].Pinfo._LocalOrRemote == LocalOrRemote.Remote){return;}
 		StartLazing();
 		// Each shot lasts 2.4 s, and Update then stops it.
 		timelefttoLaze = 2.4f;
@@ -457,7 +457,7 @@ public class Lazer : EnergyBlock {
 			}
 		}else{
 			if(Constants.FriendlyBlockFire){}else{
-				if(targetblock.TeamNum != 1001){
+				if(targetblock.TeamNum != Constants.UniversalPlayerNum){
 					if(targetblock.TeamNum == block.TeamNum){
 						return;
 					}
@@ -470,7 +470,7 @@ public class Lazer : EnergyBlock {
 		damaging = true;
 	}
 	void CreateParticles () {
-		HitEffect = Instantiate (Refs.Ref._Prefabs.LazerBeamEnd, Tools.ZofOther(beamEndPos, -1.2f), DirectionTools.RotationFromDirection (BeamDirection)).GetComponent<DorreriaLazerHitEffect>();
+		HitEffect = Instantiate (Refs.Ref._Prefabs.LazerBeamEnd, Tools.ZofOther(beamEndPos, Constants.TopLayer), DirectionTools.RotationFromDirection (BeamDirection)).GetComponent<DorreriaLazerHitEffect>();
 		HitEffect.Init(Refs.Ref.Teams.GetTeamColour (block.TeamNum), _DamageType);
 	}
 	/// <summary>
@@ -490,7 +490,7 @@ public class Lazer : EnergyBlock {
 		if(HitEffect == null){
 			return;
 		}
-		HitEffect.transform.position = Tools.ZofOther(beamEndPos, -1.2f);
+		HitEffect.transform.position = Tools.ZofOther(beamEndPos, Constants.TopLayer);
 	}
 
 

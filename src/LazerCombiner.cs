@@ -166,15 +166,15 @@ public static class LazerCombiner
         GetLazersInThisDirection(newlazerblock, newlazerblock.Facing, true, ref contigs);
         GetLazersInThisDirection(newlazerblock, newlazerblock.Facing.Reverse(), false, ref contigs);
 
-        foreach (Block bok in contigs)
+        foreach (Block contig in contigs)
         {
-            AllLazers.Remove(bok.Position);
-            IAmAlone((Lazer) bok.Energon);
+            AllLazers.Remove(contig.Position);
+            IAmAlone((Lazer) contig.Energon);
         }
 
-        foreach (Block bok in contigs)
+        foreach (Block contig in contigs)
         {
-            LazerPlaced(bok);
+            LazerPlaced(contig);
         }
 
 
@@ -187,11 +187,11 @@ public static class LazerCombiner
     static void GetLazersInThisDirection(Block startBlok, Direction scandir, bool addToEnd, ref List<Block> contigs)
     {
         
-        Coord nexgp = startBlok.Position + scandir.DirToCoord();
+        Coord nextpos = startBlok.Position + scandir.DirToCoord();
 
         for (;true;)
         {
-            Block nexBlok = GetLazerHere(nexgp);
+            Block nexBlok = GetLazerHere(nextpos);
 
             if (nexBlok == null)
                 return;
@@ -207,7 +207,7 @@ public static class LazerCombiner
             else
                 contigs.Insert(0, nexBlok);
 
-            nexgp += scandir.DirToCoord();
+            nextpos += scandir.DirToCoord();
         }
 
     }
@@ -292,6 +292,6 @@ public static class LazerCombiner
     static DamageType IncrementDamage(DamageType orig)
     {
         // For example, a OneNormal chain gets the next value up; a chain already at 9 stays at 9.
-        return (DamageType) Mathf.Min((int) orig + 1, 9);
+        return (DamageType) Mathf.Min((int) orig + 1, (int)DamageType.TenLazerBlocks);
     }
 }

@@ -26,12 +26,12 @@ public class LazerSoundDecider : MonoBehaviour
         // Any damage type above OneNormal counts as a merged big lazer and plays louder.
         if (Laza._DamageType == DamageType.OneNormal)
         {
-            Laza.LazerLoop.volume = 0.12f;
+            Laza.LazerLoop.volume = Constants.SmallLazerVolume;
             SetLazerSFX(small);
         }
         else //big lazer
         {
-            Laza.LazerLoop.volume = 0.3f;
+            Laza.LazerLoop.volume = Constants.MegaLazerVolume;
             SetLazerSFX(big);
         }
     }

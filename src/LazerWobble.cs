@@ -4,8 +4,8 @@ using UnityEngine;
 
 public class LazerWobble : MonoBehaviour {
 
-    public float Magnitude = 0.25f;
-    public float Speed = 15;
+    public float Magnitude = Constants.DefaultWobbleMagnitude;
+    public float Speed = Constants.DefaultWobbleSpeed;
 	float halfmag;
     public LineRenderer Lren;
 

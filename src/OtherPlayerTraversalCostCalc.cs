@@ -32,7 +32,7 @@ public class OtherPlayerTraversalCostCalc : MonoBehaviour
 	public float? GetOtherPlayerTraversalCost(int playernum)
 	{
 		// Over 6 seconds idle returns null, which treats the player as a fixed obstacle.
-		if(Refs.Ref.Players[playernum]._Move.haventMovedTime > 6)
+		if(Refs.Ref.Players[playernum]._Move.haventMovedTime > Constants.TraversalCostEnemyPlayerMaxTime)
 		{
 			return null;
 		}
@@ -40,7 +40,7 @@ public class OtherPlayerTraversalCostCalc : MonoBehaviour
 		{
 			// Cost grows linearly from 1 to 20 over 6 seconds idle, e.g. 3 seconds gives 10.5 when
 			// the timer is a float.
-			return Mathf.Lerp(1, 20, Refs.Ref.Players[playernum]._Move.haventMovedTime/6); //set pathfinding for if 
+			return Mathf.Lerp(Constants.TraversalCostEnemyPlayerMin, Constants.TraversalCostEnemyPlayerMax, Refs.Ref.Players[playernum]._Move.haventMovedTime/Constants.TraversalCostEnemyPlayerMaxTime); //set pathfinding for if 
 			//you're getting on for ages to reflect that maybe they plan to move and you should avoid blowing them up
 		}
 	}

@@ -41,7 +41,7 @@ public class PathFinder  {
             if (Refs.Ref._SolidsGrid.IsOneOfMyBlocksHere(here, controller._Player.Pinfo.PlayerNum)) {
                 // Own blocks can be crossed but cost 100 times an empty cell. Any other occupant
                 // blocks the cell.
-                return 100;
+                return Constants.TraversalCostMyBlock;
             }
             return null;
         }
@@ -53,7 +53,7 @@ public class PathFinder  {
 
 
         //just an empty space
-        return 1f;
+        return Constants.TraversalCostEmpty;
     }
 
     private float GetTraversalDifficultyOfLazerBeams(List<Lazer> beams) {
@@ -70,17 +70,17 @@ public class PathFinder  {
         if (beamIsEnemys) {
             foreach (var item in beams) {
                 if (item._DamageType == DamageType.TwoSuper) {
-                    return 40f;
+                    return Constants.TraversalCostEnemyMEGALazer;
                 }
             }
-            return 20f;
+            return Constants.TraversalCostEnemyLazer;
         } else {
             foreach (var item in beams) {
                 if (item._DamageType == DamageType.TwoSuper) {
-                    return 2f;
+                    return Constants.TraversalCostMyMEGALazer;
                 }
             }
-            return 1.5f;
+            return Constants.TraversalCostMyLazer;
         }
     }
 
@@ -90,7 +90,7 @@ public class PathFinder  {
         Direction nextDir = DirectionTools.CoordToDir(nextpos - position);
 
         if (objDir != nextDir) {
-            return 0.1f;
+            return Constants.TraversalCostAdditionTurn;
         } else {
             return 0f;
         }

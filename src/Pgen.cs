@@ -22,7 +22,7 @@ public class Pgen : EnergyBallSource {
 			Multiplier = pnode.GetPowerNum();
 			pnode.PgenPlacedOnMe();
 			// A node power of 4 gives one ball every 0.5 s.
-			betweenBallsTime = 2.0f/(float)Multiplier;
+			betweenBallsTime = Constants.EProductionRatedPerXSecs/Multiplier;
 			glewing = true;
 			_BallMaker.Init(Refs.Ref.Teams.GetTeamColour (block.TeamNum).HighLightColour, betweenBallsTime, _PgenArt);
 			StartGlow();

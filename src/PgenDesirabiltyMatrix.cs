@@ -43,14 +43,14 @@ public class PgenDesirabiltyMatrix
 	public List<int> GetLanes()
 	{
 
-		List<int> kys = new List<int>();
+		List<int> ykeys = new List<int>();
 
 		foreach(int n in sites.Keys)
 		{
-			kys.Add(n);
+			ykeys.Add(n);
 		}
 
-		return kys; //y keys
+		return ykeys; //y keys
 	}
 
 	public void SetLaneDesirability(int ykey, int change)
@@ -75,19 +75,19 @@ public class PgenDesirabiltyMatrix
 		int shortesttraveltime = -100;
 		Coord bestcoord = Coord.Zero;
 
-		foreach(KeyValuePair<int, Dictionary<int, int>> kid in sites)
+		foreach(KeyValuePair<int, Dictionary<int, int>> row in sites)
 		{
-			foreach(KeyValuePair<int, int> fren in kid.Value)
+			foreach(KeyValuePair<int, int> site in row.Value)
 			{
 				//IF IT'S NOT BLOCKED BY A BLOCK
-				if(Refs.Ref._SolidsGrid.IsAnyBlockHere(new Coord(fren.Key, kid.Key)) == false)
+				if(Refs.Ref._SolidsGrid.IsAnyBlockHere(new Coord(site.Key, row.Key)) == false)
 				{
-					PathVisualiserGrid.Instance.SetOne(new Coord(fren.Key, kid.Key), fren.Value);
+					PathVisualiserGrid.Instance.SetOne(new Coord(site.Key, row.Key), site.Value);
 
-					if(fren.Value > shortesttraveltime)
+					if(site.Value > shortesttraveltime)
 					{
-						shortesttraveltime = fren.Value;
-						bestcoord = new Coord(fren.Key, kid.Key);
+						shortesttraveltime = site.Value;
+						bestcoord = new Coord(site.Key, row.Key);
 					}
 				}
 			}

@@ -10,14 +10,14 @@ public class Pipe : MonoBehaviour
     /// </summary>
     public List<Vector3> PathFromBank()
     {
-        List<Vector3> ath = new List<Vector3>();
+        List<Vector3> frombank = new List<Vector3>();
 
-        foreach (Transform tronz in Path)
+        foreach (Transform point in Path)
         {
-            ath.Add(tronz.position);
+            frombank.Add(point.position);
         }
 
-        return ath;
+        return frombank;
     }
 
     /// <summary>
@@ -25,13 +25,13 @@ public class Pipe : MonoBehaviour
     /// </summary>
     public List<Vector3> PathToBank()
     {
-        List<Vector3> ath = new List<Vector3>();
+        List<Vector3> tobank = new List<Vector3>();
 
         for(int i = Path.Length-1; i >-1; i --)
         {
-            ath.Add(Path[i].position);
+            tobank.Add(Path[i].position);
         }
 
-        return ath;
+        return tobank;
     }
 }

@@ -41,7 +41,7 @@ public class Shop : MonoBehaviour
         _EnergySlot.Init(WhatISell, Direction.Right, pal);
 
         // Each call shrinks the art by a further 0.87, so it should be set up only once per block.
-        _Block._BlockArt.transform.localScale = new Vector3(_Block._BlockArt.transform.localScale.x * 0.87f, _Block._BlockArt.transform.localScale.y * 0.87f, _Block._BlockArt.transform.localScale.z);
+        _Block._BlockArt.transform.localScale = new Vector3(_Block._BlockArt.transform.localScale.x * Constants.ShopSymbolScale, _Block._BlockArt.transform.localScale.y * Constants.ShopSymbolScale, _Block._BlockArt.transform.localScale.z);
     }
 
     /// <summary>

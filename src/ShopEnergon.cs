@@ -20,7 +20,7 @@ public class ShopEnergon : EnergyBallSource
         base.Startup(block);
         // With a multiplier of 9, the time between balls is 2/9, about 0.22 seconds.
         Multiplier = 9;
-        betweenBallsTime = 2f / Multiplier;
+        betweenBallsTime = Constants.EProductionRatedPerXSecs / Multiplier;
         StopAllCoroutines();
     }
 
@@ -35,7 +35,7 @@ public class ShopEnergon : EnergyBallSource
         for (int i = 0; i < amount; i++)
         {
             EmitThisBall(info);
-            yield return new WaitForSeconds(0.035f);
+            yield return new WaitForSeconds(Constants.ShopEballInterval);
         }
     }
 }

@@ -57,7 +57,7 @@ public class TeamInfrastructureManager : MonoBehaviour
 	int GetTeamCaptain(int teamnum){
 		if(TeamMembers.ContainsKey(teamnum))
 			return TeamMembers[teamnum][0];
-		return 1000;
+		return Constants.NeutralPlayerNum;
 	}
 		
 
