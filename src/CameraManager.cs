@@ -79,7 +79,7 @@ public class CameraManager : MonoBehaviour
     public void MakeSpaceBeneath()
     {
         Rect bounds = GetCameraBounds();
-        AddPoint(bounds.min + new Vector2(0, -1.3542f));
+        AddPoint(bounds.min + new Vector2(0, -Constants.SpectatorBoxHeight));
     }
 
 
@@ -112,18 +112,18 @@ public class CameraManager : MonoBehaviour
 
     MinAndMax getMinAndMax(List<float> candidates)
     {
-        MinAndMax mm = new MinAndMax();
-        mm.Min = float.MaxValue;
+        MinAndMax minmax = new MinAndMax();
+        minmax.Min = float.MaxValue;
         // Starting at the extremes lets the first value replace both; an empty list gives Min
         // greater than Max.
-        mm.Max = float.MinValue;
+        minmax.Max = float.MinValue;
 
         foreach (float f in candidates)
         {
-            mm.Min = Mathf.Min(mm.Min, f);
-            mm.Max = Mathf.Max(mm.Max, f);
+            minmax.Min = Mathf.Min(minmax.Min, f);
+            minmax.Max = Mathf.Max(minmax.Max, f);
         }
 
-        return mm;
+        return minmax;
     }
 }

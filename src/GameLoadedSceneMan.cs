@@ -5,6 +5,6 @@ public class GameLoadedSceneMan : MonoBehaviour
 {
     void Start()
     {
-        SceneManager.LoadScene("DorreriaMenu");
+        SceneManager.LoadScene(Constants.SceneName_MainMenu);
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class GotoScene : MonoBehaviour
 {
-    public string SceneName = "DorreriaMenu";
+    public string SceneName = Constants.SceneName_MainMenu;
 
     public void ButtonPressed()
     {

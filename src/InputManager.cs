@@ -112,9 +112,9 @@ public class InputManager : MonoBehaviour {
 	private void GetGamePads()
 	{
 		if (PlayernumToInputNum == null) { return; }
-		foreach (PlayerToControlNum stn in PlayernumToInputNum)
+		foreach (PlayerToControlNum mapping in PlayernumToInputNum)
 		{
-			stn.GamePadNum = null;
+			mapping.GamePadNum = null;
 		}
 		for (int i = 0; i < ReInput.controllers.Joysticks.Count; i++)
 		{
@@ -354,11 +354,11 @@ public class InputManager : MonoBehaviour {
 
 	public static Tuple<Direction, bool> GetDirectionFromStickAxes(float horz, float vert, float threshold)
     {
-		float horzone = Mathf.Abs(horz);
-		float vertone = Mathf.Abs(vert);
+		float absHorz = Mathf.Abs(horz);
+		float absVert = Mathf.Abs(vert);
 		// The dominant axis wins, with ties going horizontal: (0.5, -0.5) with threshold 0.3 gives
 		// Right. The false flag means no direction; its Right value is ignored.
-		if (horzone >= vertone)
+		if (absHorz >= absVert)
 		{
 			if (horz > threshold) { return new Tuple<Direction, bool>(Direction.Right, true); }
 			if (horz < -threshold) { return new Tuple<Direction, bool>(Direction.Left, true); }
@@ -389,26 +389,26 @@ public class InputManager : MonoBehaviour {
 		float TriggerValue = ReInput.controllers.Joysticks[inputnum].GetAxis(controlnum);
 		bool isdown = false;
 		if (TriggerValue >= threshold) { isdown = true; }
-		var tempWillThisWork = new Coord(inputnum, controlnum);
-		if (!TriggersDown.ContainsKey(tempWillThisWork)) { TriggersDown[tempWillThisWork] = false; }
+		var triggerKey = new Coord(inputnum, controlnum);
+		if (!TriggersDown.ContainsKey(triggerKey)) { TriggersDown[triggerKey] = false; }
 		bool toreturn = false;
 		if (isdown)
 		{
-			if (!TriggersDown[tempWillThisWork])
+			if (!TriggersDown[triggerKey])
 			{
 				DownCallback();
 				toreturn = true;
 			}
-			TriggersDown[tempWillThisWork] = true;
+			TriggersDown[triggerKey] = true;
 		}
 		else
 		{
-			if (TriggersDown[tempWillThisWork])
+			if (TriggersDown[triggerKey])
 			{
 				UpCallback();
 				toreturn = true;
 			}
-			TriggersDown[tempWillThisWork] = false;
+			TriggersDown[triggerKey] = false;
 		}
 		return toreturn;
 	}

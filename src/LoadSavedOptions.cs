@@ -41,13 +41,13 @@ public class LoadSavedOptions : MonoBehaviour
 
     void LoadAppearance()
     {
-        if (PlayerPrefs.HasKey("MyBody"))
+        if (PlayerPrefs.HasKey(Constants.PPMyBody))
         {
-            Refs.Ref.LocalAppearance.BodyNum = PlayerPrefs.GetInt("MyBody");
+            Refs.Ref.LocalAppearance.BodyNum = PlayerPrefs.GetInt(Constants.PPMyBody);
         }
-        if (PlayerPrefs.HasKey("MyColour"))
+        if (PlayerPrefs.HasKey(Constants.PPMyColour))
         {
-            Refs.Ref.LocalAppearance.Colour = PlayerPrefs.GetInt("MyColour");
+            Refs.Ref.LocalAppearance.Colour = PlayerPrefs.GetInt(Constants.PPMyColour);
         }
 
         MenuAnimationHandler.SetMenuGrrlColours();
@@ -56,29 +56,29 @@ public class LoadSavedOptions : MonoBehaviour
 
     public static void SaveAppearance()
     {
-        PlayerPrefs.SetInt("MyBody", Refs.Ref.LocalAppearance.BodyNum);
-        PlayerPrefs.SetInt("MyColour", Refs.Ref.LocalAppearance.Colour);
+        PlayerPrefs.SetInt(Constants.PPMyBody, Refs.Ref.LocalAppearance.BodyNum);
+        PlayerPrefs.SetInt(Constants.PPMyColour, Refs.Ref.LocalAppearance.Colour);
     }
 
     void LoadTuteDone()
     {
-        if (PlayerPrefs.HasKey("tutorialdone"))
+        if (PlayerPrefs.HasKey(Constants.PPTutorialDone))
         {
             // Any stored value other than 1 reads as not done.
-            Constants.TutorialDone = (PlayerPrefs.GetInt("tutorialdone") == 1); 
+            Constants.TutorialDone = (PlayerPrefs.GetInt(Constants.PPTutorialDone) == 1); 
         }
     }
     public static void TuteDone()
     {
         Constants.TutorialDone = true;
-        PlayerPrefs.SetInt("tutorialdone", 1);
+        PlayerPrefs.SetInt(Constants.PPTutorialDone, 1);
     }
 
     void LoadAudioLevels()
     {
-        LoadAudioLevel("mastervol");
-        LoadAudioLevel("musicvol");
-        LoadAudioLevel("sfxvol");    
+        LoadAudioLevel(Constants.PPMasterVolume);
+        LoadAudioLevel(Constants.PPMusicVolume);
+        LoadAudioLevel(Constants.PPSFXVolume);    
     }
 
     void LoadAudioLevel(string volname)
@@ -94,15 +94,15 @@ public class LoadSavedOptions : MonoBehaviour
     void LoadLangauge()
     {
         
-        if (PlayerPrefs.HasKey("language"))
+        if (PlayerPrefs.HasKey(Constants.PPLanguage))
         {
-            Constants.Language = (Languages) PlayerPrefs.GetInt("language");
+            Constants.Language = (Languages) PlayerPrefs.GetInt(Constants.PPLanguage);
         }
     }
 
     public static void SaveLangauge()
     {
-        PlayerPrefs.SetInt("language", (int)Constants.Language);
+        PlayerPrefs.SetInt(Constants.PPLanguage, (int)Constants.Language);
         
         // Only the language save forces a write to disk here; the others rely on a later save.
         PlayerPrefs.Save();

@@ -40,7 +40,7 @@ public class MenuAnimationHandler : MonoBehaviour
     public void GotoMenu(Menus whichmenu)
     {
         // Anim 21 is the customisation state; any other destination just steps back out of it.
-        if (currentMenuAnim == 21 && whichmenu != Menus.CustomiseCharacter)
+        if (currentMenuAnim == (int)Menus.CustomiseCharacter && whichmenu != Menus.CustomiseCharacter)
         {
             GoBack();
             return;

@@ -21,7 +21,7 @@ public class MenuControlScheme : ControlScheme
         {
             _MenuControls.DirectionalInputRecieved(dir);
         }
-        else if (Time.unscaledTime - PressedDownTime > 0.18f)
+        else if (Time.unscaledTime - PressedDownTime > Constants.MenuMoveAgainTime)
         {
             // Resetting PressedDownTime here restarts the repeat interval, so the first-frame
             // check above will not match again.
@@ -37,7 +37,7 @@ public class MenuControlScheme : ControlScheme
     public override void AxisOneStick(Direction dir)
     {
         // 0.18 is the mean time for the 2 "moving sound and stuff" thing, so it will match up
-        if (Time.unscaledTime - MovedWithStickTime < 0.18f)
+        if (Time.unscaledTime - MovedWithStickTime < Constants.MenuMoveAgainTime)
             return;
 
         MovedWithStickTime = Time.unscaledTime;

@@ -131,7 +131,7 @@ public static class MenuDelegates
 
     public static void MapEditor()
     {
-        SceneManager.LoadScene("MapEditor");
+        SceneManager.LoadScene(Constants.SceneName_MapMaker);
     }
 
     public static void CharacterCreator()

@@ -75,7 +75,7 @@ public class MenuSpawner : MonoBehaviour
         CurrentMenu[CurrentOption].Highlight(false);
         // Mathf.Repeat wraps a negative value back into range, where the % operator would give -1
         // on the first item.
-        CurrentOption = (int)Mathf.Repeat((float)CurrentOption+(down?1:-1), (float)CurrentMenu.Count);
+        CurrentOption = (int)Mathf.Repeat(CurrentOption+(down?1:-1), CurrentMenu.Count);
         Highlight();
         // With a single item the index does not change, so no select sound plays.
         if(CurrentOption!=pastOption)
@@ -632,9 +632,9 @@ public class MenuSpawner : MonoBehaviour
     void SpawnAudioMenu()
     {
         MenuSceneMan.Instance.BackMenu = Menus.Options;
-        SpawnVolumeControl(All,"mastervol",0);
-        SpawnVolumeControl(Music,"musicvol",1);
-        SpawnVolumeControl(SFX,"sfxvol",2);
+        SpawnVolumeControl(All,Constants.PPMasterVolume,0);
+        SpawnVolumeControl(Music,Constants.PPMusicVolume,1);
+        SpawnVolumeControl(SFX,Constants.PPSFXVolume,2);
         SpawnMenuItem(Constants.GetRandomString(RandomStrings.Back),
         new EmptyCallback(MenuDelegates.Options),3);
     }
@@ -720,7 +720,7 @@ public class MenuSpawner : MonoBehaviour
         {
             whichOne = prefab;
         }
-        MyMenuItem newbutton = ((GameObject)Instantiate(whichOne, MenuParent.position+(Offset*(float)num*scale), Quaternion.identity,MenuParent)).GetComponent<MyMenuItem>();
+        MyMenuItem newbutton = Instantiate(whichOne, MenuParent.position+(Offset*num*scale), Quaternion.identity,MenuParent).GetComponent<MyMenuItem>();
         if(scale!=1)
         {
             newbutton.transform.localScale *= scale;
@@ -750,7 +750,7 @@ public class MenuSpawner : MonoBehaviour
 
        void SpawnCheckbox(string txt, int num,ControlPrefs whattochange,float scale=1)
     {
-        GameObject GO = ((GameObject)Instantiate(Refs.Ref._Prefabs.MenuItemBoolPrefab, MenuParent.position+(Offset*(float)num*scale), Quaternion.identity,MenuParent));
+        GameObject GO = Instantiate(Refs.Ref._Prefabs.MenuItemBoolPrefab, MenuParent.position+(Offset*num*scale), Quaternion.identity,MenuParent);
         MyMenuItem backbutton =GO.GetComponent<MyMenuItem>();
         if(scale!=1)
         {
@@ -766,13 +766,13 @@ public class MenuSpawner : MonoBehaviour
       /// </summary>
       void SpawnVolumeControl(Sprite[] sprites, string volname,int num)
     {
-        MenuVolControl backbutton =((GameObject)Instantiate(Refs.Ref._Prefabs.MenuVolumePrefab, MenuParent.position+(Offset*(float)num), Quaternion.identity,MenuParent)).GetComponent<MenuVolControl>();
+        MenuVolControl backbutton =Instantiate(Refs.Ref._Prefabs.MenuVolumePrefab, MenuParent.position+(Offset*num), Quaternion.identity,MenuParent).GetComponent<MenuVolControl>();
         backbutton.Init(sprites,volname);
         CurrentMenu.Add(backbutton);
     }
 
     void SpawnBigMenu(GameObject prefab)
     {
-        CurrentMenu.Add(((GameObject)Instantiate(prefab, MenuParent)).GetComponent<MyMenuItem>());
+        CurrentMenu.Add(Instantiate(prefab, MenuParent).GetComponent<MyMenuItem>());
     }
 }

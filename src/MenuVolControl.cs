@@ -17,7 +17,7 @@ public class MenuVolControl : MyMenuItem {
     const float oneFromMinVolume = -20f;
     const float maxVolume = 0f;
     Vector3 origmaskpos;
-    int currentIncrement = 6;
+    int currentIncrement = Constants.VolumeIncrements;
     string volname;
     
     public void Init(Sprite[] sprites, string volname)
@@ -43,15 +43,15 @@ public class MenuVolControl : MyMenuItem {
         }
         PositionMask(ratioTolerate);
         // For example, -10 dB gives a ratio of 0.5, which is step 3.
-        currentIncrement = Mathf.RoundToInt(ratioTolerate*6);
+        currentIncrement = Mathf.RoundToInt(ratioTolerate*Constants.VolumeIncrements);
     }
 
     public override bool LeftRight(bool left)
     {
         // For example, going right from step 2 gives a ratio of 0.5, so -10 dB. Going left from
         // step 1 gives 0, which sets -80 dB.
-        currentIncrement = Mathf.Clamp(currentIncrement+(left? -1:1),0,6);
-        float ratio = currentIncrement/6f;
+        currentIncrement = Mathf.Clamp(currentIncrement+(left? -1:1),0,Constants.VolumeIncrements);
+        float ratio = currentIncrement/(float)Constants.VolumeIncrements;
         PositionMask(ratio);
         float itolerate = minVolume;
         if(ratio>0)

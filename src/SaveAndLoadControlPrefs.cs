@@ -110,12 +110,12 @@ public static class SaveAndLoadControlPrefs
             return;
         }
 
-        if (!PlayerPrefs.HasKey("allcontrols"))
+        if (!PlayerPrefs.HasKey(Constants.PPAllControls))
         {
             return;
         }
 
-        LoadControlsFromString(PlayerPrefs.GetString("allcontrols"));
+        LoadControlsFromString(PlayerPrefs.GetString(Constants.PPAllControls));
     }
 
     static void LoadFromGameSparks()
@@ -172,7 +172,7 @@ public static class SaveAndLoadControlPrefs
 
     public static void SaveToPlayerPrefs()
     {
-        PlayerPrefs.SetString("allcontrols", GetJsonOfAllControls());
+        PlayerPrefs.SetString(Constants.PPAllControls, GetJsonOfAllControls());
     }
 
     public static void SaveToGameSparks()

@@ -28,14 +28,14 @@ public class TweakControls : MonoBehaviour
     public Text Title;
     public Text Description;
     protected ControlPrefs WhatToTweak;
-    bool inte;
+    bool isInt;
     int[] options;
-    public virtual void Init(ControlPrefs wutToTweak)
+    public virtual void Init(ControlPrefs whatToTweak)
     {
-        WhatToTweak = wutToTweak;
+        WhatToTweak = whatToTweak;
         // Both kinds keep their value in ControlPrefFloats; inte only changes how the slider maps
         // to it.
-        inte = Constants.GetControlPrefType(WhatToTweak) == ControlPrefsType.CPint;
+        isInt = Constants.GetControlPrefType(WhatToTweak) == ControlPrefsType.CPint;
         SetDisplay();
         SetFloats();
         SetTxts();
@@ -46,7 +46,7 @@ public class TweakControls : MonoBehaviour
     }
     void SetSnaps()
     {
-        if (!inte) { return; }
+        if (!isInt) { return; }
         options = Constants.ControlPrefsIntOptions[WhatToTweak].Options;
         // The slider value is an index into options. Example: options {1,2,4} gives 0..2, and
         // index 2 stores 4.
@@ -64,7 +64,7 @@ public class TweakControls : MonoBehaviour
     }
     void SetFloats()
     {
-        if (inte) { return; }
+        if (isInt) { return; }
         // Example: Min 0.1, Max 0.5, Current 0.3 puts the slider at 0.5.
         Tweaker.value = Mathf.InverseLerp(
             Constants.ControlPrefFloats[WhatToTweak].Min,
@@ -73,21 +73,21 @@ public class TweakControls : MonoBehaviour
     }
     protected void SetTxts()
     {
-        TweakControlsText txtulous = GetTexts(WhatToTweak);
+        TweakControlsText texts = GetTexts(WhatToTweak);
         // Title and Description may be left unassigned on some rows, so each is checked.
         if (Title != null)
         {
-            Title.text = Constants.GetRandomString(txtulous.Title);
+            Title.text = Constants.GetRandomString(texts.Title);
         }
         if (Description != null)
         {
 
-            Description.text = Constants.GetRandomString(txtulous.Description);
+            Description.text = Constants.GetRandomString(texts.Description);
         }
     }
     public void SliderMoved()
     {
-        if (inte) { SliderMovedInte(); return; }
+        if (isInt) { SliderMovedInte(); return; }
 
         // Inverse of SetFloats: slider 0.5 with Min 0.1 and Max 0.5 stores 0.3.
         Constants.ControlPrefFloats[WhatToTweak].Current = Mathf.Lerp(

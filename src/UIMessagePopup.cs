@@ -19,7 +19,7 @@ public class UIMessagePopup : MonoBehaviour
     void Start()
     {
         // The timer starts in Start, so Init already set the text before the popup appears.
-        Invoke(nameof(DestroyMe), 2.5f);
+        Invoke(nameof(DestroyMe), Constants.DisplayPopupMessageFor);
     }
     void DestroyMe()
     {
