@@ -180,7 +180,7 @@ public class Infrastructure : MonoBehaviour
             return;
         }
         this.BaseArt.SetDamage(HP / Constants.HP_Base);
-        this.BaseArt.Hurt(HP, damage, Data.T, 2.5f);
+        this.BaseArt.Hurt(HP, damage, Data.T, Constants.BaseShakeMultiplier);
     }
 
     public void Die()
