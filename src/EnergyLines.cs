@@ -52,7 +52,10 @@ public class EnergyLines : MonoBehaviour
             return;
         }
         line.gameObject.SetActive(on);
-        line.color = what == Things.PipeSegment || what == Things.MapPipeSegment ? pal.HighLightColour : pal.BaseColour;
+        if (on)
+        {
+            line.color = what == Things.PipeSegment || what == Things.MapPipeSegment ? pal.HighLightColour : pal.BaseColour;
+        }
     }
 
     /// <summary>

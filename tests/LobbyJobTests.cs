@@ -42,6 +42,17 @@ public class LobbyJobTests
     }
 
     [Fact]
+    public void ChoosingAnotherMapReplacesTheOldOneWithoutAnException()
+    {
+        int exceptions = Engine.ExceptionCount;
+        ToLocalLobby();
+        TestGame.Run("click Arena", "frames 2", "click Centre", "frames 2");
+        Assert.Equal(exceptions, Engine.ExceptionCount);
+        MapMenuItem lit = Assert.Single(Object.FindObjectsOfType<MapMenuItem>(), m => m.BG.enabled);
+        Assert.Equal(DefaultMapType.ArenaCentreNodes, lit.whichami);
+    }
+
+    [Fact]
     public void APlayerDroppedOnTheKickBoxLeavesTheLobby()
     {
         ToLocalLobby();
